@@ -21,6 +21,16 @@ namespace WpfApplication13
             _tagname = "meeting";
         }
 
+        public override Mode1 GetItemById(int id)
+        {
+            throw new NotSupportedException();
+        }
+
+        public override int UpdateItem(Mode1 t)
+        {
+            throw new NotSupportedException();
+        }
+
         public override int AddItem(Mode1 t)
         {
             try

@@ -1,5 +1,4 @@
 using System.ComponentModel;
-using WpfApplication13.Entity;
 namespace WpfApplication13
 {
     /// <summary>

@@ -12,7 +12,6 @@ using System.Windows.Xps.Serialization;
 using System.IO.Ports;
 using System.Xml.Linq;
 using System.ComponentModel.Design;
-using WpfApplication13.UserCtrl;
 using WpfApplication13;
 using System.Windows.Markup;
 

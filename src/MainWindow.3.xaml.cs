@@ -501,20 +501,20 @@ namespace WpfApplication13
                         Window3.R_int = 0;
                         bt_fu_wei_xu_hao.IsEnabled = false;
                         bt_xu_hao_fen_pei.Content = "结束";
-                        p = null;
+                        MhandEvent = null;
                         MhandEvent += new Mhand(UpdateDatagrid_person);
                         Send_.send_("xu_hao_fen_pei");
                           break;
                 case "结束": M_Timer_Flag = true;
                         bt_fu_wei_xu_hao.IsEnabled = true;
                         bt_xu_hao_fen_pei.Content = "序号分配";
-                        if (p!=null)
+                        if (MhandEvent!=null)
                         {                        
                             for (int i = 0; i < Window3.R_int; i++)
                             {
-                                p(i);
+                                MhandEvent(i);
                             }   
-                            p = null;
+                            MhandEvent = null;
                         }
                         Send_.send_("jie_su_xu_hao_fen_pei");
                    break;

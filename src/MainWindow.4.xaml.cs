@@ -7,7 +7,6 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Net.Sockets;
 using System.Xml.Linq;
-using DORVOLIO;
 using System.Xml.Serialization;
 
 namespace WpfApplication13
@@ -32,10 +31,10 @@ namespace WpfApplication13
                 //表决  
                 case 1:
                     Enable_Radion();  //签到鼠标
-                    // This flag and the null q together signal that counting has stopped. Both are
+                    // This flag and the null M_clockEvent together signal that counting has stopped. Both are
                     // set before the timer is stopped.
                     M_Timer_Flag = true;  //停止计数
-                    q = null;       //为计数停止提供标志  
+                    M_clockEvent = null;       //为计数停止提供标志  
                     M_T_5_B_FS.IsEnabled = true;  //停止表决允许操作 
                     tabControl1.SelectedIndex = 2;  //设置选项卡
                     Win_Clock.Stop();  //停止开始计数
@@ -186,7 +185,7 @@ namespace WpfApplication13
                 case 2:
                     Enable_Radion();  //签到鼠标
                     M_Timer_Flag = true;  //停止计数
-                    q = null;       //为计数停止提供标志
+                    M_clockEvent = null;       //为计数停止提供标志
                     M_T_5_B_FS1.IsEnabled = true; //停止选举按钮允许操作
                     tabControl2.SelectedIndex = 2;  //设置选项卡
                     Win_Clock.Stop();  //停止开始计数
@@ -283,7 +282,7 @@ namespace WpfApplication13
                 case 3:
                     Enable_Radion();  //签到鼠标
                     M_Timer_Flag = true;  //停止计数
-                    q = null;       //为计数停止提供标志
+                    M_clockEvent = null;       //为计数停止提供标志
                     M_T_5_B_FS2.IsEnabled = true;  //停止评议允许操作
                     tabControl3.SelectedIndex = 2;  //设置选项卡
                     Win_Clock.Stop();  //停止开始计数
@@ -417,7 +416,7 @@ namespace WpfApplication13
                 case 4:
                     Enable_Radion();  //签到鼠标
                     M_Timer_Flag = true;  //停止计数
-                    q = null;       //为计数停止提供标志
+                    M_clockEvent = null;       //为计数停止提供标志
                     tabControl4.SelectedIndex = 2;  //设置选项卡
                     M_T_5_B_FS3.IsEnabled = true; //停止评分允许操作
                     Win_Clock.Stop();  //停止开始计数

@@ -22,10 +22,6 @@ namespace WpfApplication13
     /// </summary>
     public partial class MainWindow : Window
     {
-        #region 委托
-       
-        private delegate void M_clock(); 
-        #endregion
       
         //---------------------------------事件处理方法---------------------------------------------------------------
 
@@ -297,7 +293,7 @@ namespace WpfApplication13
                         {
                             Win_Clock.Start();
                         }
-                        q = null;
+                        M_clockEvent = null;
                         // M_clock_int tells the shared clock handler which round type is running
                         // (1 motion vote, 2 election).
                         M_clock_int = 1;
@@ -315,7 +311,7 @@ namespace WpfApplication13
 
                         Enable_Radion();
                         M_Timer_Flag = true;
-                        q = null;
+                        M_clockEvent = null;
                         M_T_5_B_FS.IsEnabled = true;
                         tabControl1.SelectedIndex = 2;
                         Win_Clock.Stop();
@@ -551,7 +547,7 @@ namespace WpfApplication13
                         {
                             Win_Clock.Start();
                         }
-                        q = null;
+                        M_clockEvent = null;
                         // 2 marks an election for the shared clock handler.
                         M_clock_int = 2;
                         M_clockEvent += new M_clock(Clock_event);
@@ -568,7 +564,7 @@ namespace WpfApplication13
 
                         Enable_Radion();
                         M_Timer_Flag = true;
-                        q = null;
+                        M_clockEvent = null;
                         M_T_5_B_FS1.IsEnabled = true;
                         tabControl2.SelectedIndex = 2;
                         Win_Clock.Stop();

@@ -8,7 +8,6 @@ using System.Collections;
 using System.Threading;
 using System.IO.Ports;
 using System.Windows.Threading;
-using Microsoft.Expression.Drawing;
 using System.Media;
 
 
@@ -120,7 +119,7 @@ namespace WpfApplication13
                             {
                                 Win_Clock.Start();
                             }
-                            q = null;
+                            M_clockEvent = null;
                             // This marks the clock event as belonging to a rating round (3);
                             // scoring uses 4.
                             M_clock_int = 3;
@@ -135,7 +134,7 @@ namespace WpfApplication13
                             // stop the clock, and send "B_1" to the keypads before tallying.
                             Enable_Radion();
                             M_Timer_Flag = true;
-                            q = null;
+                            M_clockEvent = null;
                             M_T_5_B_FS2.IsEnabled = true;
                             tabControl3.SelectedIndex = 2;
                             Win_Clock.Stop();
@@ -380,7 +379,7 @@ namespace WpfApplication13
                             {
                                 Win_Clock.Start();
                             }
-                            q = null;
+                            M_clockEvent = null;
                             // Tag 4 marks the clock event as belonging to a scoring round.
                             M_clock_int = 4;
                             M_clockEvent += Clock_event;
@@ -393,7 +392,7 @@ namespace WpfApplication13
                         {
                             Enable_Radion();
                             M_Timer_Flag = true;
-                            q = null;
+                            M_clockEvent = null;
                             tabControl4.SelectedIndex = 2;
                             M_T_5_B_FS3.IsEnabled = true;
                             Win_Clock.Stop();

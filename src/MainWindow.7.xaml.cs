@@ -26,8 +26,6 @@ namespace WpfApplication13
     {
         #region 变量
 
-        //回调事件：定义一个委托方法
-        public delegate void M_clock(int m_id);
 
         #endregion
 
@@ -882,11 +880,11 @@ namespace WpfApplication13
                 this.textBlock7.Text = "00";
                 this.textBlock8.Text = "00";
                 Win_Clock.Stop();
-                // The stop branch runs on the tick after 00:00 is reached. The callback q is
+                // The stop branch runs on the tick after 00:00 is reached. The callback M_clockEvent is
                 // raised with M_clock_int only if something is attached.
-                if (q != null)
+                if (M_clockEvent != null)
                 {
-                    q(M_clock_int);
+                    M_clockEvent(M_clock_int);
                 }
             }
 

@@ -1,4 +1,3 @@
-using Microsoft.Expression.Shapes;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using Microsoft.Expression.Drawing.Core;
 using System.IO.Ports;
 using System.Printing;
 using System.Windows.Threading;
@@ -130,7 +129,7 @@ namespace WpfApplication13
                             // Starting only sets the timer when a limit was chosen. M_clock_int
                             // tells the shared clock handler which round it is timing: 1 for
                             // voting, 2 for election, 3 for comment.
-                            cq = null;
+                            M_clockEvent = null;
                             M_clock_int = 1;
                             // Each start adds the handler again and nothing here removes it, so
                             // after several rounds Clock_event is subscribed more than once.
@@ -149,7 +148,7 @@ namespace WpfApplication13
                             // countdown text is reset from the combo boxes.
                             Enable_Radion();
                             M_Timer_Flag = true;
-                            cq = null;
+                            M_clockEvent = null;
                             M_T_5_B_FS.IsEnabled = true;
                             tabControl1.SelectedIndex = 2;
                             Win_Clock.Stop();  //停止计时器
@@ -403,7 +402,7 @@ namespace WpfApplication13
                             {
                                 Win_Clock.Start();
                             }
-                            cq = null;
+                            M_clockEvent = null;
                             M_clock_int = 2;
                             M_clockEvent += new M_clock(Clock_event);    //返回计时信号
                         }
@@ -416,7 +415,7 @@ namespace WpfApplication13
                         {
                             Enable_Radion();
                             M_Timer_Flag = true;
-                            cq = null;
+                            M_clockEvent = null;
                             M_T_5_B_FS1.IsEnabled = true;
                             tabControl2.SelectedIndex = 2;
                             Win_Clock.Stop();  //停止计时器
@@ -589,7 +588,7 @@ namespace WpfApplication13
                             {
                                 Win_Clock.Start();
                             }
-                            cq = null;
+                            M_clockEvent = null;
                             M_clock_int = 3;
                             M_clockEvent += new M_clock(Clock_event);    //返回计时信号
                         }
@@ -602,7 +601,7 @@ namespace WpfApplication13
                         {
                             Enable_Radion();
                             M_Timer_Flag = true;
-                            cq = null;
+                            M_clockEvent = null;
                             M_T_5_B_FS2.IsEnabled = true;
                             tabControl3.SelectedIndex = 2;
                             Win_Clock.Stop();  //停止计时器

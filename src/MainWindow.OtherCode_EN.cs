@@ -656,7 +656,7 @@ namespace WpfApplication13
                         Window3.R_int = 0;
                         bt_fu_wei_xu_hao.IsEnabled = false;
                         bt_xu_hao_fen_pei.Content = "Stop";
-                        cp = null;
+                        MhandEvent = null;
                         MhandEvent += new Mhand(UpdateDatagrid_person);
                         Send_.send_("xu_hao_fen_pei");
                         break;
@@ -667,15 +667,15 @@ namespace WpfApplication13
                         M_Timer_Flag = true;
                         bt_fu_wei_xu_hao.IsEnabled = true;
                         bt_xu_hao_fen_pei.Content = "Number assigned";
-                        if (cp != null)
+                        if (MhandEvent != null)
                         {
                             for (var i = 0; i < Window3.R_int; i++)
                             {
 
-                                cp(i);
+                                MhandEvent(i);
 
                             }
-                            cp = null;
+                            MhandEvent = null;
                         }
                         Send_.send_("jie_su_xu_hao_fen_pei");
 

@@ -78,8 +78,8 @@ namespace WpfApplication13
             // Single() throws unless exactly one word element has key "1"; this runs outside the
             // try below, so a bad Pass.xml ends startup with an unhandled exception rather than
             // the read-error box.
-            XElement per = (from db in doc1.Descendants("word") where (db.Attribute("key").Value == "1") select db).Single();
-            per.SetAttributeValue("passWord_f_t", Window3.PassWord_Fg);
+            XElement word = (from db in doc1.Descendants("word") where (db.Attribute("key").Value == "1") select db).Single();
+            word.SetAttributeValue("passWord_f_t", Window3.PassWord_Fg);
             // Writes the file straight back so the current Window3.PassWord_Fg is stored under
             // passWord_f_t; the relative path is taken from the working directory, two levels up.
             doc1.Save("..\\..\\source\\Pass.xml");

@@ -7,7 +7,6 @@ using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Media;
 using System.Xml.Linq;
-using WpfApplication13.Helper;
 using WpfApplication13.BindMode;
 using System.Windows.Threading;
 using System.Threading;

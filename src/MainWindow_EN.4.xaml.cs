@@ -25,7 +25,7 @@ namespace WpfApplication13
                 case 1:
                     Enable_Radion();
                     M_Timer_Flag = true;
-                    this.cq = null;
+                    this.M_clockEvent = null;
 
                     M_T_5_B_FS.IsEnabled = true;
                     this.tabControl1.SelectedIndex = 2;
@@ -169,7 +169,7 @@ namespace WpfApplication13
                 case 2:
                     Enable_Radion();
                     M_Timer_Flag = true;
-                    this.cq = null;
+                    this.M_clockEvent = null;
                    
                     M_T_5_B_FS1.IsEnabled = true;
                     this.tabControl2.SelectedIndex = 2;
@@ -383,7 +383,7 @@ namespace WpfApplication13
                     Enable_Radion();
                     M_Timer_Flag = true;
 
-                    cq = null;
+                    M_clockEvent = null;
                     tabControl4.SelectedIndex = 2;
                     M_T_5_B_FS3.IsEnabled = true;
                     Win_Clock.Stop();

@@ -118,7 +118,7 @@ namespace WpfApplication13
                     {
                         Win_Clock.Start();
                     }
-                    cq = null;
+                    M_clockEvent = null;
                     M_clock_int = 4;
                     // Clock_event is subscribed each time grading starts. This method never
                     // unsubscribes it.
@@ -133,7 +133,7 @@ namespace WpfApplication13
                     }
                     Enable_Radion();
                     M_Timer_Flag = true;
-                    cq = null;
+                    M_clockEvent = null;
                     tabControl4.SelectedIndex = 2;
                     M_T_5_B_FS3.IsEnabled = true;
                     Win_Clock.Stop();

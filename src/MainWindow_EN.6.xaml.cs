@@ -18,7 +18,6 @@ using WpfApplication13.BindMode;
 using System.Windows.Annotations;
 using System.Windows.Annotations.Storage;
 using System.Windows.Ink;
-using Microsoft.Expression.Shapes;
 using System.Windows.Shapes;
 using Microsoft.Expression.Controls;
 using System.Xml.Linq;
@@ -449,7 +448,7 @@ namespace WpfApplication13
                 Window3.list_H_W = list_new;
                 // Each rebuild stops the timer, so the timer does not drive further refreshes once
                 // this has run.
-                this.timer.Stop();
+                timer.Stop();
             }
             catch (Exception)
             {
@@ -954,11 +953,11 @@ namespace WpfApplication13
                         this.textBlock8.Text = "00";
                         this.Win_Clock.Stop();
 
-                        // At 00:00 the clock stops and the cq callback, if set, receives
+                        // At 00:00 the clock stops and the M_clockEvent callback, if set, receives
                         // M_clock_int.
-                        if (cq != null)
+                        if (M_clockEvent != null)
                         {
-                            cq(M_clock_int);
+                            M_clockEvent(M_clock_int);
                         }
                     }
                 }

@@ -93,22 +93,22 @@ namespace WpfApplication13
         //评分 绑定
         public static human_sum per_pingfen_sum_ = new human_sum { Per_sum = 0, Per_in = 0 };
         //无数据时 标签信息
-        public static List<BindMode.biaojue_> xuanju_name_list = new List<BindMode.biaojue_>();
-        public static List<BindMode.biaojue_> pingfen_name_list = new List<BindMode.biaojue_>();
+        public static List<biaojue_> xuanju_name_list = new List<biaojue_>();
+        public static List<biaojue_> pingfen_name_list = new List<biaojue_>();
 
-        public static List<BindMode.biaojue_> biaojue_list = new List<BindMode.biaojue_>();
+        public static List<biaojue_> biaojue_list = new List<biaojue_>();
         //无数据时 数据信息
-        public static ObservableCollection<BindMode.biaojue_> xuanju_list = new ObservableCollection<BindMode.biaojue_> { };
+        public static ObservableCollection<biaojue_> xuanju_list = new ObservableCollection<biaojue_> { };
         //无数据时 数据信息
-        public static List<BindMode.biaojue_> pingyi_list = new List<BindMode.biaojue_>();
+        public static List<biaojue_> pingyi_list = new List<biaojue_>();
         //无数据时 数据信息
-        public static ObservableCollection<BindMode.biaojue_> pingfen_list = new ObservableCollection<BindMode.biaojue_> { };
+        public static ObservableCollection<biaojue_> pingfen_list = new ObservableCollection<biaojue_> { };
         /// <summary>
         /// The child collections raise change notifications on add and remove; the List fields
         /// above do not, so bound lists won't see their edits.
         /// </summary>
-        public static ObservableCollection<BindMode.biaojue_> xuanju_list_child = new ObservableCollection<BindMode.biaojue_> { };
-        public static ObservableCollection<BindMode.biaojue_> pingfen_list_child = new ObservableCollection<BindMode.biaojue_> { };
+        public static ObservableCollection<biaojue_> xuanju_list_child = new ObservableCollection<biaojue_> { };
+        public static ObservableCollection<biaojue_> pingfen_list_child = new ObservableCollection<biaojue_> { };
         public static Hashtable hashtable_xuanju = new Hashtable();
 
         public static Hashtable hashtable1 = new Hashtable();

@@ -479,58 +479,58 @@ namespace WpfApplication13
         {
             // Each top-menu button flips its own flag and shows or hides the first item of its
             // submenu, so a second click hides again what the first one showed.
-            if (!this.T_A_F)
+            if (!T_A_F)
             {
                 this.T_A_1.Visibility = Visibility.Visible;
-                this.T_A_F = true;
+                T_A_F = true;
             }
             else
             {
                 this.T_A_1.Visibility = Visibility.Hidden;
-                this.T_A_F = false;
+                T_A_F = false;
             }
         }
         //点击菜单C时，副菜单按钮显示状态配置并赋值给towFunt
         private void T_A_Click(object sender, RoutedEventArgs e)
         {
-            if (!this.T_D_F)
+            if (!T_D_F)
             {
                 this.T_0_1.Visibility = Visibility.Visible;
-                this.T_D_F = true;
+                T_D_F = true;
             }
             else
             {
                 this.T_0_1.Visibility = Visibility.Hidden;
-                this.T_D_F = false;
+                T_D_F = false;
             }
         }
 
         private void T_B_Click(object sender, RoutedEventArgs e)
         {
 
-            if (!this.T_B_F)
+            if (!T_B_F)
             {
                 this.T_B_1.Visibility = Visibility.Visible;
-                this.T_B_F = true;
+                T_B_F = true;
             }
             else
             {
                 this.T_B_1.Visibility = Visibility.Hidden;
-                this.T_B_F = false;
+                T_B_F = false;
             }
         }
 
         private void T_C_Click(object sender, RoutedEventArgs e)
         {
-            if (!this.T_C_F)
+            if (!T_C_F)
             {
                 this.T_C_1.Visibility = Visibility.Visible;
-                this.T_C_F = true;
+                T_C_F = true;
             }
             else
             {
                 this.T_C_1.Visibility = Visibility.Hidden;
-                this.T_C_F = false;
+                T_C_F = false;
             }
         }
 

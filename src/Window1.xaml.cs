@@ -8,7 +8,6 @@ using System.Windows.Xps;
 using System.Windows.Xps.Packaging;
 using System.Windows.Threading;
 using System.Windows.Markup;
-using WpfApplication13.Entity;
 using WpfApplication13.BindMode;
 
 namespace WpfApplication13

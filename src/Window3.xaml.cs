@@ -13,7 +13,6 @@ using System.Collections;//定义集合堆栈
 using System.IO.Ports;
 using WpfApplication13.BindMode;
 using System.Diagnostics;
-using WpfApplication13.DataReport;
 
 namespace WpfApplication13
 {

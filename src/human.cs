@@ -5,7 +5,6 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Xps;
 using System.Windows.Xps.Packaging;
-using WpfApplication13.Entity;
 namespace WpfApplication13
 {
     /// <summary>
