@@ -529,7 +529,8 @@ namespace WpfApplication13
                 Party_4 = "",
                 Party_5 = "",
                 Party_6 = "",
-                Party_7 = ""
+                Party_7 = "",
+                Desciption = Window3.sexType
             });
         }
 

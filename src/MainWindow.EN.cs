@@ -307,9 +307,8 @@ namespace WpfApplication13
                 return;
             }
             #region//判断选择时间
-            // The election checks its own pair of time text blocks. The stop branch below resets
-            // textBlock7 and textBlock8 instead.
-            if (textBlock13.Text == "00" && textBlock14.Text == "00")
+            // The election page shows the time in textBlock11 and textBlock12.
+            if (textBlock11.Text == "00" && textBlock12.Text == "00")
             {
                 MessageBox.Show("Please select a time limit!", "The system prompt");  //请选择时间
                 return;
@@ -483,6 +482,13 @@ namespace WpfApplication13
                                 // The list is assigned back to the grid after it is filled. The
                                 // list was cleared at start, so the grid shows only this election.
                                 Datagrid_xuan_ju_1.ItemsSource = xuanju_list;
+                                if (xuanju_list.Count > 0)
+                                {
+                                    var sorted = xuanju_list.ToList();
+                                    sorted.Sort(new Preface<biaojue_>(new biaojue_(), "Per_1", PrefaceInfo.Direction.DESC));
+                                    txt_idnum1.Text = sorted[0].Name;
+                                    txt_idnum2.Text = sorted[0].Per_1.ToString();
+                                }
                                 doc_per.Save("..\\..\\source\\Yu_hui_Ren_Yan.xml");
                             }
                             catch (Exception) { }
@@ -680,14 +686,12 @@ namespace WpfApplication13
                             strList[2, 10] = biaojue.Pct_4;
                             strList[2, 11] = biaojue.Pct_5;
                             #endregion
-                            // The same strict rule as voting: Per_3 must exceed Per_1. The status
-                            // text here is in Chinese while voting writes English, so both forms
-                            // can appear in the lists and the XML.
+                            // The same strict rule as voting: Per_3 must exceed Per_1.
                             if (biaojue.Per_1 < biaojue.Per_3)
                             {
-                                biaojue.Name_zt = "通过";   //通过
+                                biaojue.Name_zt = "through";   //通过
                             }
-                            else { biaojue.Name_zt = "未通过";  //不通过
+                            else { biaojue.Name_zt = "not through";  //不通过
                             }
                             #endregion
                             string Date_ = DateTime.Now.ToString();

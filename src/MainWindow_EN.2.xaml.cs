@@ -221,15 +221,15 @@ namespace WpfApplication13
                 Send_.send_("返回主页");
             }
 
-            // On Yes, the home and service-close commands go out before an empty list is saved and
-            // the process ends. Environment.Exit skips normal window closing, so anything that
-            // must persist has to be done before this call.
+            // On Yes, the home and service-close commands go out and an empty list is saved; Close
+            // runs Window_Closed, which saves the delegates and settings, before the process ends.
             MessageBoxResult dr = MessageBox.Show("Do you want to exit the system？", "The system prompt", MessageBoxButton.YesNo, MessageBoxImage.Question);
             if (dr == MessageBoxResult.Yes)
             {
                 Send_.send_("首页");
                 Send_.send_("服务关闭");
                 _bll.Save(new List<Mode1>());
+                Close();
                 Environment.Exit(0);
             }
         }

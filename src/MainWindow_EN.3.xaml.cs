@@ -206,6 +206,8 @@ namespace WpfApplication13
                     {
                         Window2_EN.DongTai_TongJi.Theme = txt_xj.Text;
                     }
+                    Window2_EN.DongTai_TongJi.Id_num1 = txt_idnum1.Text;
+                    Window2_EN.DongTai_TongJi.Id_num2 = txt_idnum2.Text;
 
                     // The grid is bound to the list itself, not to a snapshot. Later changes to
                     // xuanju_list can reach the second screen without another click.

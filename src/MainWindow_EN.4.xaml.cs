@@ -258,6 +258,13 @@ namespace WpfApplication13
                         // The grid shows xuanju_list, and the XML child elements are built in the
                         // same loop, so screen and file list the candidates in the same order.
                         Datagrid_xuan_ju_1.ItemsSource = xuanju_list;//数据绑定到列表
+                        if (xuanju_list.Count > 0)
+                        {
+                            var sorted = xuanju_list.ToList();
+                            sorted.Sort(new Preface<biaojue_>(new biaojue_(), "Per_1", PrefaceInfo.Direction.DESC));
+                            txt_idnum1.Text = sorted[0].Name;
+                            txt_idnum2.Text = sorted[0].Per_1.ToString();
+                        }
 
                         //保存文件
                         doc_per.Save("..\\..\\source\\Yu_hui_Ren_Yan.xml");

@@ -18,10 +18,10 @@ namespace WpfApplication13
 
         private void M_C1_8_Bt1_Click(object sender, RoutedEventArgs e)
         {
-            // Sign-in must be finished first: grading proceeds only when at least one of the two
-            // sign-in buttons reads "Stop". Button captions act as the session state, so these
-            // strings must match the XAML captions exactly.
-            if (M_C_13_B1.Content.ToString() != "Stop" && bt_bu_qian_dao.Content.ToString() != "Stop")
+            // Sign-in must be finished first: grading is refused while either sign-in button reads
+            // "Stop". Button captions act as the session state, so these strings must match the
+            // XAML captions exactly.
+            if (M_C_13_B1.Content.ToString() == "Stop" || bt_bu_qian_dao.Content.ToString() == "Stop")
             {
                 MessageBox.Show("Sign in is not over, not be performed!");
                 return;
@@ -447,6 +447,7 @@ namespace WpfApplication13
             MessageBoxResult Result = MessageBox.Show("Whether to save the changes?", "The system prompt", MessageBoxButton.YesNo, MessageBoxImage.Question);
             if (Result == MessageBoxResult.Yes)
             {
+                string b = txt_py.Text.Trim().Length == 0 ? "No theme" : txt_py.Text;
                 try
                 {
 
@@ -455,7 +456,7 @@ namespace WpfApplication13
                     foreach (biaojue_ el in pingyi_list)
                     {
                         biaojue_ mj = el;
-                        XElement itemElement6 = new XElement("pingyi_xml", new XAttribute("per_1", mj.Per_1), new XAttribute("per_2", mj.Per_2), new XAttribute("per_3", mj.Per_3), new XAttribute("per_4", mj.Per_4), new XAttribute("per_5", mj.Per_5), new XAttribute("per_6", mj.Per_6), new XAttribute("per_7", mj.Per_7), new XAttribute("Name_zt", mj.Name_zt), new XAttribute("Name", mj.Name));
+                        XElement itemElement6 = new XElement("pingyi_xml", new XAttribute("per_1", mj.Per_1), new XAttribute("per_2", mj.Per_2), new XAttribute("per_3", mj.Per_3), new XAttribute("per_4", mj.Per_4), new XAttribute("per_5", mj.Per_5), new XAttribute("per_6", mj.Per_6), new XAttribute("per_7", mj.Per_7), new XAttribute("Name_zt", mj.Name_zt), new XAttribute("Name", mj.Name), new XAttribute("Theme", b));
                         rootElement6.Add(itemElement6);
                     }
                     doc_per.Save("..\\..\\source\\Yu_hui_Ren_Yan.xml");
@@ -477,7 +478,8 @@ namespace WpfApplication13
                     Per_6 = int.Parse(el.Attribute("per_6").Value),
                     Per_7 = int.Parse(el.Attribute("per_7").Value),
                     Name = el.Attribute("Name").Value,
-                    Name_zt = el.Attribute("Name_zt").Value
+                    Name_zt = el.Attribute("Name_zt").Value,
+                    Theme = el.Attribute("Theme").Value
 
                 });
 
@@ -584,7 +586,7 @@ namespace WpfApplication13
         {
             // An Id of "0" marks a row as added in this grid. Only such rows can be deleted by the
             // delete button.
-            person.Add(new human() { Id = "0", Name = "", Sex = "", Party = "", Sign = "not sign in", SignTime = "--", Party_1 = "", Party_2 = "", Party_3 = "", Party_4 = "", Party_5 = "", Party_6 = "", Party_7 = "" });
+            person.Add(new human() { Id = "0", Name = "", Sex = "", Party = "", Sign = "not sign in", SignTime = "--", Party_1 = "", Party_2 = "", Party_3 = "", Party_4 = "", Party_5 = "", Party_6 = "", Party_7 = "", Desciption = Window3.sexType });
 
 
         }

@@ -458,10 +458,10 @@ namespace WpfApplication13
                 MessageBoxImage.Question);
             if (dr == MessageBoxResult.Yes)//如果点击"是" 
             { 
-                // The home and service-open commands are sent before the window closes, so the
+                // The home and service-closed commands are sent before the window closes, so the
                 // connected units are returned to their idle state first.
                 Send_.send_("首页"); 
-                Send_.send_("服务打开"); 
+                Send_.send_("服务关闭"); 
                 this.Close();
                 // Close alone would leave the secondary window and the running timers alive, so
                 // the process is ended outright.
