@@ -31,8 +31,8 @@ namespace WpfApplication13
                 //表决  
                 case 1:
                     Enable_Radion();  //签到鼠标
-                    // This flag and the null M_clockEvent together signal that counting has stopped. Both are
-                    // set before the timer is stopped.
+                    // This flag and the null M_clockEvent together signal that counting has stopped.
+                    // Both are set before the timer is stopped.
                     M_Timer_Flag = true;  //停止计数
                     M_clockEvent = null;       //为计数停止提供标志  
                     M_T_5_B_FS.IsEnabled = true;  //停止表决允许操作 

@@ -880,8 +880,8 @@ namespace WpfApplication13
                 this.textBlock7.Text = "00";
                 this.textBlock8.Text = "00";
                 Win_Clock.Stop();
-                // The stop branch runs on the tick after 00:00 is reached. The callback M_clockEvent is
-                // raised with M_clock_int only if something is attached.
+                // The stop branch runs on the tick after 00:00 is reached. M_clockEvent is raised
+                // with M_clock_int only if something is attached.
                 if (M_clockEvent != null)
                 {
                     M_clockEvent(M_clock_int);
