@@ -92,8 +92,6 @@ namespace WpfApplication13
             MessageBoxResult mR = MessageBox.Show("是否确认保存？", "系统提示", MessageBoxButton.OKCancel, MessageBoxImage.Question);
             if (mR == MessageBoxResult.OK)
             {
-                // An empty or blank box is stored as "无". Otherwise the trimmed text is used.
-                string str_temp = this.txt_bj.Text.Trim().Length == 0 ? "无" : this.txt_bj.Text.Trim();
                 try
                 {
                     //删除节点集
@@ -104,8 +102,6 @@ namespace WpfApplication13
                     foreach (biaojue_ m in biaojue_list)
                     {
                         var biaojue_ = m;
-                        // Every record is written with the same Theme, the one just taken from the
-                        // text box. It overwrites whatever Theme each record had before.
                         XElement _xml = new XElement("biaojue_xml", new XAttribute("per_1", biaojue_.Per_1),
                                                      new XAttribute("per_2", biaojue_.Per_2),
                                                      new XAttribute("per_3", biaojue_.Per_3),
@@ -115,7 +111,7 @@ namespace WpfApplication13
                                                      new XAttribute("per_7", biaojue_.Per_7),
                                                      new XAttribute("Name_zt", biaojue_.Name_zt),
                                                      new XAttribute("Name", biaojue_.Name),
-                                                     new XAttribute("Theme", str_temp)
+                                                     new XAttribute("Theme", biaojue_.Theme)
                                            );
                             xElement.Add(_xml);
                     }
@@ -168,9 +164,6 @@ namespace WpfApplication13
             MessageBoxResult mR = MessageBox.Show("是否确认保存？", "系统提示", MessageBoxButton.OKCancel, MessageBoxImage.Question);
             if (mR == MessageBoxResult.OK)
             {
-                // An empty or blank box is stored as "无". Unlike the vote save, non-blank text is
-                // stored as typed, untrimmed.
-                string str_temp = this.txt_py.Text.Trim().Length == 0 ? "无" : this.txt_py.Text;
                 try
                 {
                     XElement xElement = doc_per.Descendants("pingyi_list_xml").Select(ew => ew).Single();
@@ -187,7 +180,7 @@ namespace WpfApplication13
                                                      new XAttribute("per_7", pingyi.Per_7),
                                                      new XAttribute("Name_zt", pingyi.Name_zt),
                                                      new XAttribute("Name", pingyi.Name),
-                                                     new XAttribute("Theme", str_temp)
+                                                     new XAttribute("Theme", pingyi.Theme)
                                            );
                         xElement.Add(_xml);
                     }

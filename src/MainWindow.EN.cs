@@ -131,8 +131,7 @@ namespace WpfApplication13
                             // voting, 2 for election, 3 for comment.
                             M_clockEvent = null;
                             M_clock_int = 1;
-                            // Each start adds the handler again and nothing here removes it, so
-                            // after several rounds Clock_event is subscribed more than once.
+                            // The event was cleared above, so Clock_event is its one handler.
                             M_clockEvent += new M_clock(Clock_event);    //返回计时信号
                         }
                         break;

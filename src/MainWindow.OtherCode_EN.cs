@@ -326,7 +326,7 @@ namespace WpfApplication13
             else
             {
                 Tb_2.Foreground = new SolidColorBrush(Color.FromArgb(255, 92, 131, 161));
-                Tb_2.Text = "* 请输入旧密码";
+                Tb_2.Text = "* please enter old password";
             }
         }
 

@@ -73,6 +73,8 @@ namespace WpfApplication13
                     CB_m4.Items.Add(i.ToString());
                 }
             }
+            CB_m1.SelectedIndex = 0;
+            CB_s1.SelectedIndex = 0;
 
             XElement doc1 = XElement.Load("..\\..\\source\\Pass.xml");
             // Single() throws unless exactly one word element has key "1"; this runs outside the

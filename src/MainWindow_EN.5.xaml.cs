@@ -120,8 +120,7 @@ namespace WpfApplication13
                     }
                     M_clockEvent = null;
                     M_clock_int = 4;
-                    // Clock_event is subscribed each time grading starts. This method never
-                    // unsubscribes it.
+                    // The event was cleared above, so Clock_event is its one handler.
                     M_clockEvent += new M_clock(Clock_event);
 
                     break;
@@ -256,9 +255,6 @@ namespace WpfApplication13
             MessageBoxResult Result = MessageBox.Show("Whether to save the changes?", "The system prompt", MessageBoxButton.YesNo, MessageBoxImage.Question);
             if (Result == MessageBoxResult.Yes)
             {
-                // The one theme typed in the text box is written onto every saved vote record and
-                // replaces each record's own theme.
-                string b = txt_bj.Text.Trim().Length == 0 ? "No theme" : txt_bj.Text;
                 try
                 {
 
@@ -269,7 +265,7 @@ namespace WpfApplication13
                     foreach (biaojue_ el in biaojue_list)
                     {
                         biaojue_ mj = el;
-                        XElement itemElement6 = new XElement("biaojue_xml", new XAttribute("per_1", mj.Per_1), new XAttribute("per_2", mj.Per_2), new XAttribute("per_3", mj.Per_3), new XAttribute("per_4", mj.Per_4), new XAttribute("per_5", mj.Per_5), new XAttribute("per_6", mj.Per_6), new XAttribute("per_7", mj.Per_7), new XAttribute("Name_zt", mj.Name_zt), new XAttribute("Name", mj.Name), new XAttribute("Theme", b));
+                        XElement itemElement6 = new XElement("biaojue_xml", new XAttribute("per_1", mj.Per_1), new XAttribute("per_2", mj.Per_2), new XAttribute("per_3", mj.Per_3), new XAttribute("per_4", mj.Per_4), new XAttribute("per_5", mj.Per_5), new XAttribute("per_6", mj.Per_6), new XAttribute("per_7", mj.Per_7), new XAttribute("Name_zt", mj.Name_zt), new XAttribute("Name", mj.Name), new XAttribute("Theme", mj.Theme));
                         rootElement6.Add(itemElement6);
                     }
                     doc_per.Save("..\\..\\source\\Yu_hui_Ren_Yan.xml");
@@ -447,7 +443,6 @@ namespace WpfApplication13
             MessageBoxResult Result = MessageBox.Show("Whether to save the changes?", "The system prompt", MessageBoxButton.YesNo, MessageBoxImage.Question);
             if (Result == MessageBoxResult.Yes)
             {
-                string b = txt_py.Text.Trim().Length == 0 ? "No theme" : txt_py.Text;
                 try
                 {
 
@@ -456,7 +451,7 @@ namespace WpfApplication13
                     foreach (biaojue_ el in pingyi_list)
                     {
                         biaojue_ mj = el;
-                        XElement itemElement6 = new XElement("pingyi_xml", new XAttribute("per_1", mj.Per_1), new XAttribute("per_2", mj.Per_2), new XAttribute("per_3", mj.Per_3), new XAttribute("per_4", mj.Per_4), new XAttribute("per_5", mj.Per_5), new XAttribute("per_6", mj.Per_6), new XAttribute("per_7", mj.Per_7), new XAttribute("Name_zt", mj.Name_zt), new XAttribute("Name", mj.Name), new XAttribute("Theme", b));
+                        XElement itemElement6 = new XElement("pingyi_xml", new XAttribute("per_1", mj.Per_1), new XAttribute("per_2", mj.Per_2), new XAttribute("per_3", mj.Per_3), new XAttribute("per_4", mj.Per_4), new XAttribute("per_5", mj.Per_5), new XAttribute("per_6", mj.Per_6), new XAttribute("per_7", mj.Per_7), new XAttribute("Name_zt", mj.Name_zt), new XAttribute("Name", mj.Name), new XAttribute("Theme", mj.Theme));
                         rootElement6.Add(itemElement6);
                     }
                     doc_per.Save("..\\..\\source\\Yu_hui_Ren_Yan.xml");

@@ -86,6 +86,8 @@ namespace WpfApplication13
                     CB_m4.Items.Add(i.ToString());
                 }
             }
+            CB_m1.SelectedIndex = 0;
+            CB_s1.SelectedIndex = 0;
 
             //写入当前主机密码到系统配置文件
             XElement xdb = XElement.Load(@"..\..\source\Pass.xml");

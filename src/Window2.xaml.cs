@@ -86,7 +86,7 @@ namespace WpfApplication13
             Binding_Class.BD_(BD_renmeren_biaojue_weian, BdF, "BiaoJue7", renmeren_biaojue_weian, TextBlock.TextProperty);
 
             System.Windows.Data.Binding BD_win2_yingdao = new System.Windows.Data.Binding();
-            // The three attendance figures on the first page come from Window3.per_sum_, not from
+            // The three attendance figures on tab 1 come from Window3.per_sum_, not from
             // MainWindow.M_S.
             Binding_Class.BD_(BD_win2_yingdao, Window3.per_sum_, "Per_sum", win2_yingdao, TextBlock.TextProperty);
 
