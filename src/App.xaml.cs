@@ -33,6 +33,10 @@ namespace WpfApplication13
                 System.Diagnostics.ProcessStartInfo info = new System.Diagnostics.ProcessStartInfo(System.Reflection.Assembly.GetExecutingAssembly().CodeBase);
                 info.UseShellExecute = true;//true 则调用Shell执行
                 info.Verb = "runas";//通过条用Shell执行命令 启动应用程序
+                // The single-instance lock is let go first, so the elevated copy does not find it
+                // still held by this process.
+                mutex.ReleaseMutex();
+                mutex.Close();
                 // If elevation is declined, Process.Start throws; it is ignored and this process
                 // still exits with code 0.
                 try

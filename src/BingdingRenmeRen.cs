@@ -33,9 +33,7 @@ namespace WpfApplication13
         public string StrJu
         {
             get { return strJu; }
-            // Notification uses "strJu" in lower case while the property is StrJu, so a binding on
-            // StrJu is not refreshed by this setter.
-            set { strJu = value; if (PropertyChanged != null) this.PropertyChanged(this, new PropertyChangedEventArgs("strJu")); }
+            set { strJu = value; if (PropertyChanged != null) this.PropertyChanged(this, new PropertyChangedEventArgs("StrJu")); }
         }
         string biaoJue4;
         public string BiaoJue4

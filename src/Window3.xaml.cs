@@ -1144,26 +1144,6 @@ namespace WpfApplication13
                 }
                 Send_.send_("服务打开");
             }
-            else if (passWordBox_1.Password == "123456" && Win3_tb_name.Text.Trim() == "你懂的！")
-            {
-                PassWord_old_show = true;
-                if (RB_ch.IsChecked == true)
-                {
-                    Mwin = new MainWindow();
-                    Is_En = 0;
-                    Mwin.Show();
-                    this.Hide();
-                }
-                else if (RB_ch.IsChecked == false)
-                {
-                    M_EN = new MainWindow_EN();
-                    Is_En = 1;
-                    M_EN.Show();
-                    this.Hide();
-
-                }
-                Send_.send_("服务打开");
-            }
             else if (passWordBox_1.Password == PassWord_string && Win3_tb_name.Text.Trim() != PassWord_name)
             {
                 switch (Language_Flag)
@@ -1333,26 +1313,6 @@ namespace WpfApplication13
                         Is_En = 1;
                         M_EN.Show();
                         this.Hide();
-                    }
-                    Send_.send_("服务打开");
-                }
-                else if (passWordBox_1.Password == "123456" && Win3_tb_name.Text.Trim() == "你懂的！")
-                {
-                    PassWord_old_show = true;
-                    if (RB_ch.IsChecked == true)
-                    {
-                        Mwin = new MainWindow();
-                        Mwin.Show();
-                        this.Hide();
-
-                    }
-                    else if (RB_ch.IsChecked == false)
-                    {
-                        M_EN = new MainWindow_EN();
-                        Is_En = 1;
-                        M_EN.Show();
-                        this.Hide();
-
                     }
                     Send_.send_("服务打开");
                 }

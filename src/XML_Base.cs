@@ -138,15 +138,16 @@ public abstract class XML_Base<T>
     /// <returns></returns>
     public Int32 DeteleItem(Int32 id)
     {
+        // The list is loaded before the removal and saved as it is then, so deleting the last
+        // record saves an empty list instead of reloading the file.
+        List<T> list = this.ListItem;
         T t = this.GetItemById(id);
         if (t != null)
         {
             // Remove works by reference equality unless T overrides Equals.
             this.listItem.Remove(t);
         }
-        // Reading ListItem after the removal reloads from disk if the list has become empty, so
-        // deleting the last record saves what the file still holds.
-        return this.Save(this.ListItem);
+        return this.Save(list);
     }
 
 
@@ -179,8 +180,9 @@ public abstract class XML_Base<T>
                 j++;
             }
         }
-        // Clearing forces the next ListItem read to reload the rewritten file.
-        this.listItem.Clear();
+        // A new empty list forces the next ListItem read to reload the rewritten file, and leaves
+        // the list that was passed in, which may be this one, as it was.
+        this.listItem = new List<T>();
         // Returns 1 only when every record was written; an empty list also gives 1.
         if (i == list.Count)
             return 1;

@@ -58,6 +58,31 @@ namespace Tests
         }
 
         [Fact]
+        public void SavingTheStoresOwnListSucceedsAndKeepsIt()
+        {
+            var bll = new BLL_M();
+            bll.AddItem(Call(2, "09:00:00"));
+            List<Mode1> list = bll.ListItem;
+            Assert.Equal(1, bll.Save(list));
+            Assert.Single(list);
+            Assert.Single(bll.ListItem);
+        }
+
+        private class StoreById : BLL_M
+        {
+            public override Mode1 GetItemById(int id) { return ListItem.Find(m => m.MId == id); }
+        }
+
+        [Fact]
+        public void DeletingTheLastRecordEmptiesTheFile()
+        {
+            var bll = new StoreById();
+            bll.AddItem(Call(3, "09:00:00"));
+            Assert.Equal(1, bll.DeteleItem(3));
+            Assert.Empty(new BLL_M().ListItem);
+        }
+
+        [Fact]
         public void AddItemReturnsZeroWhenTheRootIsNotRoots()
         {
             File.WriteAllText(Path.Combine(root, "source", "xServer.xml"), "<meetings />");
@@ -70,6 +95,19 @@ namespace Tests
             File.WriteAllText(Path.Combine(root, "source", "xServer_N.xml"),
                 "<roots><meeting><MId>x</MId><Id_H_2>1</Id_H_2><Str_Num /><Str_Make /><Str_Address /><Str_Time /></meeting></roots>");
             Assert.Throws<FormatException>(() => new BLL_M_N().ListItem);
+        }
+    }
+
+    public class BindingTests
+    {
+        [Fact]
+        public void StrJuNotifiesUnderItsOwnName()
+        {
+            var b = new BingdingRenmeRen();
+            string name = null;
+            b.PropertyChanged += (s, e) => name = e.PropertyName;
+            b.StrJu = "x";
+            Assert.Equal(nameof(BingdingRenmeRen.StrJu), name);
         }
     }
 

@@ -352,14 +352,11 @@ namespace WpfApplication13.BindMode
             get { return _isVis; }
         }
 
-        /// <summary>
-        /// The setter raises no notification, so bound controls keep the value read at bind time.
-        /// </summary>
         private bool isTypeEnable;
         public bool IsTypeEnable
         {
             get { return isTypeEnable; }
-            set { isTypeEnable = value; }
+            set { isTypeEnable = value; if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs("IsTypeEnable")); }
 
         }
 
