@@ -634,8 +634,8 @@ namespace WpfApplication13
                     }//End for
                     this.Dispatcher.BeginInvoke((Action)(() => { Pro_Re_DanYuan.Visibility = Visibility.Hidden; }));
                     // The success text and the reset of the camera combo and Id_Mode_8 are only
-                    // reached if every write succeeded. An exception skips straight to the empty
-                    // catch.
+                    // reached if every write succeeded. An exception skips to the catch, which
+                    // hides the bar, starts Visi_Clock again and reports the failure.
                     Bt_FuWeiDanYuan.Content = "成功";
                     CB_qiu_ji_hao_Copy.SelectedIndex = 0;
                     Window3.M_.Id_Mode_8 = 0;//重置以借助去除之前选中球机一号的样子
@@ -643,12 +643,17 @@ namespace WpfApplication13
                     // become usable.
                     Visi_Clock.Start();//复位之后需要启动计时器 让自动变为可操作，计时器是一直运行的中间停止了 通过启动后 可操作
                 }
-                catch (Exception) { };
+                catch (Exception)
+                {
+                    this.Dispatcher.BeginInvoke((Action)(() => { Pro_Re_DanYuan.Visibility = Visibility.Hidden; }));
+                    Visi_Clock.Start();
+                    MessageBox.Show("复位失败！");
+                };
             }
             if (Window3.M_.ZJXH_FLAG == 0x0230 || Window3.M_.ZJXH_FLAG == 0x01CC)
             {
-                // M_Timer_Flag is false for the whole reset and is set back to true only at the
-                // end of the successful path.
+                // M_Timer_Flag is false for the whole reset and is set back to true at the end of
+                // the successful path, or in the catch when a write fails.
                 M_Timer_Flag = false;
                 if (DYFP_flag == 1)
                 {
@@ -695,7 +700,14 @@ namespace WpfApplication13
                     Visi_Clock.Start();//复位之后需要启动计时器 让自动变为可操作，计时器是一直运行的中间停止了 通过启动后 可操作
                     M_Timer_Flag = true;
                 }
-                catch (Exception) { };
+                catch (Exception)
+                {
+                    this.IsEnabled = true;
+                    this.Dispatcher.BeginInvoke((Action)(() => { Pro_Re_DanYuan.Visibility = Visibility.Hidden; }));
+                    Visi_Clock.Start();
+                    M_Timer_Flag = true;
+                    MessageBox.Show("复位失败！");
+                };
             }
         }//Button_Click_4
         private void cb_yu_she_dian_Copy_SelectionChanged(object sender, SelectionChangedEventArgs e)

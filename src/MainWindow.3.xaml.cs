@@ -105,7 +105,14 @@ namespace WpfApplication13
                 }
                 catch (Exception)
                 {
-                
+                    this.IsEnabled = true;
+                    this.Dispatcher.BeginInvoke(new Action(delegate()
+                    {
+                        Pro_QIUJI.Visibility = System.Windows.Visibility.Hidden;
+                    }));
+                    Visi_Clock.Start();
+                    M_Timer_Flag = true;
+                    MessageBox.Show("复位失败！");
                 }
             }
             if (Window3.M_.ZJXH_FLAG == 560 || Window3.M_.ZJXH_FLAG == 460)
@@ -159,7 +166,14 @@ namespace WpfApplication13
                 }
                 catch (Exception)
                 {
-
+                    this.IsEnabled = true;
+                    this.Dispatcher.BeginInvoke(new Action(delegate()
+                    {
+                        Pro_QIUJI.Visibility = System.Windows.Visibility.Hidden;
+                    }));
+                    Visi_Clock.Start();
+                    M_Timer_Flag = true;
+                    MessageBox.Show("复位失败！");
                 }
             }
         }
@@ -327,11 +341,17 @@ namespace WpfApplication13
             fileDlg.Filter = "图像文件|*.jpg;*.png;*.jpeg;*.bmp;*.gif|所有文件|*.*";
             if (fileDlg.ShowDialog().Value)
             {
-                
-                textBox_renmeren.Background = new ImageBrush()
+                try
                 {
-                   ImageSource = new System.Windows.Media.Imaging.BitmapImage(new Uri(fileDlg.FileName))
-                };
+                    textBox_renmeren.Background = new ImageBrush()
+                    {
+                       ImageSource = new System.Windows.Media.Imaging.BitmapImage(new Uri(fileDlg.FileName))
+                    };
+                }
+                catch (Exception)
+                {
+                    MessageBox.Show("无法打开该图片！");
+                }
             }
         }
 

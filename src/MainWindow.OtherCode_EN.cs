@@ -92,7 +92,16 @@ namespace WpfApplication13
                     M_Timer_Flag = true;
                 }
                 catch (Exception)
-                { }
+                {
+                    this.IsEnabled = true;
+                    this.Dispatcher.BeginInvoke(new Action(delegate
+                    {
+                        Pro_QIUJI.Visibility = Visibility.Hidden;
+                    }));
+                    Visi_Clock.Start();
+                    M_Timer_Flag = true;
+                    MessageBox.Show("Reset failed!");
+                }
             }
             if (Window3.M_.ZJXH_FLAG == 560 || Window3.M_.ZJXH_FLAG == 460)
             {
@@ -140,7 +149,16 @@ namespace WpfApplication13
                     M_Timer_Flag = true;
                 }
                 catch (Exception)
-                { }
+                {
+                    this.IsEnabled = true;
+                    this.Dispatcher.BeginInvoke(new Action(delegate
+                    {
+                        Pro_QIUJI.Visibility = Visibility.Hidden;
+                    }));
+                    Visi_Clock.Start();
+                    M_Timer_Flag = true;
+                    MessageBox.Show("Reset failed!");
+                }
             }
             #endregion
         }
@@ -490,10 +508,17 @@ namespace WpfApplication13
             openFile.Filter = "*.jpg;*.png;*.jpeg;*.bmp;*.gif|*.*";
             if (openFile.ShowDialog().Value) //选择对话框
             {
-                textBox_renmeren.Background = new ImageBrush //更改背景图片
+                try
                 {
-                    ImageSource = new BitmapImage(new Uri(openFile.FileName))
-                };
+                    textBox_renmeren.Background = new ImageBrush //更改背景图片
+                    {
+                        ImageSource = new BitmapImage(new Uri(openFile.FileName))
+                    };
+                }
+                catch (Exception)
+                {
+                    MessageBox.Show("Unable to open the picture!");
+                }
             }
         }
 

@@ -590,6 +590,9 @@ namespace WpfApplication13
                 }
                 catch (System.Exception)
                 {
+                    Dispatcher.BeginInvoke(new Action(() => { Pro_Re_DanYuan.Visibility = Visibility.Hidden; }));
+                    Visi_Clock.Start();
+                    MessageBox.Show("Reset failed!");
                 }
             }
             // The 560/460 reset sends one fixed 7-byte frame without computed check bytes. It then
@@ -625,8 +628,8 @@ namespace WpfApplication13
                         }
                         Thread.Sleep(125);
                     }
-                    // If an exception is thrown inside the loop, this line is skipped, so the
-                    // window stays disabled and M_Timer_Flag stays false.
+                    // If an exception is thrown inside the loop, this line is skipped; the catch
+                    // then enables the window, sets M_Timer_Flag again and reports the failure.
                     this.IsEnabled = true;
 
                
@@ -643,6 +646,11 @@ namespace WpfApplication13
                 }
                 catch (System.Exception)
                 {
+                    this.IsEnabled = true;
+                    Dispatcher.BeginInvoke(new Action(() => { Pro_Re_DanYuan.Visibility = Visibility.Hidden; }));
+                    Visi_Clock.Start();
+                    M_Timer_Flag = true;
+                    MessageBox.Show("Reset failed!");
                 }
             }
         }
