@@ -81,11 +81,11 @@ namespace WpfApplication13
                     //计算百分比
                     if (Window3.per_sum_.Per_sum != 0)
                     {
-                        biaojue.Pct_1 = (Math.Round((double)biaojue.Per_3 / Window3.per_sum_.Per_sum, 2) * 100).ToString() + "%";
-                        biaojue.Pct_2 = (Math.Round((double)biaojue.Per_2 / Window3.per_sum_.Per_sum, 2) * 100).ToString() + "%";
-                        biaojue.Pct_3 = (Math.Round((double)biaojue.Per_1 / Window3.per_sum_.Per_sum, 2) * 100).ToString() + "%";
-                        biaojue.Pct_4 = (Math.Round((double)biaojue.Per_4 / Window3.per_sum_.Per_sum, 2) * 100).ToString() + "%";
-                        biaojue.Pct_5 = (Math.Round((double)biaojue.Per_5 / Window3.per_sum_.Per_sum, 2) * 100).ToString() + "%";
+                        biaojue.Pct_1 = Math.Round((double)biaojue.Per_3 / Window3.per_sum_.Per_sum * 100).ToString() + "%";
+                        biaojue.Pct_2 = Math.Round((double)biaojue.Per_2 / Window3.per_sum_.Per_sum * 100).ToString() + "%";
+                        biaojue.Pct_3 = Math.Round((double)biaojue.Per_1 / Window3.per_sum_.Per_sum * 100).ToString() + "%";
+                        biaojue.Pct_4 = Math.Round((double)biaojue.Per_4 / Window3.per_sum_.Per_sum * 100).ToString() + "%";
+                        biaojue.Pct_5 = Math.Round((double)biaojue.Per_5 / Window3.per_sum_.Per_sum * 100).ToString() + "%";
                     }
                     else
                     {
@@ -98,10 +98,10 @@ namespace WpfApplication13
 
 
 
-                    // Per_1 holds abstentions here, so the motion passes only when agree votes
-                    // strictly outnumber abstentions. A tie fails, and oppose votes do not enter
-                    // this test. Example: 10 agree, 10 abstain gives 未通过.
-                    if (biaojue.Per_1 < biaojue.Per_3)
+                    // Per_2 holds oppose votes here, so the motion passes only when agree votes
+                    // strictly outnumber oppose votes. A tie fails, and abstentions do not enter
+                    // this test. Example: 10 agree, 10 oppose gives 未通过.
+                    if (biaojue.Per_2 < biaojue.Per_3)
                     {
                         biaojue.Name_zt = "通过";
                     }
@@ -158,8 +158,8 @@ namespace WpfApplication13
                     try
                     {
                         // Single() throws unless exactly one voting list node exists. Any
-                        // exception here is swallowed, so the in-memory history and displayed
-                        // counts stay updated even when nothing is written to the file.
+                        // exception here is reported to the user, and the in-memory history and
+                        // displayed counts stay updated even when nothing is written to the file.
                         XElement person_list = (from ew in doc_per.Descendants("biaojue_list_xml") select ew).Single();
                         XElement person_set = new XElement("biaojue_xml",
                                                            new XAttribute("per_1", biaojue.Per_1),
@@ -179,7 +179,7 @@ namespace WpfApplication13
                         doc_per.Save("..\\..\\source\\Yu_hui_Ren_Yan.xml");
 
                     }
-                    catch (Exception) { }
+                    catch (Exception) { MessageBox.Show("读写数据出错！"); }
                     break;
                 //选举  
                 case 2:
@@ -211,9 +211,10 @@ namespace WpfApplication13
                     try
                     {
                         string xj_name = this.txt_xj.Text.Trim().Length == 0 ? "无" : this.txt_xj.Text;
+                        a = DateTime.Now.ToString();
                         xuanju_name_list.Insert(0, new biaojue_()
                         {
-                            Name = DateTime.Now.ToString(),
+                            Name = a,
                             Theme = xj_name
                         });
 
@@ -221,7 +222,7 @@ namespace WpfApplication13
                         // One timestamped node is created per election. Each candidate's result is
                         // nested under it, so the node is added to the list before its children.
                         XElement person_shijian = new XElement("xuanju_shijian",
-                                                           new XAttribute("timer", DateTime.Now.ToString()),
+                                                           new XAttribute("timer", a),
                                                            new XAttribute("Theme", xj_name)
                                                            );
                         person_list.Add(person_shijian);  ////向选举名表中添加选举时间
@@ -248,10 +249,10 @@ namespace WpfApplication13
                                 {
                                     Name = keys.ToString(),
                                     Per_1 = Convert.ToInt32(hashtable_xuanju[keys]),
-                                    Pct_1 = (Math.Round(Convert.ToDouble(hashtable_xuanju[keys]) / Window3.per_sum_.Per_sum, 2) * 100).ToString() + "%"
+                                    Pct_1 = Math.Round(Convert.ToDouble(hashtable_xuanju[keys]) / Window3.per_sum_.Per_sum * 100).ToString() + "%"
                                 });
 
-                                bi = (Math.Round(Convert.ToDouble(hashtable_xuanju[keys]) / Window3.per_sum_.Per_sum, 2) * 100).ToString() + "%";
+                                bi = Math.Round(Convert.ToDouble(hashtable_xuanju[keys]) / Window3.per_sum_.Per_sum * 100).ToString() + "%";
                             }
                             XElement person_xuanju = new XElement("xuanju_xml",
                                                         new XAttribute("name", keys.ToString()),
@@ -276,7 +277,7 @@ namespace WpfApplication13
                         doc_per.Save("..\\..\\source\\Yu_hui_Ren_Yan.xml");
 
                     }
-                    catch (Exception) { }
+                    catch (Exception) { MessageBox.Show("读写数据出错！"); }
                     break;
                 //评议  
                 case 3:
@@ -331,11 +332,11 @@ namespace WpfApplication13
                     //计算百分比
                     if (Window3.per_sum_.Per_sum != 0)
                     {
-                        biaojue.Pct_1 = (Math.Round((double)biaojue.Per_3 / Window3.per_sum_.Per_sum, 2) * 100).ToString() + "%";
-                        biaojue.Pct_2 = (Math.Round((double)biaojue.Per_2 / Window3.per_sum_.Per_sum, 2) * 100).ToString() + "%";
-                        biaojue.Pct_3 = (Math.Round((double)biaojue.Per_1 / Window3.per_sum_.Per_sum, 2) * 100).ToString() + "%";
-                        biaojue.Pct_4 = (Math.Round((double)biaojue.Per_4 / Window3.per_sum_.Per_sum, 2) * 100).ToString() + "%";
-                        biaojue.Pct_5 = (Math.Round((double)biaojue.Per_5 / Window3.per_sum_.Per_sum, 2) * 100).ToString() + "%";
+                        biaojue.Pct_1 = Math.Round((double)biaojue.Per_3 / Window3.per_sum_.Per_sum * 100).ToString() + "%";
+                        biaojue.Pct_2 = Math.Round((double)biaojue.Per_2 / Window3.per_sum_.Per_sum * 100).ToString() + "%";
+                        biaojue.Pct_3 = Math.Round((double)biaojue.Per_1 / Window3.per_sum_.Per_sum * 100).ToString() + "%";
+                        biaojue.Pct_4 = Math.Round((double)biaojue.Per_4 / Window3.per_sum_.Per_sum * 100).ToString() + "%";
+                        biaojue.Pct_5 = Math.Round((double)biaojue.Per_5 / Window3.per_sum_.Per_sum * 100).ToString() + "%";
                     }
                     else
                     {
@@ -410,7 +411,7 @@ namespace WpfApplication13
                         doc_per.Save("..\\..\\source\\Yu_hui_Ren_Yan.xml");
 
                     }
-                    catch (Exception) { }
+                    catch (Exception) { MessageBox.Show("读写数据出错！"); }
                     break;
                 //评分  
                 case 4:
@@ -434,7 +435,7 @@ namespace WpfApplication13
                     // pingfen_list and the XML below.
                     pingfen_name_list.Insert(0, new biaojue_()
                     {
-                        Name = DateTime.Now.ToString(),
+                        Name = a,
                         Theme = pf_name
                     });
 
@@ -442,7 +443,7 @@ namespace WpfApplication13
                     {
                         XElement person_list = (from ew in doc_per.Descendants("pingfen_list_xml") select ew).Single();
                         XElement person_shijian = new XElement("pingfen_shijian",
-                                                           new XAttribute("timer", DateTime.Now.ToString()),
+                                                           new XAttribute("timer", a),
                                                            new XAttribute("Theme", pf_name)
                                                            );
                         person_list.Add(person_shijian);  ////向评分名表中添加评分时间
@@ -482,7 +483,7 @@ namespace WpfApplication13
                         this.dataGrid_pingfen.ItemsSource = pingfen_list;
                         doc_per.Save("..\\..\\source\\Yu_hui_Ren_Yan.xml");
                     }
-                    catch (Exception) { }
+                    catch (Exception) { MessageBox.Show("读写数据出错！"); }
 
 
                     break;

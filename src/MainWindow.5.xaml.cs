@@ -356,17 +356,16 @@ namespace WpfApplication13
                         biaojue.Per_6 = Window3.per_sum_.Per_sum;
                         biaojue.Per_7 = Window3.per_sum_.Per_in;
                         // Every percentage is taken against the signed-in total, not against the
-                        // votes cast. Each is rounded to two decimals of the fraction before
-                        // scaling. Example: 7 of 30 is 0.2333, which rounds to 0.23 and shows as
-                        // 23%. A total of 0 is caught here so nothing is divided by zero, and
-                        // every field shows "0%".
+                        // votes cast. Each is scaled to a percentage and rounded to a whole
+                        // number. Example: 7 of 30 is 23.33, which shows as 23%. A total of 0 is
+                        // caught here so nothing is divided by zero, and every field shows "0%".
                         if (Window3.per_sum_.Per_sum != 0)
                         {
-                            biaojue.Pct_1 = (Math.Round(biaojue.Per_3 / (double)Window3.per_sum_.Per_sum, 2) * 100).ToString() + "%";
-                            biaojue.Pct_2 = (Math.Round(biaojue.Per_2 / (double)Window3.per_sum_.Per_sum, 2) * 100).ToString() + "%";
-                            biaojue.Pct_3 = (Math.Round(biaojue.Per_1 / (double)Window3.per_sum_.Per_sum, 2) * 100).ToString() + "%";
-                            biaojue.Pct_4 = (Math.Round(biaojue.Per_4 / (double)Window3.per_sum_.Per_sum, 2) * 100).ToString() + "%";
-                            biaojue.Pct_5 = (Math.Round(biaojue.Per_5 / (double)Window3.per_sum_.Per_sum, 2) * 100).ToString() + "%";
+                            biaojue.Pct_1 = Math.Round(biaojue.Per_3 / (double)Window3.per_sum_.Per_sum * 100).ToString() + "%";
+                            biaojue.Pct_2 = Math.Round(biaojue.Per_2 / (double)Window3.per_sum_.Per_sum * 100).ToString() + "%";
+                            biaojue.Pct_3 = Math.Round(biaojue.Per_1 / (double)Window3.per_sum_.Per_sum * 100).ToString() + "%";
+                            biaojue.Pct_4 = Math.Round(biaojue.Per_4 / (double)Window3.per_sum_.Per_sum * 100).ToString() + "%";
+                            biaojue.Pct_5 = Math.Round(biaojue.Per_5 / (double)Window3.per_sum_.Per_sum * 100).ToString() + "%";
                         }
                         else
                         {
@@ -376,9 +375,9 @@ namespace WpfApplication13
                             biaojue.Pct_4 = "0%";
                             biaojue.Pct_5 = "0%";
                         }
-                        // The motion passes only when Per_3 (shown as 赞成) is greater than Per_1
-                        // (shown as 弃权). Per_2 plays no part, and a tie counts as not passed.
-                        if (biaojue.Per_1 < biaojue.Per_3)
+                        // The motion passes only when Per_3 (shown as 赞成) is greater than Per_2
+                        // (shown as 反对). Per_1 plays no part, and a tie counts as not passed.
+                        if (biaojue.Per_2 < biaojue.Per_3)
                         {
                             biaojue.Name_zt = "通过";
 
@@ -418,8 +417,8 @@ namespace WpfApplication13
                         try
                         {
                             // Single() throws unless the document has exactly one biaojue_list_xml
-                            // element. Any exception here is swallowed, so the result then stays
-                            // on screen and in biaojue_list but is not written to the XML file.
+                            // element. Any exception here is reported to the user; the result then
+                            // stays on screen and in biaojue_list but is not written to the XML file.
                             var count = doc_per.Descendants("biaojue_list_xml").Select((ew) => { return ew; }).Single();
                             XElement countryElement = new XElement("biaojue_xml",
                                                                    new XAttribute("per_1", biaojue.Per_1),
@@ -438,7 +437,7 @@ namespace WpfApplication13
                             // file lands elsewhere if the program is started from another folder.
                             doc_per.Save("..\\..\\source\\Yu_hui_Ren_Yan.xml");
                         }
-                        catch (System.Exception) { }
+                        catch (System.Exception) { MessageBox.Show("读写数据出错！"); }
 
                     }
 
@@ -595,13 +594,14 @@ namespace WpfApplication13
                             // An empty or blank subject is recorded as "无" so the Theme attribute
                             // is never empty.
                             string str_xj = txt_xj.Text.Trim().Length == 0 ? "无" : txt_xj.Text; 
-                            xuanju_name_list.Insert(0, new biaojue_ { Name = System.DateTime.Now.ToString(), Theme = str_xj });
+                            var datetime = System.DateTime.Now.ToString();
+                            xuanju_name_list.Insert(0, new biaojue_ { Name = datetime, Theme = str_xj });
                             // As with motion votes, the whole block depends on exactly one
                             // xuanju_list_xml element. If that fails, the grid, the winner fields
-                            // and the save are all skipped without notice.
+                            // and the save are all skipped and the user is told.
                             var count_xj = doc_per.Descendants("xuanju_list_xml").Select((ew) => { return ew; }).Single();
                             XElement countElement1 = new XElement("xuanju_shijian",
-                                                                   new XAttribute("timer", System.DateTime.Now.ToString()),
+                                                                   new XAttribute("timer", datetime),
                                
                                                                     new XAttribute("Theme", str_xj)
                                 );
@@ -620,8 +620,8 @@ namespace WpfApplication13
                                 }
                                 else
                                 {
-                                    xuanju_list.Add(new biaojue_ { Name = s1.ToString(), Per_1 = Convert.ToInt32(hashtable_xuanju[s1]), Pct_1 = (Math.Round(Convert.ToDouble(hashtable_xuanju[s1]) / Window3.per_sum_.Per_sum, 2) * 100).ToString() + "%" });
-                                    percentage = (Math.Round(Convert.ToDouble(hashtable_xuanju[s1]) / Window3.per_sum_.Per_sum, 2) * 100).ToString() + "%";
+                                    xuanju_list.Add(new biaojue_ { Name = s1.ToString(), Per_1 = Convert.ToInt32(hashtable_xuanju[s1]), Pct_1 = Math.Round(Convert.ToDouble(hashtable_xuanju[s1]) / Window3.per_sum_.Per_sum * 100).ToString() + "%" });
+                                    percentage = Math.Round(Convert.ToDouble(hashtable_xuanju[s1]) / Window3.per_sum_.Per_sum * 100).ToString() + "%";
 
                                 }
                                 XElement countryElement = new XElement("xuanju_xml",
@@ -648,7 +648,7 @@ namespace WpfApplication13
 
                             doc_per.Save("..\\..\\source\\Yu_hui_Ren_Yan.xml");
                         }
-                        catch (System.Exception) { }
+                        catch (System.Exception) { MessageBox.Show("读写数据出错！"); }
                         #endregion
                         // The second display is switched to the tallying notice only after the
                         // count and the save, and it also runs when the save fails.

@@ -196,15 +196,14 @@ namespace WpfApplication13
                             biaojue.Per_7 = Window3.per_sum_.Per_in;
                             if (Window3.per_sum_.Per_sum != 0)
                             { 
-                                // Each share is rounded to two decimals of the expected total,
-                                // then times 100. For example, 17 of 50 is 0.34, shown as "34%".
-                                // Because of rounding, the shares need not add up to 100%. Double
-                                // arithmetic can also print long tails such as "56.99999…%".
-                                biaojue.Pct_1 = (Math.Round((biaojue.Per_3 * 1.0) / Window3.per_sum_.Per_sum, 2) * 100).ToString() + "%";
-                                biaojue.Pct_2 = (Math.Round((biaojue.Per_2 * 1.0) / Window3.per_sum_.Per_sum, 2) * 100).ToString() + "%";
-                                biaojue.Pct_3 = (Math.Round((biaojue.Per_1 * 1.0) / Window3.per_sum_.Per_sum, 2) * 100).ToString() + "%";
-                                biaojue.Pct_4 = (Math.Round((biaojue.Per_4 * 1.0) / Window3.per_sum_.Per_sum, 2) * 100).ToString() + "%";
-                                biaojue.Pct_5 = (Math.Round((biaojue.Per_5 * 1.0) / Window3.per_sum_.Per_sum, 2) * 100).ToString() + "%";
+                                // Each share of the expected total is scaled to a percentage and
+                                // rounded to a whole number. For example, 17 of 50 is 34, shown as
+                                // "34%". Because of rounding, the shares need not add up to 100%.
+                                biaojue.Pct_1 = Math.Round((biaojue.Per_3 * 1.0) / Window3.per_sum_.Per_sum * 100).ToString() + "%";
+                                biaojue.Pct_2 = Math.Round((biaojue.Per_2 * 1.0) / Window3.per_sum_.Per_sum * 100).ToString() + "%";
+                                biaojue.Pct_3 = Math.Round((biaojue.Per_1 * 1.0) / Window3.per_sum_.Per_sum * 100).ToString() + "%";
+                                biaojue.Pct_4 = Math.Round((biaojue.Per_4 * 1.0) / Window3.per_sum_.Per_sum * 100).ToString() + "%";
+                                biaojue.Pct_5 = Math.Round((biaojue.Per_5 * 1.0) / Window3.per_sum_.Per_sum * 100).ToString() + "%";
                             }
                             else
                             {
@@ -216,9 +215,9 @@ namespace WpfApplication13
                                 biaojue.Pct_4 = "0%";
                                 biaojue.Pct_5 = "0%";
                             }
-                            // Passes only when Per_3 is strictly greater than Per_1. A tie fails.
-                            // Per_2 plays no part.
-                            if (biaojue.Per_1 < biaojue.Per_3)
+                            // Passes only when Per_3 (agree) is strictly greater than Per_2
+                            // (oppose). A tie fails. Per_1 (abstain) plays no part.
+                            if (biaojue.Per_2 < biaojue.Per_3)
                             {
                                 biaojue.Name_zt = "through";   //通过
                             }
@@ -268,8 +267,9 @@ namespace WpfApplication13
                             try
                             {
                                 // Single() throws unless the document has exactly one
-                                // biaojue_list_xml element. The empty catch then also skips the
-                                // save, while the in-memory list above has already been updated.
+                                // biaojue_list_xml element. The catch then also skips the save and
+                                // tells the user, while the in-memory list above has already been
+                                // updated.
                                 XElement YU = doc_per.Descendants("biaojue_list_xml").
                                                      Select(ew => ew).Single();
                                 XElement output = new XElement("biaojue_xml",
@@ -286,10 +286,10 @@ namespace WpfApplication13
                                 YU.Add(output);
                                 // The path is relative to the working directory, so the save
                                 // target depends on where the program is launched from. Any save
-                                // failure is swallowed without a message.
+                                // failure is reported to the user.
                                 doc_per.Save("..\\..\\source\\Yu_hui_Ren_Yan.xml");
                             }
-                            catch (Exception) { }
+                            catch (Exception) { MessageBox.Show("Read and write data error!"); }
                         }
                         break;
                     }
@@ -444,16 +444,17 @@ namespace WpfApplication13
                             {
                                 // Everything from here to the save is inside one try, so a missing
                                 // or duplicated xuanju_list_xml element drops the XML record and
-                                // the grid rebind without notice. The name list entry above has
-                                // already been added by then.
+                                // the grid rebind, and the user is told. The name list entry below
+                                // has already been added by then.
                                 string Theme = (txt_xj.Text.Trim().Length == 0) ? "No theme" : txt_xj.Text;
-                                xuanju_name_list.Insert(0, new biaojue_ { Name = DateTime.Now.ToString(), Theme = Theme });
+                                string Date_ = DateTime.Now.ToString();
+                                xuanju_name_list.Insert(0, new biaojue_ { Name = Date_, Theme = Theme });
                                 XElement YU = doc_per.Descendants("xuanju_list_xml").
                                                      Select(ew => ew).Single();
                                 // One xuanju_shijian element per election, stamped with the time
                                 // and theme, holds a child element for each candidate.
                                 XElement output = new XElement("xuanju_shijian",
-                                                                 new XAttribute("timer", DateTime.Now.ToString()),
+                                                                 new XAttribute("timer", Date_),
                                                                  new XAttribute("Theme", Theme));
                                 YU.Add(output);
                                 foreach (object ew in hashtable_xuanju.Keys)
@@ -469,8 +470,8 @@ namespace WpfApplication13
                                     }
                                     else
                                     {
-                                        xuanju_list.Add(new biaojue_ { Name = ew.ToString(), Per_1 = Convert.ToInt32(hashtable_xuanju[ew]), Pct_1 = (Math.Round(Convert.ToDouble(hashtable_xuanju[ew]) / Window3.per_sum_.Per_sum, 2) * 100).ToString() + "%" });
-                                        out_put_2 = ((Math.Round(Convert.ToDouble(hashtable_xuanju[ew]) / Window3.per_sum_.Per_sum, 2) * 100).ToString()) + "%";
+                                        xuanju_list.Add(new biaojue_ { Name = ew.ToString(), Per_1 = Convert.ToInt32(hashtable_xuanju[ew]), Pct_1 = Math.Round(Convert.ToDouble(hashtable_xuanju[ew]) / Window3.per_sum_.Per_sum * 100).ToString() + "%" });
+                                        out_put_2 = (Math.Round(Convert.ToDouble(hashtable_xuanju[ew]) / Window3.per_sum_.Per_sum * 100).ToString()) + "%";
                                     }
                                     XElement output_1 = new XElement("xuanju_xml",
                                                                          new XAttribute("name", ew.ToString()),
@@ -490,7 +491,7 @@ namespace WpfApplication13
                                 }
                                 doc_per.Save("..\\..\\source\\Yu_hui_Ren_Yan.xml");
                             }
-                            catch (Exception) { }
+                            catch (Exception) { MessageBox.Show("Read and write data error!"); }
                             #endregion
                         }
                         break;
@@ -655,11 +656,11 @@ namespace WpfApplication13
                             //百分比
                             if (Window3.per_sum_.Per_sum != 0)
                             {
-                                biaojue.Pct_1 = (Math.Round((biaojue.Per_3 * 1.0) / Window3.per_sum_.Per_sum, 2) * 100).ToString() + "%";
-                                biaojue.Pct_2 = (Math.Round((biaojue.Per_2 * 1.0) / Window3.per_sum_.Per_sum, 2) * 100).ToString() + "%";
-                                biaojue.Pct_3 = (Math.Round((biaojue.Per_1 * 1.0) / Window3.per_sum_.Per_sum, 2) * 100).ToString() + "%";
-                                biaojue.Pct_4 = (Math.Round((biaojue.Per_4 * 1.0) / Window3.per_sum_.Per_sum, 2) * 100).ToString() + "%";
-                                biaojue.Pct_5 = (Math.Round((biaojue.Per_5 * 1.0) / Window3.per_sum_.Per_sum, 2) * 100).ToString() + "%";
+                                biaojue.Pct_1 = Math.Round((biaojue.Per_3 * 1.0) / Window3.per_sum_.Per_sum * 100).ToString() + "%";
+                                biaojue.Pct_2 = Math.Round((biaojue.Per_2 * 1.0) / Window3.per_sum_.Per_sum * 100).ToString() + "%";
+                                biaojue.Pct_3 = Math.Round((biaojue.Per_1 * 1.0) / Window3.per_sum_.Per_sum * 100).ToString() + "%";
+                                biaojue.Pct_4 = Math.Round((biaojue.Per_4 * 1.0) / Window3.per_sum_.Per_sum * 100).ToString() + "%";
+                                biaojue.Pct_5 = Math.Round((biaojue.Per_5 * 1.0) / Window3.per_sum_.Per_sum * 100).ToString() + "%";
                             }
                             else
                             {
@@ -685,7 +686,8 @@ namespace WpfApplication13
                             strList[2, 10] = biaojue.Pct_4;
                             strList[2, 11] = biaojue.Pct_5;
                             #endregion
-                            // The same strict rule as voting: Per_3 must exceed Per_1.
+                            // A strict rule as in voting: Per_3 (satisfied) must exceed Per_1
+                            // (dissatisfied).
                             if (biaojue.Per_1 < biaojue.Per_3)
                             {
                                 biaojue.Name_zt = "through";   //通过
@@ -714,7 +716,7 @@ namespace WpfApplication13
                             {
                                 // Comment history goes under pingyi_list_xml. Single() fails
                                 // unless exactly one such element exists, and the failure is
-                                // swallowed along with any save error.
+                                // reported to the user along with any save error.
                                 XElement YU = doc_per.Descendants("pingyi_list_xml").
                                                      Select(ew => ew).Single();
                                 XElement output = new XElement("pingyi_xml",
@@ -731,7 +733,7 @@ namespace WpfApplication13
                                 YU.Add(output);
                                 doc_per.Save("..\\..\\source\\Yu_hui_Ren_Yan.xml");
                             }
-                            catch (Exception) { }
+                            catch (Exception) { MessageBox.Show("Read and write data error!"); }
                         }
                         break;
                     }

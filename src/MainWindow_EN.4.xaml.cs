@@ -72,19 +72,18 @@ namespace WpfApplication13
                     biaojue.Per_7 = Window3.per_sum_.Per_in;
 
                     // Every percentage uses Per_sum, all keypads, as the base, not the number that
-                    // answered, so the three answer percentages need not add to 100%. Math.Round
-                    // to two places happens before multiplying by 100, so 7 of 30 gives 0.23 and
-                    // then "23%". With floating point the product can show more digits, for
-                    // example 0.29*100 gives 28.999999999999996.
+                    // answered, so the three answer percentages need not add to 100%. The share is
+                    // multiplied by 100 and then rounded to a whole number, so 7 of 30 gives 23.33
+                    // and then "23%".
                     if (Window3.per_sum_.Per_sum != 0)
                     {
                         // Pct_1 goes with Per_3, Pct_2 with Per_2 and Pct_3 with Per_1. The
                         // reversed order must match the text boxes and strList below.
-                        biaojue.Pct_1 = (Math.Round((double)biaojue.Per_3 / (double)Window3.per_sum_.Per_sum, 2)*100).ToString()+"%";
-                        biaojue.Pct_2 = (Math.Round((double)biaojue.Per_2 / (double)Window3.per_sum_.Per_sum, 2)*100).ToString() + "%";
-                        biaojue.Pct_3 = (Math.Round((double)biaojue.Per_1 / (double)Window3.per_sum_.Per_sum, 2)*100).ToString() + "%";
-                        biaojue.Pct_4 = (Math.Round((double)biaojue.Per_4 / (double)Window3.per_sum_.Per_sum, 2)*100).ToString() + "%";
-                        biaojue.Pct_5 = (Math.Round((double)biaojue.Per_5 / (double)Window3.per_sum_.Per_sum, 2)*100).ToString() + "%";
+                        biaojue.Pct_1 = Math.Round((double)biaojue.Per_3 / (double)Window3.per_sum_.Per_sum*100).ToString()+"%";
+                        biaojue.Pct_2 = Math.Round((double)biaojue.Per_2 / (double)Window3.per_sum_.Per_sum*100).ToString() + "%";
+                        biaojue.Pct_3 = Math.Round((double)biaojue.Per_1 / (double)Window3.per_sum_.Per_sum*100).ToString() + "%";
+                        biaojue.Pct_4 = Math.Round((double)biaojue.Per_4 / (double)Window3.per_sum_.Per_sum*100).ToString() + "%";
+                        biaojue.Pct_5 = Math.Round((double)biaojue.Per_5 / (double)Window3.per_sum_.Per_sum*100).ToString() + "%";
                     }
                     else
                     {
@@ -96,9 +95,10 @@ namespace WpfApplication13
                     }
                     
 
-                    // A motion passes only when Per_3 is strictly greater than Per_1. Per_2 and
-                    // the unanswered keypads do not count, and a tie does not pass.
-                    if (biaojue.Per_1 < biaojue.Per_3)
+                    // A motion passes only when Per_3 (agree) is strictly greater than Per_2
+                    // (oppose). Per_1 (abstain) and the unanswered keypads do not count, and a
+                    // tie does not pass.
+                    if (biaojue.Per_2 < biaojue.Per_3)
                     {
                         biaojue.Name_zt = "through";
                     }else
@@ -140,8 +140,8 @@ namespace WpfApplication13
                     try
                     {
                         // Single() throws unless the file has exactly one biaojue_list_xml
-                        // element. The catch below then skips both the append and the save without
-                        // telling the user.
+                        // element. The catch below then skips both the append and the save and
+                        // tells the user.
                         XElement _xuanjuData = (from ew in doc_per.Descendants("biaojue_list_xml")
                                                 select ew).Single();
                         XElement _xuanjuData1 = new XElement("biaojue_xml",
@@ -162,7 +162,7 @@ namespace WpfApplication13
                     }
                     catch (Exception ex)
                     {
-
+                        MessageBox.Show("Read and write data error!");
                     }
                     break;
                 //第二项
@@ -202,8 +202,9 @@ namespace WpfApplication13
                     try
                     {
                         String temp_theme3 = txt_xj.Text.Trim().Length == 0 ? "No theme" : txt_xj.Text;
+                        String time_str3 = DateTime.Now.ToString();
                         xuanju_name_list.Insert(0, new biaojue_() 
-                        { Name = DateTime.Now.ToString(), 
+                        { Name = time_str3, 
                             
                             Theme = temp_theme3
                         });
@@ -214,7 +215,7 @@ namespace WpfApplication13
                         // xuanju_xml child per candidate, with its name, vote count and
                         // percentage.
                         XElement _xuanjuData1 = new XElement("xuanju_shijian",
-                            new XAttribute("timer", DateTime.Now.ToString()),
+                            new XAttribute("timer", time_str3),
                             new XAttribute("Theme", temp_theme3));
                         _xuanjuData.Add(_xuanjuData1);
                         // hashtable_xuanju and xuanju_list are only added to here. Totals and rows
@@ -237,15 +238,15 @@ namespace WpfApplication13
                             else
                             {
                                 // As with motions, the base is all keypads, Per_sum, and rounding
-                                // happens before the multiply. For example, 5 of 12 gives 0.42,
+                                // happens after the multiply. For example, 5 of 12 gives 41.67,
                                 // then "42%".
                                 xuanju_list.Add(new biaojue_()
                                 {
                                     Name = key.ToString(),
                                     Per_1 = Convert.ToInt32(hashtable_xuanju[key]),
-                                    Pct_1 = (Math.Round(Convert.ToDouble(hashtable_xuanju[key]) / Window3.per_sum_.Per_sum, 2) * 100).ToString() + "%"
+                                    Pct_1 = Math.Round(Convert.ToDouble(hashtable_xuanju[key]) / Window3.per_sum_.Per_sum * 100).ToString() + "%"
                                 });
-                                temp_pct = (Math.Round(Convert.ToDouble(hashtable_xuanju[key]) / Window3.per_sum_.Per_sum, 2) * 100).ToString() + "%";
+                                temp_pct = Math.Round(Convert.ToDouble(hashtable_xuanju[key]) / Window3.per_sum_.Per_sum * 100).ToString() + "%";
                             }
                             //XML文件的数据记录
                             XElement _xuanjuData2 = new XElement("xuanju_xml",
@@ -271,7 +272,7 @@ namespace WpfApplication13
                     }
                     catch (Exception ex)
                     {
-
+                        MessageBox.Show("Read and write data error!");
                     }
                     break;
                 //第三项-评议
@@ -321,11 +322,11 @@ namespace WpfApplication13
                    
                     if (Window3.per_sum_.Per_sum != 0)
                     {
-                        biaojue.Pct_1 = (Math.Round((double)biaojue.Per_3 / (double)Window3.per_sum_.Per_sum, 2)*100).ToString() + "%";
-                        biaojue.Pct_2 = (Math.Round((double)biaojue.Per_2 / (double)Window3.per_sum_.Per_sum, 2)*100).ToString() + "%";
-                        biaojue.Pct_3 = (Math.Round((double)biaojue.Per_1 / (double)Window3.per_sum_.Per_sum, 2)*100).ToString() + "%";
-                        biaojue.Pct_4 = (Math.Round((double)biaojue.Per_4 / (double)Window3.per_sum_.Per_sum, 2)*100).ToString() + "%";
-                        biaojue.Pct_5 = (Math.Round((double)biaojue.Per_5 / (double)Window3.per_sum_.Per_sum, 2)*100).ToString() + "%";
+                        biaojue.Pct_1 = Math.Round((double)biaojue.Per_3 / (double)Window3.per_sum_.Per_sum*100).ToString() + "%";
+                        biaojue.Pct_2 = Math.Round((double)biaojue.Per_2 / (double)Window3.per_sum_.Per_sum*100).ToString() + "%";
+                        biaojue.Pct_3 = Math.Round((double)biaojue.Per_1 / (double)Window3.per_sum_.Per_sum*100).ToString() + "%";
+                        biaojue.Pct_4 = Math.Round((double)biaojue.Per_4 / (double)Window3.per_sum_.Per_sum*100).ToString() + "%";
+                        biaojue.Pct_5 = Math.Round((double)biaojue.Per_5 / (double)Window3.per_sum_.Per_sum*100).ToString() + "%";
                     }
                     else
                     {
@@ -336,8 +337,8 @@ namespace WpfApplication13
                         biaojue.Pct_5 = "0%";
                     }
                     
-                    // The same pass rule as motions applies: Per_3 must be strictly greater than
-                    // Per_1.
+                    // A comment passes only when Per_3 (satisfied) is strictly greater than Per_1
+                    // (dissatisfied).
                     if (biaojue.Per_1 < biaojue.Per_3)
                     {
                         biaojue.Name_zt = "through";
@@ -382,7 +383,7 @@ namespace WpfApplication13
                     }
                     catch (Exception ex)
                     {
-
+                        MessageBox.Show("Read and write data error!");
                     }
                     break;
                 //第四项-评分
@@ -404,10 +405,11 @@ namespace WpfApplication13
                     IsShow(4, 1);
                     //此处记录
                     String temp_theme2 = txt_pf.Text.Trim().Length == 0 ? "No theme" : txt_pf.Text;
+                    String time_str2 = DateTime.Now.ToString();
 
                     // The history entry is added before the try block, so it is kept even when the
                     // scores or the file cannot be processed.
-                    pingfen_name_list.Insert(0, new biaojue_() { Name = DateTime.Now.ToString() ,Theme = temp_theme2});
+                    pingfen_name_list.Insert(0, new biaojue_() { Name = time_str2 ,Theme = temp_theme2});
                     try
                     {
                         int temp_pjfen=0;
@@ -418,7 +420,7 @@ namespace WpfApplication13
                                                 select ew).Single();
 
                         XElement _pingfenData1 = new XElement("pingfen_shijian",
-                            new XAttribute("timer", DateTime.Now.ToString()),
+                            new XAttribute("timer", time_str2),
                             new XAttribute("Theme", temp_theme2));
                         _pingfenData.Add(_pingfenData1);
 
@@ -462,7 +464,7 @@ namespace WpfApplication13
                     }
                     catch (Exception ex)
                     {
-
+                        MessageBox.Show("Read and write data error!");
                     }
                     break;
 
