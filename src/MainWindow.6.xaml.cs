@@ -181,14 +181,14 @@ namespace WpfApplication13
                             // shows "0%".
                             if (Window3.per_sum_.Per_sum != 0)
                             {
-                                // Each ratio is rounded to two places before being scaled. For
-                                // example, 2 of 3 gives 0.67, shown as "67%". The five percentages
-                                // need not add up to 100.
-                                biaojue.Pct_1 = (Math.Round((double)biaojue.Per_3 / (double)Window3.per_sum_.Per_sum, 2) * 100).ToString() + "%";
-                                biaojue.Pct_2 = (Math.Round((double)biaojue.Per_2 / (double)Window3.per_sum_.Per_sum, 2) * 100).ToString() + "%";
-                                biaojue.Pct_3 = (Math.Round((double)biaojue.Per_1 / (double)Window3.per_sum_.Per_sum, 2) * 100).ToString() + "%";
-                                biaojue.Pct_4 = (Math.Round((double)biaojue.Per_4 / (double)Window3.per_sum_.Per_sum, 2) * 100).ToString() + "%";
-                                biaojue.Pct_5 = (Math.Round((double)biaojue.Per_5 / (double)Window3.per_sum_.Per_sum, 2) * 100).ToString() + "%";
+                                // Each ratio is scaled to a percentage and rounded to a whole
+                                // number. For example, 2 of 3 gives 66.67, shown as "67%". The five
+                                // percentages need not add up to 100.
+                                biaojue.Pct_1 = Math.Round((double)biaojue.Per_3 / (double)Window3.per_sum_.Per_sum * 100).ToString() + "%";
+                                biaojue.Pct_2 = Math.Round((double)biaojue.Per_2 / (double)Window3.per_sum_.Per_sum * 100).ToString() + "%";
+                                biaojue.Pct_3 = Math.Round((double)biaojue.Per_1 / (double)Window3.per_sum_.Per_sum * 100).ToString() + "%";
+                                biaojue.Pct_4 = Math.Round((double)biaojue.Per_4 / (double)Window3.per_sum_.Per_sum * 100).ToString() + "%";
+                                biaojue.Pct_5 = Math.Round((double)biaojue.Per_5 / (double)Window3.per_sum_.Per_sum * 100).ToString() + "%";
                             }
                             else
                             {
@@ -248,7 +248,8 @@ namespace WpfApplication13
                             {
                                 // Single requires exactly one "pingyi_list_xml" node. If there is
                                 // none, or more than one, it throws, and the catch skips saving
-                                // this round to the file. The in-memory history still holds it.
+                                // this round to the file and tells the user. The in-memory history
+                                // still holds it.
                                 XElement pinyi_xml = doc_per.Descendants("pingyi_list_xml").Select(ew => ew).Single();
                                 XElement pingyi_xml_1 = new XElement("pingyi_xml", 
                                     new XAttribute("per_1", biaojue.Per_1),
@@ -270,7 +271,7 @@ namespace WpfApplication13
                                 doc_per.Save(@"..\..\source\Yu_hui_Ren_Yan.xml");
                             }
                             catch (Exception)
-                            { }
+                            { System.Windows.MessageBox.Show("读写数据出错！"); }
                             
 
 
@@ -405,15 +406,15 @@ namespace WpfApplication13
 
                             string string_1 = DateTime.Now.ToString();
                             string string_2 = txt_pf.Text.Trim().Length == 0 ? "无" : txt_pf.Text;
-                            // The history entry takes its own timestamp, and the XML node records
-                            // another. Selecting or deleting this entry later matches Name against
-                            // "timer", so both texts must be equal.
-                            pingfen_name_list.Insert(0, new biaojue_ { Name = DateTime.Now.ToString(), Theme = string_2 });
+                            // The history entry and the XML node share the timestamp string_1.
+                            // Selecting or deleting this entry later matches Name against "timer",
+                            // so both texts must be equal.
+                            pingfen_name_list.Insert(0, new biaojue_ { Name = string_1, Theme = string_2 });
                             #region  子数据
                             try
                             {
                                 XElement pingfen_xml = doc_per.Descendants("pingfen_list_xml").Select(ew => ew).Single();
-                                XElement pingfen_xml_child = new XElement("pingfen_shijian", new XAttribute("timer", DateTime.Now.ToString()), new XAttribute("Theme", string_2));
+                                XElement pingfen_xml_child = new XElement("pingfen_shijian", new XAttribute("timer", string_1), new XAttribute("Theme", string_2));
                                 pingfen_xml.Add(pingfen_xml_child);
                                 // The average is computed as sum divided by count and rounded to a
                                 // whole number. Math.Round rounds halves to even, so sum 5 over 2
@@ -440,12 +441,13 @@ namespace WpfApplication13
                                 txt_zfen.Text = socre_count.ToString();
                                 txt_pjun.Text = score.ToString();
                                 dataGrid_pingfen.ItemsSource = pingfen_list;
-                                // An exception anywhere in this block skips the save and may leave
-                                // the totals unshown. The round still stays in pingfen_name_list.
+                                // An exception anywhere in this block skips the save, may leave the
+                                // totals unshown and is reported to the user. The round still stays
+                                // in pingfen_name_list.
                                 doc_per.Save(@"..\..\source\Yu_hui_Ren_Yan.xml");
                             }
                             catch (Exception)
-                            { }
+                            { System.Windows.MessageBox.Show("读写数据出错！"); }
                             #endregion
                             #endregion
                             #endregion
@@ -639,7 +641,7 @@ namespace WpfApplication13
                     }
                 }
                 catch (Exception)
-                { }
+                { System.Windows.MessageBox.Show("读写数据出错！"); }
             }
            
         }
@@ -705,7 +707,7 @@ namespace WpfApplication13
                     }
                 }
                 catch (Exception)
-                { }
+                { System.Windows.MessageBox.Show("读写数据出错！"); }
             }
         }
 
@@ -738,7 +740,7 @@ namespace WpfApplication13
                     }
                 }
                 catch (Exception)
-                { }
+                { System.Windows.MessageBox.Show("读写数据出错！"); }
             }
         }
     }

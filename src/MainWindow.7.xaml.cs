@@ -65,7 +65,7 @@ namespace WpfApplication13
                 }
             }
             catch (Exception)
-            { }
+            { MessageBox.Show("读写数据出错！"); }
         }
         //投票结果窗口
         private void guanbi_renmeren_4_Click(object sender, RoutedEventArgs e)
@@ -119,7 +119,7 @@ namespace WpfApplication13
                     doc_per.Save("..\\..\\source\\Yu_hui_Ren_Yan.xml");
                 }
                 catch (Exception)
-                { }
+                { MessageBox.Show("读写数据出错！"); }
             }
             else
             {
@@ -188,7 +188,7 @@ namespace WpfApplication13
                     doc_per.Save("..\\..\\source\\Yu_hui_Ren_Yan.xml");
                 }
                 catch (Exception)
-                { }
+                { MessageBox.Show("读写数据出错！"); }
             }
             else
             {
@@ -233,7 +233,7 @@ namespace WpfApplication13
                 {
                     // Single() needs exactly one xuanju_shijian element whose timer attribute
                     // equals xuanju_time. With none, with two, or with a missing timer attribute
-                    // it throws, the empty catch swallows it, and nothing is rewritten.
+                    // it throws, the catch reports it, and nothing is rewritten.
                     XElement xElement = doc_per.Descendants("xuanju_shijian").Where(el => el.Attribute("timer").Value == xuanju_time).Single();
                     // The children are cleared and rebuilt from xuanju_list_child, so that list is
                     // the whole record for this timer. Each child keeps only name, poll (Per_1)
@@ -248,9 +248,11 @@ namespace WpfApplication13
                                            );
                         xElement.Add(_xml);
                     }
+
+                    doc_per.Save("..\\..\\source\\Yu_hui_Ren_Yan.xml");
                 }
                 catch (Exception)
-                { }
+                { MessageBox.Show("读写数据出错！"); }
             }
             else
             {
@@ -278,9 +280,11 @@ namespace WpfApplication13
                                            );
                         xElement.Add(_xml);
                     }
+
+                    doc_per.Save("..\\..\\source\\Yu_hui_Ren_Yan.xml");
                 }
                 catch (Exception)
-                { }
+                { MessageBox.Show("读写数据出错！"); }
             }
         }
 
@@ -324,13 +328,12 @@ namespace WpfApplication13
         {
             if (!string.IsNullOrEmpty(data))
             {
-                // Any non-empty field that contains '-' is treated as a date and reformatted with
-                // month, day and 12-hour time. A value that contains '-' but is not a date makes
-                // DateTime.Parse throw. ExportDataGrid catches that and returns "", so the whole
-                // export comes out empty.
-                if (data.IndexOf('-') != -1)
+                // A non-empty field that contains '-' and parses as a date is reformatted with
+                // month, day and 24-hour time. Any other field is exported as it is.
+                DateTime date;
+                if (data.IndexOf('-') != -1 && DateTime.TryParse(data, out date))
                 {
-                    data = DateTime.Parse(data).ToString("MM月dd日 hh:mm:ss");
+                    data = date.ToString("MM月dd日 HH:mm:ss");
                 }
             }
             // Each field is quoted, inner quotes are doubled, and line breaks are stripped so that
@@ -356,8 +359,8 @@ namespace WpfApplication13
                 {
                     headersInfo.Add(column.Header.ToString());
                     // Text columns export their binding path. Template columns are exported only
-                    // when the header is "操作", and then as the Id property. Any other column still
-                    // adds a header with no value, so headers can outnumber values.
+                    // when the header is "操作", and then as the Id property. Any other column gives
+                    // no value, so its header is taken back out to keep headers over their values.
                     if (column is DataGridTextColumn)
                     {
                         DataGridTextColumn textClounm = column as DataGridTextColumn;
@@ -367,29 +370,30 @@ namespace WpfApplication13
                     {
                         if (column.Header.Equals("操作")) columnsInfo.Add("Id");//只输入其ID
                     }
+                    if (headersInfo.Count > columnsInfo.Count) headersInfo.RemoveAt(headersInfo.Count - 1);
                 }
-                sb.Append(string.Join(",", headersInfo.ToArray())).Append("\r\n");
+                sb.Append(string.Join("\t", headersInfo.ToArray())).Append("\r\n");
 
                 foreach (var o in itemSource)
                 {
                     List<string> valuesInfo = new List<string>();
                     foreach (string m in columnsInfo)
                     {
-                        string value = ReflectionUtil.GetProperty(o, m).ToString();
+                        string value = ReflectionUtil.GetProperty(o, m)?.ToString();
                         if (value != null)
                         {
                             valuesInfo.Add(FormatCsvField(value));
                         }
                         else
-                            valuesInfo.Add("\t");
+                            valuesInfo.Add("");
                     }
-                    sb.Append(string.Join(",", valuesInfo.ToArray())).Append("\r\n");
+                    sb.Append(string.Join("\t", valuesInfo.ToArray())).Append("\r\n");
                 }
                 return sb.ToString();
             }
             catch (Exception)
             {
-                return "";
+                return null;
             }
         }
         public static void ExportDataGridSaveAs(bool withHeaders, DataGrid grid)
@@ -397,6 +401,11 @@ namespace WpfApplication13
             try
             {
                 string exportString = ExportDataGrid(true, grid, true);
+                if (exportString == null)
+                {
+                    MessageBox.Show("导出失败！");
+                    return;
+                }
                 Microsoft.Win32.SaveFileDialog sfd = new Microsoft.Win32.SaveFileDialog
                 {
                     DefaultExt = "csv",
@@ -410,10 +419,8 @@ namespace WpfApplication13
                         // Encoding.Unicode writes UTF-16 little-endian with a byte-order mark.
                         using (StreamWriter sw = new StreamWriter(s, Encoding.Unicode))
                         {
-                            // Every comma becomes a tab, including commas inside field values. The
-                            // saved file is therefore tab-separated even though it carries a .csv
-                            // name.
-                            exportString = exportString.Replace(",", "\t");
+                            // ExportDataGrid separates fields with tabs, so the saved file is
+                            // tab-separated even though it carries a .csv name.
                             sw.Write(exportString);
                             sw.Close();
                         }
@@ -422,7 +429,7 @@ namespace WpfApplication13
                     MessageBox.Show("导出成功！");
                 }
             }
-            catch { }
+            catch { MessageBox.Show("导出失败！"); }
         }
         #endregion
 
@@ -446,8 +453,8 @@ namespace WpfApplication13
             {
                 Microsoft.Win32.SaveFileDialog sfd = new Microsoft.Win32.SaveFileDialog
                 {
-                    DefaultExt = "jpg",
-                    Filter = "CSV Files (*.jpg)|*.jpg|All files (*.*)|*.*",
+                    DefaultExt = "png",
+                    Filter = "PNG Files (*.png)|*.png|All files (*.*)|*.*",
                     FilterIndex = 1,
                 };
                 if (sfd.ShowDialog() == true)
@@ -480,7 +487,7 @@ namespace WpfApplication13
         public void initHW()
         {
             list_F_W_New.Clear();
-            int id = 0;
+            List<int> ids = new List<int>();
             int iMaxId = 1;
             try
             {
@@ -504,11 +511,11 @@ namespace WpfApplication13
                         {
                             // A request marked "个人取消" is not shown as new. It is stored through
                             // _bll with the current time, and its Id_H_2 is remembered for removal
-                            // below. If several are cancelled, only the last one's id is kept.
+                            // below.
                             if (m1.Str_Address == "个人取消")
                             {//如果选择了取消然后，将当前的服务项放入列表尾部
                                 m1.Str_Time = System.DateTime.Now.ToString("HH:mm:ss");
-                                id = m1.Id_H_2;
+                                ids.Add(m1.Id_H_2);
                                 _bll.AddItem(m1);
                             }
                             else
@@ -543,20 +550,20 @@ namespace WpfApplication13
                 foreach (var v in Window3.list_H_W)
                 {
                     var hc_list_ = v;
-                    // Every request except the cancelled one is kept. When nothing was cancelled,
-                    // id stays 0, so only requests with Id_H_2 equal to 0 are dropped.
-                    if (hc_list_.Id_H_2 != id)
+                    // Every request except the cancelled ones is kept.
+                    if (!ids.Contains(hc_list_.Id_H_2))
                     {
                         fuwei_list.Add(hc_list_);
                     }
                 }
                 Window3.list_H_W = fuwei_list;
-                // The timer is stopped only when the rebuild above got this far without an
-                // exception.
                 timer.Stop();
             }
             catch (Exception)
-            { }
+            {
+                timer.Stop();
+                MessageBox.Show("读写数据出错！");
+            }
         }
         //通过编号，定位姓名
         private string strName(int id)
@@ -567,9 +574,10 @@ namespace WpfApplication13
                 foreach (var p in person)
                 {
                     human _h = p;
-                    // int.Parse throws if a person's Id is not numeric. If no Id matches, an empty
+                    // A person whose Id is not numeric never matches. If no Id matches, an empty
                     // name is returned.
-                    if (id == int.Parse(_h.Id))
+                    int pid;
+                    if (int.TryParse(_h.Id, out pid) && id == pid)
                     {
                         name = _h.Name;
                         break;

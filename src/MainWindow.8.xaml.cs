@@ -323,8 +323,7 @@ namespace WpfApplication13
         }
 
         /// <summary>
-        /// Rebuilds perList in memory exactly as on close but never calls Save, so changes reach
-        /// the file only when the window closes.
+        /// Rebuilds perList exactly as on close and writes it to the file.
         /// </summary>
         private void Bt_person_save_Click(object sender, RoutedEventArgs e)                 //保存 与会人员
         {
@@ -446,6 +445,7 @@ namespace WpfApplication13
                                                                                                                 new XAttribute("SignTime", item1.SignTime), new XAttribute("Sign", item1.Sign));
                     perLi.Add(perLi_1);
                 }
+                doc_per.Save(@"..\..\source\Yu_hui_Ren_Yan.xml");                      //保存与会人员到文件
             }
             catch (Exception err)
             {
@@ -540,7 +540,7 @@ namespace WpfApplication13
                             DataGridCell cell2 = (DataGridCell)child.ItemContainerGenerator.ContainerFromIndex(4);
                             cell2.Foreground = new SolidColorBrush(Colors.Green);
                             break;
-                        case "已拒接":
+                        case "已拒绝":
                             DataGridCell cell3 = (DataGridCell)child.ItemContainerGenerator.ContainerFromIndex(4);
                             cell3.Foreground = new SolidColorBrush(Colors.Red);
                             break;
@@ -548,7 +548,7 @@ namespace WpfApplication13
                             DataGridCell cell4 = (DataGridCell)child.ItemContainerGenerator.ContainerFromIndex(4);
                             cell4.Foreground = new SolidColorBrush(Colors.Black);
                             break;
-                        case "已取消":
+                        case "个人取消":
                             DataGridCell cell5 = (DataGridCell)child.ItemContainerGenerator.ContainerFromIndex(4);
                             cell5.Foreground = new SolidColorBrush(Colors.Red);
                             break;

@@ -146,17 +146,17 @@ namespace WpfApplication13
                     // The new list entry's Name is the timestamp text. Selecting or deleting a
                     // grading record later finds its XML element by comparing this Name with the
                     // "timer" attribute, so both must hold the same text.
-                    pingfen_name_list.Insert(0, new biaojue_() { Name = System.DateTime.Now.ToString(), Theme = b });
+                    pingfen_name_list.Insert(0, new biaojue_() { Name = a, Theme = b });
 
 
                     try
                     {
 
                         // Single throws if the document has no "pingfen_list_xml" element or more
-                        // than one. The catch below swallows that, so nothing is recorded or
+                        // than one. The catch below tells the user, and nothing is recorded or
                         // shown.
                         XElement rootElement4 = doc_per.Descendants("pingfen_list_xml").Select(ew => ew).Single();
-                        XElement xuanjuThemeElement3 = new XElement("pingfen_shijian", new XAttribute("timer", System.DateTime.Now.ToString()), new XAttribute("Theme", b));
+                        XElement xuanjuThemeElement3 = new XElement("pingfen_shijian", new XAttribute("timer", a), new XAttribute("Theme", b));
 
                         rootElement4.Add(xuanjuThemeElement3);
 
@@ -190,7 +190,7 @@ namespace WpfApplication13
                         // the other save and delete handlers use the same path.
                         doc_per.Save("..\\..\\source\\Yu_hui_Ren_Yan.xml");
                     }
-                    catch (Exception) { }
+                    catch (Exception) { MessageBox.Show("Read and write data error!"); }
                     break;
 
             }
@@ -244,6 +244,7 @@ namespace WpfApplication13
             }
             catch (Exception)
             {
+                MessageBox.Show("Read and write data error!");
             }
         }
 
@@ -270,7 +271,7 @@ namespace WpfApplication13
                     }
                     doc_per.Save("..\\..\\source\\Yu_hui_Ren_Yan.xml");
                 }
-                catch (Exception) { }
+                catch (Exception) { MessageBox.Show("Read and write data error!"); }
             }
             else
             {
@@ -373,6 +374,7 @@ namespace WpfApplication13
             }
             catch (Exception)
             {
+                MessageBox.Show("Read and write data error!");
             }
         }
 
@@ -386,7 +388,7 @@ namespace WpfApplication13
                 {
 
                     // Single throws if no election has been selected since the window opened, or
-                    // if two elements share the same timer. The catch swallows it and nothing
+                    // if two elements share the same timer. The catch reports it and nothing
                     // changes.
                     XElement rootElement = doc_per.Descendants("xuanju_shijian").Where(el => el.Attribute("timer").Value == xuanju_time).Single();
                     rootElement.RemoveNodes();
@@ -395,10 +397,12 @@ namespace WpfApplication13
                         XElement itemElement = new XElement("xuanju_xml", new XAttribute("name", el.Name), new XAttribute("poll", el.Per_1), new XAttribute("percentage", el.Pct_1));
                         rootElement.Add(itemElement);
                     }
+                    doc_per.Save("..\\..\\source\\Yu_hui_Ren_Yan.xml");
                 }
 
                 catch (Exception)
                 {
+                    MessageBox.Show("Read and write data error!");
                 }
             }
         }
@@ -432,6 +436,7 @@ namespace WpfApplication13
             }
             catch (Exception)
             {
+                MessageBox.Show("Read and write data error!");
             }
         }
 
@@ -456,7 +461,7 @@ namespace WpfApplication13
                     }
                     doc_per.Save("..\\..\\source\\Yu_hui_Ren_Yan.xml");
                 }
-                catch (Exception) { }
+                catch (Exception) { MessageBox.Show("Read and write data error!"); }
             }
             else
             {
@@ -548,6 +553,7 @@ namespace WpfApplication13
             }
             catch (Exception)
             {
+                MessageBox.Show("Read and write data error!");
             }
 
         }
@@ -570,8 +576,9 @@ namespace WpfApplication13
                         XElement itemElement = new XElement("pingfen_xml", new XAttribute("name", el.Name), new XAttribute("score", el.Per_1));
                         rootElement.Add(itemElement);
                     }
+                    doc_per.Save("..\\..\\source\\Yu_hui_Ren_Yan.xml");
                 }
-                catch (Exception) { }
+                catch (Exception) { MessageBox.Show("Read and write data error!"); }
             }
 
         }

@@ -55,8 +55,7 @@ namespace WpfApplication13
                 {
 
                     // Only the last "perList" element found is kept; if none exists x stays null
-                    // and Remove throws, which the empty catch swallows, leaving the roster
-                    // unsaved.
+                    // and Remove throws, which the catch reports, leaving the roster unsaved.
                     IEnumerable<XElement> query =
                         from ew in doc_per.Descendants("perList")
                         select ew;
@@ -188,13 +187,13 @@ namespace WpfApplication13
                                                      new XAttribute("SignTime", h.SignTime),
                                                     new XAttribute("Sign", h.Sign)
                                                         ) ;
-                        // This handler only rebuilds doc_per in memory; nothing here writes it to
-                        // disk, and the file is written only in Window_Closed.
                         xe1.Add(xe);
                     }
+                    doc_per.Save("..\\..\\source\\Yu_hui_Ren_Yan.xml");
                 }
                 catch (Exception)
                 {
+                    MessageBox.Show("Read and write data error!");
                 }
 
 
@@ -226,14 +225,14 @@ namespace WpfApplication13
             //date format
             if (!String.IsNullOrEmpty(data))
             {
-                // Any value containing a hyphen is taken to be a date and reparsed; a hyphenated
-                // value that is not a date makes DateTime.Parse throw, which the caller's catch
-                // turns into an empty export.
-                if (data.IndexOf('-') != -1)
+                // A value containing a hyphen that parses as a date is reformatted; any other
+                // value is exported as it is.
+                DateTime date;
+                if (data.IndexOf('-') != -1 && DateTime.TryParse(data, out date))
                 {
-                    // The "hh" specifier is a 12-hour clock with no AM/PM marker, so 14:05:09 on a
-                    // March 2 date comes out as "03月02日 02:05:09".
-                    data = DateTime.Parse(data).ToString("MM月dd日 hh:mm:ss");
+                    // The "HH" specifier is a 24-hour clock, so 14:05:09 on a March 2 date comes
+                    // out as "03月02日 14:05:09".
+                    data = date.ToString("MM月dd日 HH:mm:ss");
                 }
             }
 
@@ -261,8 +260,8 @@ namespace WpfApplication13
                 {
                     headerList.Add(col.Header.ToString());
                     // Only text columns and the template column headed "操作" contribute a value;
-                    // other template columns add a header but no value, so headers and data can be
-                    // misaligned by one column each.
+                    // the header of any other column is taken back out below, so headers and data
+                    // stay aligned.
                     if (col is DataGridTextColumn)
                     {
                         DataGridTextColumn txt = col as DataGridTextColumn;
@@ -277,37 +276,37 @@ namespace WpfApplication13
                             propertyList.Add("Id");
 
                     }
+                    if (headerList.Count > propertyList.Count)
+                        headerList.RemoveAt(headerList.Count - 1);
                 }
                 // The header row is written unquoted and is not passed through FormatCsvField, so
-                // header text containing commas is split later when commas become tabs.
-                strBuilder.Append(string.Join(",", headerList.ToArray())).Append("\r\n");
+                // header text containing a tab would split its column.
+                strBuilder.Append(string.Join("\t", headerList.ToArray())).Append("\r\n");
 
                 foreach (object item in items)
                 {
                     List<string> tmpObject = new List<string>();
                     foreach (string property in propertyList)
                     {
-                        // ToString on a null property value throws before the null test below is
-                        // reached, which aborts the whole export to an empty string.
-                        string tmp = ReflectionUtil.GetProperty(item, property).ToString();
+                        // A null property value gives a null string and reaches the else below.
+                        string tmp = ReflectionUtil.GetProperty(item, property)?.ToString();
                         if (tmp != null)
                         {
                             tmpObject.Add(FormatCsvField(tmp));
                         }
                         else
                         {
-                            // A tab is written for a missing value rather than an empty quoted
-                            // field.
-                            tmpObject.Add("\t");
+                            // An empty field is written for a missing value.
+                            tmpObject.Add("");
                         }
                     }
-                    strBuilder.Append(string.Join(",", tmpObject.ToArray())).Append("\r\n");
+                    strBuilder.Append(string.Join("\t", tmpObject.ToArray())).Append("\r\n");
                 }
                 return strBuilder.ToString();
             }
             catch (Exception)
             {
-                return "";
+                return null;
             }
 
         }
@@ -317,9 +316,14 @@ namespace WpfApplication13
 
             try
             {
-                // ExportDataGrid returns an empty string on any failure, so a failed export still
-                // writes an empty file and reports success.
+                // ExportDataGrid returns null on any failure, which is reported before any file
+                // is written.
                 String exportStr = ExportDataGrid(true, grid, true);
+                if (exportStr == null)
+                {
+                    MessageBox.Show("Export failed!");
+                    return;
+                }
                 Microsoft.Win32.SaveFileDialog dialog = new Microsoft.Win32.SaveFileDialog();
 
                 dialog.DefaultExt = "csv";
@@ -331,10 +335,8 @@ namespace WpfApplication13
                     {
                         using (var writer = new StreamWriter(s, Encoding.Unicode))
                         {
-                            // Every comma in the text becomes a tab, including commas inside
-                            // quoted field values, so the file written with a .csv extension is
-                            // tab-separated in Unicode (UTF-16) encoding.
-                            exportStr = exportStr.Replace(",", "\t");
+                            // ExportDataGrid separates fields with tabs, so the file written with
+                            // a .csv extension is tab-separated in Unicode (UTF-16) encoding.
                             writer.Write(exportStr);
                             writer.Close();
                         }
@@ -346,6 +348,7 @@ namespace WpfApplication13
             }
             catch (Exception)
             {
+                MessageBox.Show("Export failed!");
             }
 
 
@@ -367,7 +370,7 @@ namespace WpfApplication13
 
             list_F_W_New.Clear();
 
-            int id = 0;
+            List<int> ids = new List<int>();
             int mid = 1;
             try
             {
@@ -402,10 +405,9 @@ namespace WpfApplication13
                             if (m.Str_Address == "Canceled")
                             {
                                 m.Str_Time = DateTime.Now.ToString("HH:mm:ss");
-                                // Only the last canceled requester's id is remembered, so the
-                                // filter below removes a single requester; when nothing was
-                                // canceled id stays 0 and entries with Id_H_2 0 are dropped.
-                                id = m.Id_H_2;
+                                // Each canceled requester's id is remembered, so the filter
+                                // below removes them all from the incoming list.
+                                ids.Add(m.Id_H_2);
                                 this._bll.AddItem(m);
                             }
                             else
@@ -440,7 +442,7 @@ namespace WpfApplication13
                 foreach (Mode1 m in Window3.list_H_W)
                 {
                     Mode1 m2 = m;
-                    if (m2.Id_H_2 != id)
+                    if (!ids.Contains(m2.Id_H_2))
                     {
                         list_new.Add(m2);
                     }
@@ -452,20 +454,23 @@ namespace WpfApplication13
             }
             catch (Exception)
             {
+                timer.Stop();
+                MessageBox.Show("Read and write data error!");
             }
         }
 
       
 
         /// <summary>
-        /// Returns an empty string when no roster entry matches; an Id that is not an integer makes
-        /// int.Parse throw out of the caller's try.
+        /// Returns an empty string when no roster entry matches; an Id that is not an integer never
+        /// matches.
         /// </summary>
         private string strName(int id) {
             string str = "";
             if (person.Count>0) {
                 foreach (human hh in person) {
-                    if (id == int.Parse(hh.Id)) {
+                    int pid;
+                    if (int.TryParse(hh.Id, out pid) && id == pid) {
                         str = hh.Name;
                         break;
                     }
@@ -743,9 +748,8 @@ namespace WpfApplication13
 
 
         /// <summary>
-        /// Colours column 4 by status, but the cases use Chinese status strings while the handlers
-        /// above set English ones, so only entries carrying those Chinese values are coloured. Rows
-        /// that are not realised (virtualised) return null and are skipped.
+        /// Colours column 4 by the status strings the handlers above and Window3 set. Rows that are
+        /// not realised (virtualised) return null and are skipped.
         /// </summary>
         private void initCrlor()
         {
@@ -761,24 +765,24 @@ namespace WpfApplication13
 
                     switch (m.Str_Address)
                     {
-                        case "等待接收":
+                        case "Waiting":
                             DataGridCell d_1 = (DataGridCell)cell_0.ItemContainerGenerator.ContainerFromIndex(4);
                             d_1.Foreground = new SolidColorBrush(Colors.Yellow);
                             break;
-                        case "已接受":
+                        case "Accepted":
                             DataGridCell d_2 = (DataGridCell)cell_0.ItemContainerGenerator.ContainerFromIndex(4);
                             d_2.Foreground = new SolidColorBrush(Colors.Green);
                             break;
-                        case "已拒接":
+                        case "Refused":
                             DataGridCell d_3 = (DataGridCell)cell_0.ItemContainerGenerator.ContainerFromIndex(4);
                             d_3.Foreground = new SolidColorBrush(Colors.Red);
                             break;
-                        case "已完成":
+                        case "completed":
                             DataGridCell d_4 = (DataGridCell)cell_0.ItemContainerGenerator.ContainerFromIndex(4);
                             d_4.Foreground = new SolidColorBrush(Colors.Black);
                             break;
 
-                        case "已取消":
+                        case "Canceled":
                             DataGridCell d_5 = (DataGridCell)cell_0.ItemContainerGenerator.ContainerFromIndex(4);
                             d_5.Foreground = new SolidColorBrush(Colors.Red);
                             break;
