@@ -34,7 +34,7 @@ namespace WpfApplication13
 
         public static human_sum per_sum_ = new human_sum { Per_sum = 0, Per_in = 0, Per_sum_in = 0 };
 
-        public string[] SertiportName;
+        public string[] SerialPortNames;
 
         public static SerialPort SP_01 = new SerialPort();//声明一个串口对象
 
@@ -75,7 +75,7 @@ namespace WpfApplication13
             InitializeComponent();
             _bll.Save(new List<Mode1>());
             _bll_n.Save(new List<Mode1>());
-            SertiportName = SerialPort.GetPortNames();//获取本机可用串口名称列表
+            SerialPortNames = SerialPort.GetPortNames();//获取本机可用串口名称列表
             //设置串口
             SP_01.BaudRate = 19200;//波特率
             SP_01.Parity = Parity.None;//校验位
@@ -1241,7 +1241,7 @@ namespace WpfApplication13
                 Environment.Exit(0);
             }
             //依此打开，看串口是否可以打开
-            foreach (string SP_Name in SertiportName)
+            foreach (string SP_Name in SerialPortNames)
             {
                 try
                 {
