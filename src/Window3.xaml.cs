@@ -1376,7 +1376,7 @@ namespace WpfApplication13
             sexType.Clear();
             sexType.Add("boy");
             sexType.Add("girl");
-            textBlock1.Visibility = System.Windows.Visibility.Hidden;
+            image_title.Visibility = System.Windows.Visibility.Hidden;
             textBlock2.FontSize = 30d;
             tb_name.Text = "Account：";
             tb_mima.Text = "Password：";
@@ -1404,7 +1404,7 @@ namespace WpfApplication13
             sexType.Clear();
             sexType.Add("男");
             sexType.Add("女");
-            textBlock1.Visibility = System.Windows.Visibility.Visible;
+            image_title.Visibility = System.Windows.Visibility.Visible;
             textBlock2.FontSize = 20d;
             tb_name.Text = "账户：";
             tb_mima.Text = "密码：";
