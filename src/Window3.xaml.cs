@@ -1352,7 +1352,7 @@ namespace WpfApplication13
             Environment.Exit(0);
         }
 
-        private void window3__bt_Click(object sender, RoutedEventArgs e)
+        private void window3_m_bt_Click(object sender, RoutedEventArgs e)
         {
             WindowState = WindowState.Minimized;
         }
