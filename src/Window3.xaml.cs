@@ -497,7 +497,7 @@ namespace WpfApplication13
                                                         per_sum_.Per_sum_in = per_sum_.Per_sum - per_sum_.Per_in;
                                                         //添加图片 签到显示状态
                                                         //添加签到时间
-                                                        GetAddTimeC(R_only[7]);
+                                                        SetSignTimeC(R_only[7]);
                                                         MainWindow.init_QD();
                                                     }
                                                 }
@@ -512,7 +512,7 @@ namespace WpfApplication13
                                                         per_sum_.Per_in++;
                                                         per_sum_.Per_sum_in = per_sum_.Per_sum - per_sum_.Per_in;
                                                         //添加时间
-                                                        GetAddTimeE(R_only[7]);
+                                                        SetSignTimeE(R_only[7]);
                                                         MainWindow_EN.init_QD();
                                                     }
                                                 }
@@ -840,7 +840,7 @@ namespace WpfApplication13
                                                         per_sum_.Per_sum_in = per_sum_.Per_sum - per_sum_.Per_in;
                                                         //添加图片 签到显示状态
                                                         //添加签到时间
-                                                        GetAddTimeC(R_only[3]);
+                                                        SetSignTimeC(R_only[3]);
                                                         MainWindow.init_QD();
                                                     }
                                                 }
@@ -855,7 +855,7 @@ namespace WpfApplication13
                                                         per_sum_.Per_in++;
                                                         per_sum_.Per_sum_in = per_sum_.Per_sum - per_sum_.Per_in;
                                                         //添加时间
-                                                        GetAddTimeE(R_only[3]);
+                                                        SetSignTimeE(R_only[3]);
                                                         MainWindow_EN.init_QD();
                                                     }
                                                 }
@@ -1440,7 +1440,7 @@ namespace WpfApplication13
         }
 
         //获取签到时间   
-        private void GetAddTimeC(int id)
+        private void SetSignTimeC(int id)
         {
             int count = MainWindow.person.Count;
             if (count > 0)
@@ -1457,7 +1457,7 @@ namespace WpfApplication13
         }
 
         //获取签到时间   
-        private void GetAddTimeE(int id)
+        private void SetSignTimeE(int id)
         {
             int count = MainWindow_EN.person.Count;
             if (count > 0)
