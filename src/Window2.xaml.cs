@@ -222,7 +222,7 @@ namespace WpfApplication13
             Window3.Mwin.button6.Content = "打开副屏";
         }
 
-        private void Button_Click(object sender, RoutedEventArgs e)
+        private void Win2_Bt_Max_Click(object sender, RoutedEventArgs e)
         {
             // Toggles between maximised and normal; in the minimised state nothing changes.
             switch (this.WindowState)

@@ -116,7 +116,7 @@ namespace WpfApplication13
             // If this text changes, the code that reopens the screen may need to change too.
             Window3.M_EN.button6.Content = "Open the vice screen";
         }
-        private void Button_Click(object sender, RoutedEventArgs e)
+        private void Win2_Bt_Max_Click(object sender, RoutedEventArgs e)
         {
             // A minimised window matches neither case, so this button leaves it unchanged.
             switch (this.WindowState)
