@@ -51,16 +51,16 @@ namespace WpfApplication13
 
             // Sign-in totals from MainWindow.M_S pass through Converter_M_S before display; the
             // other bindings show the source value unchanged.
-            System.Windows.Data.Binding BD_tb_per_in18_ = new System.Windows.Data.Binding();
-            Binding_Class.BD_(BD_tb_per_in18_, MainWindow.M_S, "Per_sum", textBlock17, TextBlock.TextProperty, new WpfApplication13.BindMode.Converter_M_S());
+            System.Windows.Data.Binding BD_textBlock17 = new System.Windows.Data.Binding();
+            Binding_Class.BD_(BD_textBlock17, MainWindow.M_S, "Per_sum", textBlock17, TextBlock.TextProperty, new WpfApplication13.BindMode.Converter_M_S());
 
-            System.Windows.Data.Binding BD_tb_per_in17_ = new System.Windows.Data.Binding();
-            Binding_Class.BD_(BD_tb_per_in17_, MainWindow.M_S, "Per_in", textBlock16, TextBlock.TextProperty, new WpfApplication13.BindMode.Converter_M_S());
+            System.Windows.Data.Binding BD_textBlock16 = new System.Windows.Data.Binding();
+            Binding_Class.BD_(BD_textBlock16, MainWindow.M_S, "Per_in", textBlock16, TextBlock.TextProperty, new WpfApplication13.BindMode.Converter_M_S());
 
-            System.Windows.Data.Binding BD_PGB_Progbrush = new System.Windows.Data.Binding();
+            System.Windows.Data.Binding BD_renmeren_text = new System.Windows.Data.Binding();
             // The rectangle's fill follows vsh.VBrush, so replacing the brush on vsh recolours
             // this shape.
-            Binding_Class.BD_(BD_PGB_Progbrush, vsh, "VBrush", renmeren_text, Rectangle.FillProperty);
+            Binding_Class.BD_(BD_renmeren_text, vsh, "VBrush", renmeren_text, Rectangle.FillProperty);
 
             System.Windows.Data.Binding BD_renmeren_biaojue_yingdaorenshu = new System.Windows.Data.Binding();
             // BiaoJue1 to BiaoJue7 map one-to-one onto the seven tally text blocks; renumbering a
@@ -141,14 +141,14 @@ namespace WpfApplication13
             System.Windows.Data.Binding BD_txt_Theme_py = new System.Windows.Data.Binding();
             Binding_Class.BD_(BD_txt_Theme_py, DongTai_TongJi, "Theme", txt_py, TextBlock.TextProperty);
 
-            System.Windows.Data.Binding BD_txt_Theme_py2 = new System.Windows.Data.Binding();
-            Binding_Class.BD_(BD_txt_Theme_py2, DongTai_TongJi, "Theme", textBlock18, TextBlock.TextProperty);
+            System.Windows.Data.Binding BD_textBlock18 = new System.Windows.Data.Binding();
+            Binding_Class.BD_(BD_textBlock18, DongTai_TongJi, "Theme", textBlock18, TextBlock.TextProperty);
 
-            System.Windows.Data.Binding BD_txt_Theme_py3= new System.Windows.Data.Binding();
-            Binding_Class.BD_(BD_txt_Theme_py3, DongTai_TongJi, "Theme", textBlock19, TextBlock.TextProperty);
+            System.Windows.Data.Binding BD_textBlock19= new System.Windows.Data.Binding();
+            Binding_Class.BD_(BD_textBlock19, DongTai_TongJi, "Theme", textBlock19, TextBlock.TextProperty);
 
-            System.Windows.Data.Binding BD_txt_Theme_py4 = new System.Windows.Data.Binding();
-            Binding_Class.BD_(BD_txt_Theme_py4, DongTai_TongJi, "Theme", textBlock20, TextBlock.TextProperty);
+            System.Windows.Data.Binding BD_textBlock20 = new System.Windows.Data.Binding();
+            Binding_Class.BD_(BD_textBlock20, DongTai_TongJi, "Theme", textBlock20, TextBlock.TextProperty);
 
             System.Windows.Data.Binding BD_txt_Id_num1 = new System.Windows.Data.Binding();
             Binding_Class.BD_(BD_txt_Id_num1, DongTai_TongJi, "Id_num1", txt_hxr, TextBlock.TextProperty);
