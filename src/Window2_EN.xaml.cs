@@ -20,7 +20,7 @@ namespace WpfApplication13
             // raw value.
             Binding_Class.BD_(new Binding(), MainWindow_EN.M_S, "Per_sum", textBlock17, TextBlock.TextProperty, new Converter_M_S());
             Binding_Class.BD_(new Binding(), MainWindow_EN.M_S, "Per_in", textBlock16, TextBlock.TextProperty, new Converter_M_S());
-            // rectanle fill uses vsh.VBrush
+            // rectangle fill uses vsh.VBrush
             Binding_Class.BD_(new Binding(), vsh, "VBrush", renmeren_text, Shape.FillProperty);
             // renmeren votes
             Binding_Class.BD_(new Binding(), BdF, "BiaoJue1", renmeren_biaojue_yingdaorenshu, TextBlock.TextProperty);
@@ -30,7 +30,7 @@ namespace WpfApplication13
             Binding_Class.BD_(new Binding(), BdF, "BiaoJue5", renmeren_biaojue_qiquan, TextBlock.TextProperty);
             Binding_Class.BD_(new Binding(), BdF, "BiaoJue6", renmeren_biaojue_yian, TextBlock.TextProperty);
             Binding_Class.BD_(new Binding(), BdF, "BiaoJue7", renmeren_biaojue_weian, TextBlock.TextProperty);
-            // menber counting
+            // member counting
             Binding_Class.BD_(new Binding(), Window3.per_sum_, "Per_sum", win2_yingdao, TextBlock.TextProperty);
             Binding_Class.BD_(new Binding(), Window3.per_sum_, "Per_in", win2_shidao, TextBlock.TextProperty);
             // Per_sum_in feeds the absent count, next to the expected and present counts above.
@@ -68,14 +68,14 @@ namespace WpfApplication13
             // This binding is TwoWay. Setting SI_win2.Id1 switches the page shown, and picking a
             // tab here writes the new index back into that shared setting.
             System.Windows.Data.BindingOperations.SetBinding(Win2_Tab, Selector.SelectedIndexProperty, myBinding);
-            // menber name choose
+            // member name choose
             Binding myBinding2 = new Binding();
             myBinding2.Source = DongTai_TongJi;
             myBinding2.Path = new System.Windows.PropertyPath("Name");
             myBinding2.Mode = BindingMode.TwoWay;
             myBinding2.UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged;
             System.Windows.Data.BindingOperations.SetBinding(W_2_1, TextBlock.TextProperty, myBinding2);
-            // menber qz name choose
+            // member qz name choose
             Binding myBinding3 = new Binding();
             myBinding3.Source = DongTai_TongJi;
             myBinding3.Path = new System.Windows.PropertyPath("Name_qz");
