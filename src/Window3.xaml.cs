@@ -273,9 +273,8 @@ namespace WpfApplication13
                                     int key = 0;
                                     if (list_H_W.Count > 0)
                                     {
-                                        foreach (Mode1 B in list_H_W)
+                                        foreach (Mode1 mode1 in list_H_W)
                                         {
-                                            Mode1 mode1 = B;
                                             if (mode1.Id_H_2 == E.Id_H_2)
                                             {
                                                 if (R_only[10] == 0x01)
@@ -299,9 +298,8 @@ namespace WpfApplication13
                                         if (list_H_W.Count > 0)
                                         {
                                             int key1 = 0;
-                                            foreach (Mode1 B in list_H_W)
+                                            foreach (Mode1 mode1 in list_H_W)
                                             {
-                                                Mode1 mode1 = B;
                                                 if (mode1.Id_H_2 == E.Id_H_2)
                                                     key1 = 1;
                                                 //有数据
@@ -351,9 +349,8 @@ namespace WpfApplication13
                                     int key = 0;
                                     if (list_H_W.Count > 0)
                                     {
-                                        foreach (Mode1 B in list_H_W)
+                                        foreach (Mode1 mode1 in list_H_W)
                                         {
-                                            Mode1 mode1 = B;
                                             if (mode1.Id_H_2 == E.Id_H_2)
                                             {
                                                 if (R_only[10] == 0x01)
@@ -376,9 +373,8 @@ namespace WpfApplication13
                                         if (list_H_W.Count > 0)
                                         {
                                             int key1 = 0;
-                                            foreach (Mode1 B in list_H_W)
+                                            foreach (Mode1 mode1 in list_H_W)
                                             {
-                                                Mode1 mode1 = B;
                                                 if (mode1.Id_H_2 == E.Id_H_2)
                                                     key1 = 1;
                                                 //有数据
