@@ -242,11 +242,10 @@ namespace WpfApplication13
                                 {
                                     return;
                                 }
-                                int i = 1;
                                 Mode1 E = new Mode1();
                                 if (Is_En == 0)
                                 {
-                                    E.MId = i;//主键
+                                    E.MId = 1;//主键
                                     E.Str_Time = DateTime.Now.ToString("HH:mm:ss");
                                     E.Id_H_1 = R_only[7];
                                     E.Id_H_2 = R_only[8];
@@ -322,7 +321,7 @@ namespace WpfApplication13
                                 }
                                 else
                                 {
-                                    E.MId = i;//主键
+                                    E.MId = 1;//主键
                                     E.Str_Time = DateTime.Now.ToString("HH:mm:ss");
                                     E.Id_H_1 = R_only[7];
                                     E.Id_H_2 = R_only[8];
