@@ -113,7 +113,7 @@ namespace WpfApplication13
             // hiding it lets it reopen with its bindings still in place. The main window's toggle
             // label is reset to match.
             this.Hide();
-            // If this text changes, the code that reopens the screen may need to change too.
+            // Resets the main window's toggle caption so it offers to open the second screen again.
             Window3.M_EN.button6.Content = "Open the vice screen";
         }
         private void Win2_Bt_Max_Click(object sender, RoutedEventArgs e)
