@@ -1216,7 +1216,7 @@ namespace WpfApplication13
                     hashtable_key_.Add(vers.ZhangHu, vers.PassWord);
                     if (vers.PassWord_f_t == "true")
                     {
-                        checkBox1.IsChecked = true;
+                        CB_remember.IsChecked = true;
                         PassWord_Fg = true;
                         passWordBox_1.Password = PassWord_string;
 
@@ -1224,7 +1224,7 @@ namespace WpfApplication13
                     }
                     else
                     {
-                        checkBox1.IsChecked = false;
+                        CB_remember.IsChecked = false;
                         PassWord_Fg = false;
                     }
                     xml.Save("..\\..\\source\\Pass.xml");
@@ -1352,7 +1352,7 @@ namespace WpfApplication13
             WindowState = WindowState.Minimized;
         }
 
-        private void checkBox1_Click(object sender, RoutedEventArgs e)
+        private void CB_remember_Click(object sender, RoutedEventArgs e)
         {
             if (PassWord_Fg == false)
                 PassWord_Fg = true;
@@ -1375,7 +1375,7 @@ namespace WpfApplication13
             textBlock2.FontSize = 30d;
             tb_name.Text = "Account：";
             tb_mima.Text = "Password：";
-            checkBox1.Content = "Keep Password";
+            CB_remember.Content = "Keep Password";
             BT_Dl.Content = " Login";
             Send_.send_("Language_EN");
             XElement xml2 = XElement.Load("..\\..\\source\\Pass.xml");
@@ -1403,7 +1403,7 @@ namespace WpfApplication13
             textBlock2.FontSize = 20d;
             tb_name.Text = "账户：";
             tb_mima.Text = "密码：";
-            checkBox1.Content = "记住密码";
+            CB_remember.Content = "记住密码";
             BT_Dl.Content = "登录";
             Send_.send_("Language_CH");
             XElement xml2 = XElement.Load("..\\..\\source\\Pass.xml");
@@ -1473,7 +1473,7 @@ namespace WpfApplication13
 
         }
 
-        private void checkBox1_Checked(object sender, RoutedEventArgs e)
+        private void CB_remember_Checked(object sender, RoutedEventArgs e)
         {
 
         }
