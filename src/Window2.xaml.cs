@@ -25,7 +25,7 @@ namespace WpfApplication13
         /// All seven tallies start as "0" so the vote page shows zeros rather than blanks before
         /// the first count arrives.
         /// </summary>
-        public static BingdingRenmeRen BdF = new BingdingRenmeRen() {
+        public static BindingRenmeRen BdF = new BindingRenmeRen() {
                                             BiaoJue1 = "0", BiaoJue2 = "0", 
                                             BiaoJue3 = "0", BiaoJue4 = "0",
                                             BiaoJue5 = "0", BiaoJue6 = "0",

@@ -140,7 +140,7 @@ namespace WpfApplication13
         /// Every vote field starts as "0", so the Vote page shows zeros rather than blanks before
         /// the first tally arrives.
         /// </summary>
-        public static BingdingRenmeRen BdF = new BingdingRenmeRen() { BiaoJue1 = "0", BiaoJue2 = "0", BiaoJue3 = "0", BiaoJue4 = "0", BiaoJue5 = "0", BiaoJue6 = "0", BiaoJue7 = "0" };
+        public static BindingRenmeRen BdF = new BindingRenmeRen() { BiaoJue1 = "0", BiaoJue2 = "0", BiaoJue3 = "0", BiaoJue4 = "0", BiaoJue5 = "0", BiaoJue6 = "0", BiaoJue7 = "0" };
         /// <summary>
         /// The election and scoring counts start as "00". Name, Name_qz and Theme start empty, so
         /// their text blocks stay blank until a value is set.

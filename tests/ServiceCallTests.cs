@@ -103,11 +103,11 @@ namespace Tests
         [Fact]
         public void StrJuNotifiesUnderItsOwnName()
         {
-            var b = new BingdingRenmeRen();
+            var b = new BindingRenmeRen();
             string name = null;
             b.PropertyChanged += (s, e) => name = e.PropertyName;
             b.StrJu = "x";
-            Assert.Equal(nameof(BingdingRenmeRen.StrJu), name);
+            Assert.Equal(nameof(BindingRenmeRen.StrJu), name);
         }
     }
 

@@ -4,7 +4,7 @@ namespace WpfApplication13
     /// <summary>
     /// Bindable holder of seven vote texts and one extra string for the UI.
     /// </summary>
-    public class BingdingRenmeRen:INotifyPropertyChanged
+    public class BindingRenmeRen:INotifyPropertyChanged
     {
         public event PropertyChangedEventHandler PropertyChanged;
         string biaoJue1;
