@@ -136,7 +136,7 @@ public abstract class XML_Base<T>
     /// </summary>
     /// <param name="id"></param>
     /// <returns></returns>
-    public Int32 DeteleItem(Int32 id)
+    public Int32 DeleteItem(Int32 id)
     {
         // The list is loaded before the removal and saved as it is then, so deleting the last
         // record saves an empty list instead of reloading the file.

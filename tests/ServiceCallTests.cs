@@ -78,7 +78,7 @@ namespace Tests
         {
             var bll = new StoreById();
             bll.AddItem(Call(3, "09:00:00"));
-            Assert.Equal(1, bll.DeteleItem(3));
+            Assert.Equal(1, bll.DeleteItem(3));
             Assert.Empty(new BLL_M().ListItem);
         }
 
