@@ -147,7 +147,7 @@ namespace WpfApplication13
             Binding_Class.BD_(new Binding(), Window3.M_, "Id_Mode_1", xian_jin_xian_chu, Control.BackgroundProperty, new Converter_backgrond1());//显金显触
             Binding_Class.BD_(new Binding(), Window3.M_, "Id_Mode_1", xian_zhi_fa_yan, Control.BackgroundProperty, new Converter_backgrond2());//显志发言
             Binding_Class.BD_(new Binding(), Window3.M_, "Id_Mode_1", zi_you_tao_lun, Control.BackgroundProperty, new Converter_backgrond3());//自由讨论
-            Binding_Class.BD_(new Binding(), Window3.M_, "Id_Mode_1", Tab_ren_shu, Selector.SelectedIndexProperty, new Converter_backgrond3_2());//自由讨论
+            Binding_Class.BD_(new Binding(), Window3.M_, "Id_Mode_1", Tab_ren_shu, Selector.SelectedIndexProperty, new Converter_ren_shu_index());//自由讨论
 
             Binding_Class.BD_(new Binding(), Window3.M_, "Id_Mode_1", zhu_xi_zhuan_yong, Control.BackgroundProperty, new Converter_backgrond4());//主席专用
             Binding_Class.BD_(new Binding(), Window3.M_, "Id_Mode_1", hou_jin_xian_chu, Control.BackgroundProperty, new Converter_backgrond5());//后进显触
@@ -169,7 +169,7 @@ namespace WpfApplication13
             Binding_Class.BD_(new Binding(), Window3.M_, "Id_Mode_4", Slider_2, RangeBase.ValueProperty);
 
             Binding_Class.BD_(new Binding(), Window3.M_, "Id_Mode_5", CB_dian_hua, Selector.SelectedIndexProperty);
-            Binding_Class.BD_(new Binding(), Window3.M_, "Id_Mode_6", CB_qiu_ji_xie_yi, Selector.SelectedIndexProperty, new Converter_backgrond_xieyi());
+            Binding_Class.BD_(new Binding(), Window3.M_, "Id_Mode_6", CB_qiu_ji_xie_yi, Selector.SelectedIndexProperty, new Converter_xieyi_index());
             Binding_Class.BD_(new Binding(), Window3.M_, "Id_Mode_7", CB_qiu_ji_hao, Selector.SelectedIndexProperty);
             Binding_Class.BD_(new Binding(), Window3.M_, "Id_Mode_8", cb_yu_she_dian, Selector.SelectedIndexProperty);
             #endregion

@@ -191,7 +191,7 @@ namespace WpfApplication13
                 Button.BackgroundProperty, new Converter_backgrond3());
 
             Binding_Class.BD_(new Binding(), Window3.M_, "Id_Mode_1", Tab_ren_shu,
-                TabControl.SelectedIndexProperty, new Converter_backgrond3_2());
+                TabControl.SelectedIndexProperty, new Converter_ren_shu_index());
 
             Binding_Class.BD_(new Binding(), Window3.M_, "Id_Mode_1", zhu_xi_zhuan_yong,
                 Button.BackgroundProperty, new Converter_backgrond4());
@@ -227,7 +227,7 @@ namespace WpfApplication13
             Binding_Class.BD_(new Binding(), Window3.M_, "Id_Mode_5", CB_dian_hua, Selector.SelectedIndexProperty);
 
             Binding_Class.BD_(new Binding(), Window3.M_, "Id_Mode_6", CB_qiu_ji_xie_yi, Selector.SelectedIndexProperty,
-                new Converter_backgrond_xieyi());
+                new Converter_xieyi_index());
 
             Binding_Class.BD_(new Binding(), Window3.M_, "Id_Mode_7", CB_qiu_ji_hao, Selector.SelectedIndexProperty);
 

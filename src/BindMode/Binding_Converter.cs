@@ -101,10 +101,10 @@ namespace WpfApplication13.BindMode
     }
 
     /// <summary>
-    /// Maps mode codes to a selector index and back. 16, 32 and 48 become 0, 1 and 2. Any other
-    /// code becomes 0, which is the same result as 16.
+    /// Maps camera protocol codes to a selector index and back. 16, 32 and 48 become 0, 1 and 2.
+    /// Any other code becomes 0, which is the same result as 16.
     /// </summary>
-    public class Converter_backgrond_xieyi : System.Windows.Data.IValueConverter
+    public class Converter_xieyi_index : System.Windows.Data.IValueConverter
     {
         public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
@@ -264,10 +264,11 @@ namespace WpfApplication13.BindMode
     }
 
     /// <summary>
-    /// Maps a mode code to an index. 80 and 16 both give 2, 96 gives 1, and every other value gives
-    /// 0. Because two codes share index 2, this converter cannot be reversed.
+    /// Maps a speech mode code to the index of the speaker-count tab. 80 and 16 both give 2, 96
+    /// gives 1, and every other value gives 0. Because two codes share index 2, this converter
+    /// cannot be reversed.
     /// </summary>
-    public class Converter_backgrond3_2:System.Windows.Data.IValueConverter
+    public class Converter_ren_shu_index:System.Windows.Data.IValueConverter
     {
         public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
