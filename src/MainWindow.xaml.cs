@@ -144,26 +144,26 @@ namespace WpfApplication13
             // handlers below switch pages by setting MId rather than touching the tab control.
             Binding_Class.BD_(new Binding(), Window3.M_, "MId", Tab_C_1, Selector.SelectedIndexProperty);
             #region 新增服务模式数据绑定
-            Binding_Class.BD_(new Binding(), Window3.M_, "Id_Mode_1", xian_jin_xian_chu, Control.BackgroundProperty, new Converter_backgrond1());//显金显触
-            Binding_Class.BD_(new Binding(), Window3.M_, "Id_Mode_1", xian_zhi_fa_yan, Control.BackgroundProperty, new Converter_backgrond2());//显志发言
-            Binding_Class.BD_(new Binding(), Window3.M_, "Id_Mode_1", zi_you_tao_lun, Control.BackgroundProperty, new Converter_backgrond3());//自由讨论
+            Binding_Class.BD_(new Binding(), Window3.M_, "Id_Mode_1", xian_jin_xian_chu, Control.BackgroundProperty, new Converter_background1());//显金显触
+            Binding_Class.BD_(new Binding(), Window3.M_, "Id_Mode_1", xian_zhi_fa_yan, Control.BackgroundProperty, new Converter_background2());//显志发言
+            Binding_Class.BD_(new Binding(), Window3.M_, "Id_Mode_1", zi_you_tao_lun, Control.BackgroundProperty, new Converter_background3());//自由讨论
             Binding_Class.BD_(new Binding(), Window3.M_, "Id_Mode_1", Tab_ren_shu, Selector.SelectedIndexProperty, new Converter_ren_shu_index());//自由讨论
 
-            Binding_Class.BD_(new Binding(), Window3.M_, "Id_Mode_1", zhu_xi_zhuan_yong, Control.BackgroundProperty, new Converter_backgrond4());//主席专用
-            Binding_Class.BD_(new Binding(), Window3.M_, "Id_Mode_1", hou_jin_xian_chu, Control.BackgroundProperty, new Converter_backgrond5());//后进显触
-            Binding_Class.BD_(new Binding(), Window3.M_, "Id_Mode_1", ya_dao_lun_ti, Control.BackgroundProperty, new Converter_backgrond6());//压到论题
-            Binding_Class.BD_(new Binding(), Window3.M_, "Id_Mode_1", shen_qing_fa_yan, Control.BackgroundProperty, new Converter_backgrond7());//申请发言
+            Binding_Class.BD_(new Binding(), Window3.M_, "Id_Mode_1", zhu_xi_zhuan_yong, Control.BackgroundProperty, new Converter_background4());//主席专用
+            Binding_Class.BD_(new Binding(), Window3.M_, "Id_Mode_1", hou_jin_xian_chu, Control.BackgroundProperty, new Converter_background5());//后进显触
+            Binding_Class.BD_(new Binding(), Window3.M_, "Id_Mode_1", ya_dao_lun_ti, Control.BackgroundProperty, new Converter_background6());//压到论题
+            Binding_Class.BD_(new Binding(), Window3.M_, "Id_Mode_1", shen_qing_fa_yan, Control.BackgroundProperty, new Converter_background7());//申请发言
 
 
             #endregion
             #region 高级选项卡中
             //设置表决方式
-            Binding_Class.BD_(new Binding(), Window3.M_, "Id_Mode_2", Per_1, Control.BackgroundProperty, new Converter_backgrond2_1());
-            Binding_Class.BD_(new Binding(), Window3.M_, "Id_Mode_2", Per_2, Control.BackgroundProperty, new Converter_backgrond2_2());
-            Binding_Class.BD_(new Binding(), Window3.M_, "Id_Mode_2", Per_3, Control.BackgroundProperty, new Converter_backgrond2_3());
-            Binding_Class.BD_(new Binding(), Window3.M_, "Id_Mode_2", Per_4, Control.BackgroundProperty, new Converter_backgrond2_4());
-            Binding_Class.BD_(new Binding(), Window3.M_, "Id_Mode_2", Per_5, Control.BackgroundProperty, new Converter_backgrond2_5());
-            Binding_Class.BD_(new Binding(), Window3.M_, "Id_Mode_2", Per_6, Control.BackgroundProperty, new Converter_backgrond2_6());
+            Binding_Class.BD_(new Binding(), Window3.M_, "Id_Mode_2", Per_1, Control.BackgroundProperty, new Converter_background2_1());
+            Binding_Class.BD_(new Binding(), Window3.M_, "Id_Mode_2", Per_2, Control.BackgroundProperty, new Converter_background2_2());
+            Binding_Class.BD_(new Binding(), Window3.M_, "Id_Mode_2", Per_3, Control.BackgroundProperty, new Converter_background2_3());
+            Binding_Class.BD_(new Binding(), Window3.M_, "Id_Mode_2", Per_4, Control.BackgroundProperty, new Converter_background2_4());
+            Binding_Class.BD_(new Binding(), Window3.M_, "Id_Mode_2", Per_5, Control.BackgroundProperty, new Converter_background2_5());
+            Binding_Class.BD_(new Binding(), Window3.M_, "Id_Mode_2", Per_6, Control.BackgroundProperty, new Converter_background2_6());
 
             Binding_Class.BD_(new Binding(), Window3.M_, "Id_Mode_3", Slider_1, RangeBase.ValueProperty);
             Binding_Class.BD_(new Binding(), Window3.M_, "Id_Mode_4", Slider_2, RangeBase.ValueProperty);

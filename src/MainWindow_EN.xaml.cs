@@ -182,42 +182,42 @@ namespace WpfApplication13
             Binding_Class.BD_(new Binding(), Window3.M_, "MId", Tab_C_1, TabControl.SelectedIndexProperty);
 
             Binding_Class.BD_(new Binding(), Window3.M_, "Id_Mode_1", xian_jin_xian_chu,
-                Button.BackgroundProperty,new Converter_backgrond1());
+                Button.BackgroundProperty,new Converter_background1());
 
             Binding_Class.BD_(new Binding(), Window3.M_, "Id_Mode_1", xian_zhi_fa_yan,
-                Button.BackgroundProperty, new Converter_backgrond2());
+                Button.BackgroundProperty, new Converter_background2());
 
             Binding_Class.BD_(new Binding(), Window3.M_, "Id_Mode_1", zi_you_tao_lun,
-                Button.BackgroundProperty, new Converter_backgrond3());
+                Button.BackgroundProperty, new Converter_background3());
 
             Binding_Class.BD_(new Binding(), Window3.M_, "Id_Mode_1", Tab_ren_shu,
                 TabControl.SelectedIndexProperty, new Converter_ren_shu_index());
 
             Binding_Class.BD_(new Binding(), Window3.M_, "Id_Mode_1", zhu_xi_zhuan_yong,
-                Button.BackgroundProperty, new Converter_backgrond4());
+                Button.BackgroundProperty, new Converter_background4());
 
             Binding_Class.BD_(new Binding(), Window3.M_, "Id_Mode_1", hou_jin_xian_chu,
-                Button.BackgroundProperty, new Converter_backgrond5());
+                Button.BackgroundProperty, new Converter_background5());
 
             Binding_Class.BD_(new Binding(), Window3.M_, "Id_Mode_1", ya_dao_lun_ti,
-                Button.BackgroundProperty, new Converter_backgrond6());
+                Button.BackgroundProperty, new Converter_background6());
 
             Binding_Class.BD_(new Binding(), Window3.M_, "Id_Mode_1", shen_qing_fa_yan,
-                Button.BackgroundProperty, new Converter_backgrond7());
+                Button.BackgroundProperty, new Converter_background7());
 
 
             Binding_Class.BD_(new Binding(), Window3.M_, "Id_Mode_2", Per_1,
-                Button.BackgroundProperty, new Converter_backgrond2_1());
+                Button.BackgroundProperty, new Converter_background2_1());
             Binding_Class.BD_(new Binding(), Window3.M_, "Id_Mode_2", Per_2,
-                Button.BackgroundProperty, new Converter_backgrond2_2());
+                Button.BackgroundProperty, new Converter_background2_2());
             Binding_Class.BD_(new Binding(), Window3.M_, "Id_Mode_2", Per_3,
-                Button.BackgroundProperty, new Converter_backgrond2_3());
+                Button.BackgroundProperty, new Converter_background2_3());
             Binding_Class.BD_(new Binding(), Window3.M_, "Id_Mode_2", Per_4,
-                Button.BackgroundProperty, new Converter_backgrond2_4());
+                Button.BackgroundProperty, new Converter_background2_4());
             Binding_Class.BD_(new Binding(), Window3.M_, "Id_Mode_2", Per_5,
-                Button.BackgroundProperty, new Converter_backgrond2_5());
+                Button.BackgroundProperty, new Converter_background2_5());
             Binding_Class.BD_(new Binding(), Window3.M_, "Id_Mode_2", Per_6,
-                Button.BackgroundProperty, new Converter_backgrond2_6());
+                Button.BackgroundProperty, new Converter_background2_6());
 
 
             Binding_Class.BD_(new Binding(), Window3.M_, "Id_Mode_3", Slider_1, RangeBase.ValueProperty);

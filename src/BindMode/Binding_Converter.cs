@@ -145,7 +145,7 @@ namespace WpfApplication13.BindMode
     /// Gives the blue gradient when the bound value is 32 and the grey gradient otherwise. Each of
     /// the brush converters below follows this pattern, with a different trigger value.
     /// </summary>
-    public class Converter_backgrond1 : System.Windows.Data.IValueConverter
+    public class Converter_background1 : System.Windows.Data.IValueConverter
     {
         public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
@@ -211,7 +211,7 @@ namespace WpfApplication13.BindMode
     /// <summary>
     /// Blue only when the value is 64, grey otherwise.
     /// </summary>
-    public class Converter_backgrond2 : System.Windows.Data.IValueConverter
+    public class Converter_background2 : System.Windows.Data.IValueConverter
     {
         public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
@@ -297,7 +297,7 @@ namespace WpfApplication13.BindMode
     /// <summary>
     /// Blue only when the value is 80, grey otherwise.
     /// </summary>
-    public class Converter_backgrond3 : System.Windows.Data.IValueConverter
+    public class Converter_background3 : System.Windows.Data.IValueConverter
     {
         public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
@@ -352,7 +352,7 @@ namespace WpfApplication13.BindMode
     /// <summary>
     /// Blue only when the value is 16, grey otherwise.
     /// </summary>
-    public class Converter_backgrond4 : System.Windows.Data.IValueConverter
+    public class Converter_background4 : System.Windows.Data.IValueConverter
     {
         public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
@@ -407,7 +407,7 @@ namespace WpfApplication13.BindMode
     /// <summary>
     /// Blue only when the value is 48, grey otherwise.
     /// </summary>
-    public class Converter_backgrond5 : System.Windows.Data.IValueConverter
+    public class Converter_background5 : System.Windows.Data.IValueConverter
     {
         public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
@@ -462,7 +462,7 @@ namespace WpfApplication13.BindMode
     /// <summary>
     /// Blue only when the value is 96, grey otherwise.
     /// </summary>
-    public class Converter_backgrond6 : System.Windows.Data.IValueConverter
+    public class Converter_background6 : System.Windows.Data.IValueConverter
     {
         public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
@@ -517,7 +517,7 @@ namespace WpfApplication13.BindMode
     /// <summary>
     /// Blue only when the value is 112, grey otherwise.
     /// </summary>
-    public class Converter_backgrond7 : System.Windows.Data.IValueConverter
+    public class Converter_background7 : System.Windows.Data.IValueConverter
     {
         public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
@@ -570,10 +570,10 @@ namespace WpfApplication13.BindMode
     }
 
     /// <summary>
-    /// Blue only when the value is 1, grey otherwise. The Converter_backgrond2_N series marks
+    /// Blue only when the value is 1, grey otherwise. The Converter_background2_N series marks
     /// button N as selected, for N from 1 to 6.
     /// </summary>
-    public class Converter_backgrond2_1 : System.Windows.Data.IValueConverter
+    public class Converter_background2_1 : System.Windows.Data.IValueConverter
     {
         public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
@@ -628,7 +628,7 @@ namespace WpfApplication13.BindMode
     /// <summary>
     /// Blue only when the value is 2, grey otherwise.
     /// </summary>
-    public class Converter_backgrond2_2 : System.Windows.Data.IValueConverter
+    public class Converter_background2_2 : System.Windows.Data.IValueConverter
     {
         public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
@@ -683,7 +683,7 @@ namespace WpfApplication13.BindMode
     /// <summary>
     /// Blue only when the value is 3, grey otherwise.
     /// </summary>
-    public class Converter_backgrond2_3 : System.Windows.Data.IValueConverter
+    public class Converter_background2_3 : System.Windows.Data.IValueConverter
     {
         public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
@@ -738,7 +738,7 @@ namespace WpfApplication13.BindMode
     /// <summary>
     /// Blue only when the value is 4, grey otherwise.
     /// </summary>
-    public class Converter_backgrond2_4 : System.Windows.Data.IValueConverter
+    public class Converter_background2_4 : System.Windows.Data.IValueConverter
     {
         public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
@@ -793,7 +793,7 @@ namespace WpfApplication13.BindMode
     /// <summary>
     /// Blue only when the value is 5, grey otherwise.
     /// </summary>
-    public class Converter_backgrond2_5 : System.Windows.Data.IValueConverter
+    public class Converter_background2_5 : System.Windows.Data.IValueConverter
     {
         public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
@@ -848,7 +848,7 @@ namespace WpfApplication13.BindMode
     /// <summary>
     /// Blue only when the value is 6, grey otherwise.
     /// </summary>
-    public class Converter_backgrond2_6 : System.Windows.Data.IValueConverter
+    public class Converter_background2_6 : System.Windows.Data.IValueConverter
     {
         public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
