@@ -10,32 +10,32 @@ namespace WpfApplication13
     public class Binding_Class
     {
         /// <summary>
-        /// Creates a TwoWay binding that writes back on each change. f must implement
-        /// IValueConverter or the cast throws. A null f leaves the binding without a converter.
+        /// Creates a TwoWay binding that writes back on each change. The converter must implement
+        /// IValueConverter or the cast throws. A null converter leaves the binding without one.
         /// </summary>
-        public static void BD_(Binding a,object b,string c,DependencyObject d,DependencyProperty e,object f)
+        public static void BD_(Binding binding,object source,string path,DependencyObject target,DependencyProperty property,object converter)
         {
-            // Parameter a is replaced by a new Binding, so the caller's Binding object is neither
-            // used nor changed.
-            a = new Binding();
-            a.Source = b;
-            a.Path = new PropertyPath(c);
-            a.Mode = BindingMode.TwoWay;
-            a.Converter = (System.Windows.Data.IValueConverter)(f);
-            a.UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged;
-            BindingOperations.SetBinding(d, e, a);
+            // The binding parameter is replaced by a new Binding, so the caller's Binding object is
+            // neither used nor changed.
+            binding = new Binding();
+            binding.Source = source;
+            binding.Path = new PropertyPath(path);
+            binding.Mode = BindingMode.TwoWay;
+            binding.Converter = (System.Windows.Data.IValueConverter)(converter);
+            binding.UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged;
+            BindingOperations.SetBinding(target, property, binding);
         }
         /// <summary>
         /// Same binding as the overload above, without a converter.
         /// </summary>
-        public static void BD_(Binding a, object b, string c, DependencyObject d, DependencyProperty e)
+        public static void BD_(Binding binding, object source, string path, DependencyObject target, DependencyProperty property)
         {
-            a = new Binding();
-            a.Source = b;
-            a.Path = new PropertyPath(c);
-            a.Mode = BindingMode.TwoWay;
-            a.UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged;
-            BindingOperations.SetBinding(d, e, a);
+            binding = new Binding();
+            binding.Source = source;
+            binding.Path = new PropertyPath(path);
+            binding.Mode = BindingMode.TwoWay;
+            binding.UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged;
+            BindingOperations.SetBinding(target, property, binding);
         }
     }
 }
