@@ -62,7 +62,7 @@ namespace WpfApplication13
                     // is the command and byte 6 is the argument. Byte 2 is length XOR argument,
                     // and byte 3 repeats the command. Example: 0x07 ^ 0x01 = 0x06, so the frame is
                     // 00 00 06 1B 07 1B 01.
-                    data[0] = 0x00; data[1] = 0; data[4] = 0x07; data[5] = 0x1B; data[6] = 0x01; int i11 = data[4] ^ data[6]; data[2] = (byte)i11; int i12 = data[5]; data[3] = (byte)i12;
+                    data[0] = 0x00; data[1] = 0; data[4] = 0x07; data[5] = 0x1B; data[6] = 0x01; data[2] = (byte)(data[4] ^ data[6]); data[3] = data[5];
                     // These three names are handled before the model check, so they send
                     // first-layout frames even when a 560 or 460 model is connected.
                     Window3.SP_01.Write(data, 0, 7); System.Threading.Thread.Sleep(36);
@@ -73,7 +73,7 @@ namespace WpfApplication13
                     data = new byte[6];
                     // Six-byte frames have no argument, so byte 2 is just the length 0x06 and byte
                     // 3 is the command. Example: 00 00 06 E2 06 E2.
-                    data[0] = 0x00; data[1] = 0; data[4] = 0x06; data[5] = 0xE2; ; int i11 = data[4]; data[2] = (byte)i11; int i12 = data[5]; data[3] = (byte)i12;
+                    data[0] = 0x00; data[1] = 0; data[4] = 0x06; data[5] = 0xE2; data[2] = data[4]; data[3] = data[5];
                     Window3.SP_01.Write(data, 0, 6); System.Threading.Thread.Sleep(36);
                 }
 
@@ -82,7 +82,7 @@ namespace WpfApplication13
                     data = new byte[6];
                     // This builds the same frame as the "语言" case of the first layout, but it is
                     // reachable under any model and adds a 36 ms pause after it.
-                    data[0] = 0x00; data[1] = 0; data[4] = 0x06; data[5] = 0x81; ; int i11 = data[4]; data[2] = (byte)i11; int i12 = data[5]; data[3] = (byte)i12;
+                    data[0] = 0x00; data[1] = 0; data[4] = 0x06; data[5] = 0x81; data[2] = data[4]; data[3] = data[5];
                     Window3.SP_01.Write(data, 0, 6); System.Threading.Thread.Sleep(36);
                 }
 
@@ -105,26 +105,26 @@ namespace WpfApplication13
                                 data = new byte[7];
                                 // Checksum example: 0x07 ^ 0x01 = 0x06, so the frame is 00 00 06
                                 // 1C 07 1C 01. The "服务关闭" case differs only in command 0x1D.
-                                data[0] = 0x00; data[1] = 0; data[4] = 0x07; data[5] = 0x1C; data[6] = 0x01; int i11 = data[4] ^ data[6]; data[2] = (byte)i11; int i12 = data[5]; data[3] = (byte)i12;
+                                data[0] = 0x00; data[1] = 0; data[4] = 0x07; data[5] = 0x1C; data[6] = 0x01; data[2] = (byte)(data[4] ^ data[6]); data[3] = data[5];
                                 Window3.SP_01.Write(data, 0, 7); System.Threading.Thread.Sleep(36);
                                 break;
 
                             case ("服务关闭"):
                                 data = new byte[7];
-                                data[0] = 0x00; data[1] = 0; data[4] = 0x07; data[5] = 0x1D; data[6] = 0x01; int i13 = data[4] ^ data[6]; data[2] = (byte)i13; int i14 = data[5]; data[3] = (byte)i14;
+                                data[0] = 0x00; data[1] = 0; data[4] = 0x07; data[5] = 0x1D; data[6] = 0x01; data[2] = (byte)(data[4] ^ data[6]); data[3] = data[5];
                                 Window3.SP_01.Write(data, 0, 7); System.Threading.Thread.Sleep(36);
                                 break;
 
                             case ("CX_Qiu_Ji_Hao"):
                                 data = new byte[6];
-                                data[0] = 0x00; data[1] = 0; data[4] = 0x06; data[5] = 0xE2; ; int i11b = data[4]; data[2] = (byte)i11b; int i12b = data[5]; data[3] = (byte)i12b;
+                                data[0] = 0x00; data[1] = 0; data[4] = 0x06; data[5] = 0xE2; data[2] = data[4]; data[3] = data[5];
                                 Window3.SP_01.Write(data, 0, 6); System.Threading.Thread.Sleep(36);
                                 break;
 
                             case ("CX_Ji_Hao"):
                                 data = new byte[6];
-                                // This builds the same bytes as "CX_Qiu_Ji_Hao", writing bytes 2
-                                // and 3 directly, but pauses 30 ms instead of 36.
+                                // This builds the same bytes as "CX_Qiu_Ji_Hao" but pauses 30 ms
+                                // instead of 36.
                                 data[0] = 0x00; data[1] = 0; data[4] = 0x06; data[5] = 0xE2; data[2] = data[4]; data[3] = data[5];
                                 Window3.SP_01.Write(data, 0, 6); System.Threading.Thread.Sleep(30);
                                 break;
@@ -134,13 +134,13 @@ namespace WpfApplication13
                                 // With argument 0x00 the XOR leaves the length unchanged: byte 2 =
                                 // 0x07 ^ 0x00 = 0x07. "Language_EN" uses argument 0x01, giving
                                 // 0x06.
-                                data[0] = 0x00; data[1] = 0; data[4] = 0x07; data[5] = 0x80; data[6] = 0x00; int i13b = data[4] ^ data[6]; data[2] = (byte)i13b; int i14b = data[5]; data[3] = (byte)i14b;
+                                data[0] = 0x00; data[1] = 0; data[4] = 0x07; data[5] = 0x80; data[6] = 0x00; data[2] = (byte)(data[4] ^ data[6]); data[3] = data[5];
                                 Window3.SP_01.Write(data, 0, 7);
                                 break;
 
                             case ("Language_EN"):
                                 data = new byte[7];
-                                data[0] = 0x00; data[1] = 0; data[4] = 0x07; data[5] = 0x80; data[6] = 0x01; int i15 = data[4] ^ data[6]; data[2] = (byte)i15; int i16 = data[5]; data[3] = (byte)i16;
+                                data[0] = 0x00; data[1] = 0; data[4] = 0x07; data[5] = 0x80; data[6] = 0x01; data[2] = (byte)(data[4] ^ data[6]); data[3] = data[5];
                                 Window3.SP_01.Write(data, 0, 7);
                                 break;
 
@@ -248,7 +248,7 @@ namespace WpfApplication13
                             case ("zhu_ye"):
                                 data = new byte[7];
                                 // Argument 0x10 gives byte 2 = 0x07 ^ 0x10 = 0x17.
-                                data[0] = 0x00; data[1] = 0; data[4] = 0x07; data[5] = 0xEA; data[6] = 0x10; int i17 = data[4] ^ data[6]; data[2] = (byte)i17; int i18 = data[5]; data[3] = (byte)i18;//数据
+                                data[0] = 0x00; data[1] = 0; data[4] = 0x07; data[5] = 0xEA; data[6] = 0x10; data[2] = (byte)(data[4] ^ data[6]); data[3] = data[5];//数据
                                 Window3.SP_01.Write(data, 0, 7);
                                 break;
 
@@ -256,13 +256,13 @@ namespace WpfApplication13
                                 data = new byte[7];
                                 // Numbering reset uses command 0xFA. Argument 0x00 starts it and
                                 // 0x01, in the next case, ends it.
-                                data[0] = 0x00; data[1] = 0; data[4] = 0x07; data[5] = 0xFA; data[6] = 0x00; int i19 = data[4] ^ data[6]; data[2] = (byte)i19; int i20 = data[5]; data[3] = (byte)i20;//数据
+                                data[0] = 0x00; data[1] = 0; data[4] = 0x07; data[5] = 0xFA; data[6] = 0x00; data[2] = (byte)(data[4] ^ data[6]); data[3] = data[5];//数据
                                 Window3.SP_01.Write(data, 0, 7);
                                 break;
 
                             case ("jie_su_fu_wei_xu_hao"):
                                 data = new byte[7];
-                                data[0] = 0x00; data[1] = 0; data[4] = 0x07; data[5] = 0xFA; data[6] = 0x01; int i21 = data[4] ^ data[6]; data[2] = (byte)i21; int i22 = data[5]; data[3] = (byte)i22;//数据
+                                data[0] = 0x00; data[1] = 0; data[4] = 0x07; data[5] = 0xFA; data[6] = 0x01; data[2] = (byte)(data[4] ^ data[6]); data[3] = data[5];//数据
                                 Window3.SP_01.Write(data, 0, 7);
                                 break;
 
@@ -275,7 +275,7 @@ namespace WpfApplication13
                                 data = new byte[7];
                                 // Argument 0x00 starts numbering assignment with command 0xFC.
                                 // "jie_su_xu_hao_fen_pei" sends 0x01 to end it.
-                                data[0] = 0x00; data[1] = 0; data[4] = 0x07; data[5] = 0xFC; data[6] = 0x00; int i23 = data[4] ^ data[6]; data[2] = (byte)i23; int i24 = data[5]; data[3] = (byte)i24;//数据
+                                data[0] = 0x00; data[1] = 0; data[4] = 0x07; data[5] = 0xFC; data[6] = 0x00; data[2] = (byte)(data[4] ^ data[6]); data[3] = data[5];//数据
                                 Window3.SP_01.Write(data, 0, 7);
                                 System.Threading.Thread.Sleep(200);
                                 break;
@@ -284,7 +284,7 @@ namespace WpfApplication13
 
                                 System.Threading.Thread.Sleep(100);
                                 data = new byte[7];
-                                data[0] = 0x00; data[1] = 0; data[4] = 0x07; data[5] = 0xFC; data[6] = 0x01; int i25 = data[4] ^ data[6]; data[2] = (byte)i25; int i26 = data[5]; data[3] = (byte)i26;//数据
+                                data[0] = 0x00; data[1] = 0; data[4] = 0x07; data[5] = 0xFC; data[6] = 0x01; data[2] = (byte)(data[4] ^ data[6]); data[3] = data[5];//数据
                                 Window3.SP_01.Write(data, 0, 7);
                                 System.Threading.Thread.Sleep(200);
                                 break;
@@ -294,7 +294,7 @@ namespace WpfApplication13
                                 data = new byte[7];
                                 // Sign-in uses command 0xF8 and "bu_qian_dao" uses 0xF9. In both
                                 // pairs argument 0x00 starts and 0x01 ends.
-                                data[0] = 0x00; data[1] = 0; data[4] = 0x07; data[5] = 0xF8; data[6] = 0x00; int i27 = data[4] ^ data[6]; data[2] = (byte)i27; int i28 = data[5]; data[3] = (byte)i28;//数据
+                                data[0] = 0x00; data[1] = 0; data[4] = 0x07; data[5] = 0xF8; data[6] = 0x00; data[2] = (byte)(data[4] ^ data[6]); data[3] = data[5];//数据
                                 Window3.SP_01.Write(data, 0, 7);
                                 System.Threading.Thread.Sleep(100);
                                 break;
@@ -302,7 +302,7 @@ namespace WpfApplication13
                             case ("jie_su_qian_dao"):
                                 System.Threading.Thread.Sleep(100);
                                 data = new byte[7];
-                                data[0] = 0x00; data[1] = 0; data[4] = 0x07; data[5] = 0xF8; data[6] = 0x01; int i29 = data[4] ^ data[6]; data[2] = (byte)i29; int i30 = data[5]; data[3] = (byte)i30;//数据
+                                data[0] = 0x00; data[1] = 0; data[4] = 0x07; data[5] = 0xF8; data[6] = 0x01; data[2] = (byte)(data[4] ^ data[6]); data[3] = data[5];//数据
                                 Window3.SP_01.Write(data, 0, 7);
                                 System.Threading.Thread.Sleep(100);
                                 break;
@@ -310,7 +310,7 @@ namespace WpfApplication13
                             case ("bu_qian_dao"):
                                 System.Threading.Thread.Sleep(100);
                                 data = new byte[7];
-                                data[0] = 0x00; data[1] = 0; data[4] = 0x07; data[5] = 0xF9; data[6] = 0x00; int i31 = data[4] ^ data[6]; data[2] = (byte)i31; int i32 = data[5]; data[3] = (byte)i32;//数据
+                                data[0] = 0x00; data[1] = 0; data[4] = 0x07; data[5] = 0xF9; data[6] = 0x00; data[2] = (byte)(data[4] ^ data[6]); data[3] = data[5];//数据
                                 Window3.SP_01.Write(data, 0, 7);
                                 System.Threading.Thread.Sleep(100);
                                 break;
@@ -318,7 +318,7 @@ namespace WpfApplication13
                             case ("jie_su_bu_qian_dao"):
                                 System.Threading.Thread.Sleep(100);
                                 data = new byte[7];
-                                data[0] = 0x00; data[1] = 0; data[4] = 0x07; data[5] = 0xF9; data[6] = 0x01; int i33 = data[4] ^ data[6]; data[2] = (byte)i33; int i34 = data[5]; data[3] = (byte)i34;//数据
+                                data[0] = 0x00; data[1] = 0; data[4] = 0x07; data[5] = 0xF9; data[6] = 0x01; data[2] = (byte)(data[4] ^ data[6]); data[3] = data[5];//数据
                                 Window3.SP_01.Write(data, 0, 7);
                                 System.Threading.Thread.Sleep(100);
                                 break;
@@ -356,7 +356,7 @@ namespace WpfApplication13
                                 // The volume value is cast to byte, so only its low 8 bits reach
                                 // byte 6, and byte 2 is recomputed from it. Example: for 0x10,
                                 // byte 2 = 0x07 ^ 0x10 = 0x17.
-                                data[0] = 0x00; data[1] = 0; data[4] = 0x07; data[5] = 0xFD; data[6] = (byte)MainWindow_EN.Flag_M_Vol; int i49 = data[4] ^ data[6]; data[2] = (byte)i49; int i50 = data[5]; data[3] = (byte)i50;
+                                data[0] = 0x00; data[1] = 0; data[4] = 0x07; data[5] = 0xFD; data[6] = (byte)MainWindow_EN.Flag_M_Vol; data[2] = (byte)(data[4] ^ data[6]); data[3] = data[5];
                                 Window3.SP_01.Write(data, 0, 7);
                                 break;
 
@@ -364,7 +364,7 @@ namespace WpfApplication13
                                 data = new byte[7];
                                 // This has the same command 0xFD as "Flag_Vol_EN" but reads the
                                 // value from MainWindow instead of MainWindow_EN.
-                                data[0] = 0x00; data[1] = 0; data[4] = 0x07; data[5] = 0xFD; data[6] = (byte)MainWindow.Flag_M_Vol; int i35 = data[4] ^ data[6]; data[2] = (byte)i35; int i36 = data[5]; data[3] = (byte)i36;
+                                data[0] = 0x00; data[1] = 0; data[4] = 0x07; data[5] = 0xFD; data[6] = (byte)MainWindow.Flag_M_Vol; data[2] = (byte)(data[4] ^ data[6]); data[3] = data[5];
                                 Window3.SP_01.Write(data, 0, 7);
                                 break;
 
@@ -372,41 +372,41 @@ namespace WpfApplication13
                                 data = new byte[7];
                                 // The preset number Id_Mode_8 is byte 6 and is truncated to 8
                                 // bits. Example: preset 3 gives byte 2 = 0x07 ^ 0x03 = 0x04.
-                                data[0] = 0x00; data[1] = 0; data[4] = 0x07; data[5] = 0xE7; data[6] = (byte)Window3.M_.Id_Mode_8; int i37 = data[4] ^ data[6]; data[2] = (byte)i37; int i38 = data[5]; data[3] = (byte)i38; Window3.SP_01.Write(data, 0, 7);
+                                data[0] = 0x00; data[1] = 0; data[4] = 0x07; data[5] = 0xE7; data[6] = (byte)Window3.M_.Id_Mode_8; data[2] = (byte)(data[4] ^ data[6]); data[3] = data[5]; Window3.SP_01.Write(data, 0, 7);
                                 break;
                             case ("qiu_ji_hao"):
                                 data = new byte[7];
                                 // The camera number is sent as Id_Mode_7 + 1. The stored value 0
                                 // goes out as 1, giving byte 2 = 0x07 ^ 0x01 = 0x06. A stored
                                 // value of 255 wraps to 0 after the cast.
-                                data[0] = 0x00; data[1] = 0; data[4] = 0x07; data[5] = 0xE1; data[6] = (byte)(Window3.M_.Id_Mode_7 + 1); int i39 = data[4] ^ data[6]; data[2] = (byte)i39; int i40 = data[5]; data[3] = (byte)i40; Window3.SP_01.Write(data, 0, 7);
+                                data[0] = 0x00; data[1] = 0; data[4] = 0x07; data[5] = 0xE1; data[6] = (byte)(Window3.M_.Id_Mode_7 + 1); data[2] = (byte)(data[4] ^ data[6]); data[3] = data[5]; Window3.SP_01.Write(data, 0, 7);
                                 break;
                             case ("qiu_ji_xie_yi"):
                                 data = new byte[7];
                                 // Byte 6 carries Id_Mode_6 unchanged here. The second layout
                                 // instead maps it to 0x03, 0x04 or 0x05.
-                                data[0] = 0x00; data[1] = 0; data[4] = 0x07; data[5] = 0xE4; data[6] = (byte)(Window3.M_.Id_Mode_6); int i41 = data[4] ^ data[6]; data[2] = (byte)i41; int i42 = data[5]; data[3] = (byte)i42; Window3.SP_01.Write(data, 0, 7);
+                                data[0] = 0x00; data[1] = 0; data[4] = 0x07; data[5] = 0xE4; data[6] = (byte)(Window3.M_.Id_Mode_6); data[2] = (byte)(data[4] ^ data[6]); data[3] = data[5]; Window3.SP_01.Write(data, 0, 7);
                                 break;
                             case ("dian_hua_hui_yi"):
                                 data = new byte[7];
                                 // Commands 0xA0, 0xA3 and 0xA6 each carry one setting from
                                 // Id_Mode_5, Id_Mode_3 or Id_Mode_4 in byte 6.
-                                data[0] = 0x00; data[1] = 0; data[4] = 0x07; data[5] = 0xA0; data[6] = (byte)(Window3.M_.Id_Mode_5); int i43 = data[4] ^ data[6]; data[2] = (byte)i43; int i44 = data[5]; data[3] = (byte)i44; Window3.SP_01.Write(data, 0, 7);
+                                data[0] = 0x00; data[1] = 0; data[4] = 0x07; data[5] = 0xA0; data[6] = (byte)(Window3.M_.Id_Mode_5); data[2] = (byte)(data[4] ^ data[6]); data[3] = data[5]; Window3.SP_01.Write(data, 0, 7);
                                 break;
                             case ("shu_ru_yin_liang"):
                                 data = new byte[7];
-                                data[0] = 0x00; data[1] = 0; data[4] = 0x07; data[5] = 0xA3; data[6] = (byte)Window3.M_.Id_Mode_3; int i45 = data[4] ^ data[6]; data[2] = (byte)i45; int i46 = data[5]; data[3] = (byte)i46; Window3.SP_01.Write(data, 0, 7);
+                                data[0] = 0x00; data[1] = 0; data[4] = 0x07; data[5] = 0xA3; data[6] = (byte)Window3.M_.Id_Mode_3; data[2] = (byte)(data[4] ^ data[6]); data[3] = data[5]; Window3.SP_01.Write(data, 0, 7);
                                 break;
                             case ("shu_chu_yin_liang"):
                                 data = new byte[7];
-                                data[0] = 0x00; data[1] = 0; data[4] = 0x07; data[5] = 0xA6; data[6] = (byte)(Window3.M_.Id_Mode_4); int i47 = data[4] ^ data[6]; data[2] = (byte)i47; int i48 = data[5]; data[3] = (byte)i48; Window3.SP_01.Write(data, 0, 7);
+                                data[0] = 0x00; data[1] = 0; data[4] = 0x07; data[5] = 0xA6; data[6] = (byte)(Window3.M_.Id_Mode_4); data[2] = (byte)(data[4] ^ data[6]); data[3] = data[5]; Window3.SP_01.Write(data, 0, 7);
                                 break;
 
                             case ("语言"):
                                 data = new byte[6];
                                 // This is a six-byte query frame with command 0x81 and no pause
                                 // after it.
-                                data[0] = 0x00; data[1] = 0; data[4] = 0x06; data[5] = 0x81; ; int i11n = data[4]; data[2] = (byte)i11n; int i12n = data[5]; data[3] = (byte)i12n;
+                                data[0] = 0x00; data[1] = 0; data[4] = 0x06; data[5] = 0x81; data[2] = data[4]; data[3] = data[5];
                                 Window3.SP_01.Write(data, 0, 6);
                                 break;
                             case ("查询"):
@@ -415,39 +415,39 @@ namespace WpfApplication13
                                 // is followed by 36 ms, so the call blocks for about 290 ms. An
                                 // exception partway stops the rest of the sequence.
                                 data = new byte[6];
-                                data[0] = 0x00; data[1] = 0; data[4] = 0x06; data[5] = 0x77; ; int i11q = data[4]; data[2] = (byte)i11q; int i12q = data[5]; data[3] = (byte)i12q;
+                                data[0] = 0x00; data[1] = 0; data[4] = 0x06; data[5] = 0x77; data[2] = data[4]; data[3] = data[5];
                                 Window3.SP_01.Write(data, 0, 6);
                                 System.Threading.Thread.Sleep(36);
                                 data = new byte[6];
-                                data[0] = 0x00; data[1] = 0; data[4] = 0x06; data[5] = 0x81; ; int i11c = data[4]; data[2] = (byte)i11c; int i12c = data[5]; data[3] = (byte)i12c;
-                                Window3.SP_01.Write(data, 0, 6);
-                                System.Threading.Thread.Sleep(36);
-
-                                data = new byte[6];
-                                data[0] = 0x00; data[1] = 0; data[4] = 0x06; data[5] = 0xA1;; int i11d = data[4]; data[2] = (byte)i11d; int i12d = data[5]; data[3] = (byte)i12d;
+                                data[0] = 0x00; data[1] = 0; data[4] = 0x06; data[5] = 0x81; data[2] = data[4]; data[3] = data[5];
                                 Window3.SP_01.Write(data, 0, 6);
                                 System.Threading.Thread.Sleep(36);
 
                                 data = new byte[6];
-                                data[0] = 0x00; data[1] = 0; data[4] = 0x06; data[5] = 0xA4; ; int i11e = data[4]; data[2] = (byte)i11e; int i12e = data[5]; data[3] = (byte)i12e;
+                                data[0] = 0x00; data[1] = 0; data[4] = 0x06; data[5] = 0xA1;; data[2] = data[4]; data[3] = data[5];
                                 Window3.SP_01.Write(data, 0, 6);
                                 System.Threading.Thread.Sleep(36);
 
                                 data = new byte[6];
-                                data[0] = 0x00; data[1] = 0; data[4] = 0x06; data[5] = 0xA7; ; int i11f = data[4]; data[2] = (byte)i11f; int i12f = data[5]; data[3] = (byte)i12f;
+                                data[0] = 0x00; data[1] = 0; data[4] = 0x06; data[5] = 0xA4; data[2] = data[4]; data[3] = data[5];
                                 Window3.SP_01.Write(data, 0, 6);
                                 System.Threading.Thread.Sleep(36);
 
                                 data = new byte[6];
-                                data[0] = 0x00; data[1] = 0; data[4] = 0x06; data[5] = 0xE5; ; int i11g = data[4]; data[2] = (byte)i11g; int i12g = data[5]; data[3] = (byte)i12g;
+                                data[0] = 0x00; data[1] = 0; data[4] = 0x06; data[5] = 0xA7; data[2] = data[4]; data[3] = data[5];
+                                Window3.SP_01.Write(data, 0, 6);
+                                System.Threading.Thread.Sleep(36);
+
+                                data = new byte[6];
+                                data[0] = 0x00; data[1] = 0; data[4] = 0x06; data[5] = 0xE5; data[2] = data[4]; data[3] = data[5];
                                 Window3.SP_01.Write(data, 0, 6);
                                 System.Threading.Thread.Sleep(36);
                                 data = new byte[6];
-                                data[0] = 0x00; data[1] = 0; data[4] = 0x06; data[5] = 0xE2; ; int i11h = data[4]; data[2] = (byte)i11h; int i12h = data[5]; data[3] = (byte)i12h;
+                                data[0] = 0x00; data[1] = 0; data[4] = 0x06; data[5] = 0xE2; data[2] = data[4]; data[3] = data[5];
                                 Window3.SP_01.Write(data, 0, 6);
                                 System.Threading.Thread.Sleep(36);
                                 data = new byte[6];
-                                data[0] = 0x00; data[1] = 0; data[4] = 0x06; data[5] = 0xE8; ; int i11y = data[4]; data[2] = (byte)i11y; int i12y = data[5]; data[3] = (byte)i12y;
+                                data[0] = 0x00; data[1] = 0; data[4] = 0x06; data[5] = 0xE8; data[2] = data[4]; data[3] = data[5];
                                 Window3.SP_01.Write(data, 0, 6);
                                 System.Threading.Thread.Sleep(36);
                                 break;
@@ -462,8 +462,8 @@ namespace WpfApplication13
                                 data[7] = Id_M_2;
                                 // Byte 2 = 0x08 ^ Id_M_1 and byte 3 = 0x76 ^ Id_M_2. Example: for
                                 // 0x10 and 0x02, the frame is 00 00 18 74 08 76 10 02.
-                                int i23e = data[4] ^ data[6]; data[2] = (byte)i23e;
-                                int i24e = data[5] ^ data[7]; data[3] = (byte)i24e;
+                                data[2] = (byte)(data[4] ^ data[6]);
+                                data[3] = (byte)(data[5] ^ data[7]);
                                 Window3.SP_01.Write(data, 0, 8);
                                 break;
                             case ("FB"):
