@@ -13,12 +13,12 @@ namespace WpfApplication13
     class Send_
     {
         /// <summary>
-        /// c is matched by exact, case-sensitive string comparison. A name that no branch knows
-        /// sends nothing and raises no error. The method blocks the calling thread for the sum of
-        /// its Sleep calls, which is up to several hundred milliseconds for the sign-in, numbering
-        /// and preset actions.
+        /// The action name is matched by exact, case-sensitive string comparison. A name that no
+        /// branch knows sends nothing and raises no error. The method blocks the calling thread for
+        /// the sum of its Sleep calls, which is up to several hundred milliseconds for the sign-in,
+        /// numbering and preset actions.
         /// </summary>
-        public static void send_(string c)
+        public static void send_(string action)
         {
 
             // This 7-byte array is still what data refers to in the "FB", "主机模式" and A_n to F_n
@@ -43,7 +43,7 @@ namespace WpfApplication13
                 // This check stands apart from the if/else chain below. After sending it,
                 // execution still reaches the final else branch, which finds no case for this name
                 // under either model, so only this one frame is sent.
-                if (c == "CX_Ban_Ben_2")
+                if (action == "CX_Ban_Ben_2")
                 {
                     data = new byte[7];
                     // This uses the second layout's 0x05 start byte and 0x5A marker at index 4,
@@ -55,7 +55,7 @@ namespace WpfApplication13
                     System.Threading.Thread.Sleep(50);
                 }
 
-                if (c == "CX_Ban_Ben_1")
+                if (action == "CX_Ban_Ben_1")
                 {
                     data = new byte[7];
                     // First-layout frame: bytes 0-1 are zero, byte 4 is the frame length, byte 5
@@ -68,7 +68,7 @@ namespace WpfApplication13
                     Window3.SP_01.Write(data, 0, 7); System.Threading.Thread.Sleep(36);
                 }
 
-                else if (c == "CX_Qiu_Ji_Hao_1")
+                else if (action == "CX_Qiu_Ji_Hao_1")
                 {
                     data = new byte[6];
                     // Six-byte frames have no argument, so byte 2 is just the length 0x06 and byte
@@ -77,7 +77,7 @@ namespace WpfApplication13
                     Window3.SP_01.Write(data, 0, 6); System.Threading.Thread.Sleep(36);
                 }
 
-                else if (c == "语言_1")
+                else if (action == "语言_1")
                 {
                     data = new byte[6];
                     // This builds the same frame as the "语言" case of the first layout, but it is
@@ -99,7 +99,7 @@ namespace WpfApplication13
                     // above.
                     if (((Window3.M_.ZJXH_FLAG == 550) || (Window3.M_.ZJXH_FLAG == 450) || (Window3.M_.ZJXH_FLAG == 351)))
                     {
-                        switch (c)
+                        switch (action)
                         {
                             case ("服务打开"):
                                 data = new byte[7];
@@ -586,7 +586,7 @@ namespace WpfApplication13
                     if (((Window3.M_.ZJXH_FLAG == 560) || (Window3.M_.ZJXH_FLAG == 460)))
                     {
 
-                        switch (c)
+                        switch (action)
                         {
 
 
