@@ -32,15 +32,13 @@ namespace WpfApplication13
         /// <returns></returns>
         public static object InvokeMethod(object obj, string methodName, object[] args)
         {
-            object result = null;
             Type t = obj.GetType();
 
-            result = t.InvokeMember(methodName,
+            return t.InvokeMember(methodName,
                                     bindingFlags | BindingFlags.InvokeMethod,
                                     null,
                                     obj,
                                     args);
-            return result;
         }
 
         /// <summary>

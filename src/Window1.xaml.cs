@@ -122,7 +122,6 @@ namespace WpfApplication13
         private void button1_Click(object sender, RoutedEventArgs e)
         {
             this.txt1.Text = "ssss";
-            String s = this.txt1.Text;
         }
 
 

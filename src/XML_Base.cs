@@ -116,8 +116,7 @@ public abstract class XML_Base<T>
         {
             foreach (XmlNode xn in xnl)
             {
-                T t = default(T);
-                t = this.CreateModel(xn);
+                T t = this.CreateModel(xn);
                 this.listItem.Add(t);
             }
         }
