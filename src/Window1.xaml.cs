@@ -155,7 +155,7 @@ namespace WpfApplication13
     /// <summary>
     /// Fills the detail table of a printable FlowDocument with one row per biaojue_.
     /// </summary>
-    internal class OrderDocumentRenderer : IDocumentRenderer
+    internal class BiaojueDocumentRenderer : IDocumentRenderer
     {
 
         public void Render(FlowDocument doc, object data)
