@@ -380,7 +380,7 @@ namespace WpfApplication13
                     xel1 = XElement.Load(reader);
                 }
                 XElement xel2 = xel1.Descendants("word").Where(db => db.Attribute("key").Value == "1").Single();
-                xel2.SetAttributeValue("Name", Name_new.Text.Trim().ToString());
+                xel2.SetAttributeValue("Name", Name_new.Text.Trim());
                 xel2.SetAttributeValue("ID", passWord_new.Password);
                 xel1.Save(@"..\..\source\Pass.xml"); 
                 #endregion

@@ -565,7 +565,7 @@ namespace WpfApplication13
                             ssss = new byte[8];
                             ssss[0] = 0x00; ssss[1] = 0x00;
                             ssss[4] = 0x08; ssss[5] = 0xF0; ssss[6] = 0x05;
-                            ssss[7] = (byte)10;
+                            ssss[7] = 10;
                             ssss[2] = (byte)(ssss[4] ^ ssss[6]);
                             ssss[3] = (byte)(ssss[1] ^ ssss[5] ^ ssss[7]);
 
@@ -610,8 +610,8 @@ namespace WpfApplication13
                 try
                 {                   
                     ssss = new byte[7];
-                    ssss[0] = (byte)0x05; ssss[1] = (byte)0x10; ssss[2] = (byte)0x03; ssss[3] = (byte)0x02;
-                    ssss[4] = (byte)0x5A; ssss[5] = (byte)0x00; ssss[6] = (byte)0x00;
+                    ssss[0] = 0x05; ssss[1] = 0x10; ssss[2] = 0x03; ssss[3] = 0x02;
+                    ssss[4] = 0x5A; ssss[5] = 0x00; ssss[6] = 0x00;
                     Window3.SP_01.Write(ssss, 0, 7);
                     UpdateProgressBarDelegate updatePbDelegate = new UpdateProgressBarDelegate(Pro_Re_DanYuan.SetValue);
                     //使窗口上的进度条显示出来

@@ -79,11 +79,11 @@ namespace WpfApplication13
                     {
                         // Pct_1 goes with Per_3, Pct_2 with Per_2 and Pct_3 with Per_1. The
                         // reversed order must match the text boxes and strList below.
-                        biaojue.Pct_1 = Math.Round((double)biaojue.Per_3 / (double)Window3.per_sum_.Per_sum*100).ToString()+"%";
-                        biaojue.Pct_2 = Math.Round((double)biaojue.Per_2 / (double)Window3.per_sum_.Per_sum*100).ToString() + "%";
-                        biaojue.Pct_3 = Math.Round((double)biaojue.Per_1 / (double)Window3.per_sum_.Per_sum*100).ToString() + "%";
-                        biaojue.Pct_4 = Math.Round((double)biaojue.Per_4 / (double)Window3.per_sum_.Per_sum*100).ToString() + "%";
-                        biaojue.Pct_5 = Math.Round((double)biaojue.Per_5 / (double)Window3.per_sum_.Per_sum*100).ToString() + "%";
+                        biaojue.Pct_1 = Math.Round((double)biaojue.Per_3 / Window3.per_sum_.Per_sum*100).ToString()+"%";
+                        biaojue.Pct_2 = Math.Round((double)biaojue.Per_2 / Window3.per_sum_.Per_sum*100).ToString() + "%";
+                        biaojue.Pct_3 = Math.Round((double)biaojue.Per_1 / Window3.per_sum_.Per_sum*100).ToString() + "%";
+                        biaojue.Pct_4 = Math.Round((double)biaojue.Per_4 / Window3.per_sum_.Per_sum*100).ToString() + "%";
+                        biaojue.Pct_5 = Math.Round((double)biaojue.Per_5 / Window3.per_sum_.Per_sum*100).ToString() + "%";
                     }
                     else
                     {
@@ -322,11 +322,11 @@ namespace WpfApplication13
                    
                     if (Window3.per_sum_.Per_sum != 0)
                     {
-                        biaojue.Pct_1 = Math.Round((double)biaojue.Per_3 / (double)Window3.per_sum_.Per_sum*100).ToString() + "%";
-                        biaojue.Pct_2 = Math.Round((double)biaojue.Per_2 / (double)Window3.per_sum_.Per_sum*100).ToString() + "%";
-                        biaojue.Pct_3 = Math.Round((double)biaojue.Per_1 / (double)Window3.per_sum_.Per_sum*100).ToString() + "%";
-                        biaojue.Pct_4 = Math.Round((double)biaojue.Per_4 / (double)Window3.per_sum_.Per_sum*100).ToString() + "%";
-                        biaojue.Pct_5 = Math.Round((double)biaojue.Per_5 / (double)Window3.per_sum_.Per_sum*100).ToString() + "%";
+                        biaojue.Pct_1 = Math.Round((double)biaojue.Per_3 / Window3.per_sum_.Per_sum*100).ToString() + "%";
+                        biaojue.Pct_2 = Math.Round((double)biaojue.Per_2 / Window3.per_sum_.Per_sum*100).ToString() + "%";
+                        biaojue.Pct_3 = Math.Round((double)biaojue.Per_1 / Window3.per_sum_.Per_sum*100).ToString() + "%";
+                        biaojue.Pct_4 = Math.Round((double)biaojue.Per_4 / Window3.per_sum_.Per_sum*100).ToString() + "%";
+                        biaojue.Pct_5 = Math.Round((double)biaojue.Per_5 / Window3.per_sum_.Per_sum*100).ToString() + "%";
                     }
                     else
                     {
@@ -450,7 +450,7 @@ namespace WpfApplication13
                         // less, the average stays 0.
                         if (temp_ji_score > 0 && temp_count > 0)
                         {
-                            double temp_dia = (double)temp_ji_score/(double)temp_count;
+                            double temp_dia = (double)temp_ji_score/temp_count;
                             temp_pjfen = Convert.ToInt32(Math.Round(temp_dia,0));
                         }
                         txt_zfen.Text = temp_ji_score.ToString();
