@@ -380,9 +380,8 @@ namespace WpfApplication13
                 {
                    
 
-                    foreach (Mode1 m1 in Window3.list_H_W)
+                    foreach (Mode1 m2 in Window3.list_H_W)
                     {
-                        Mode1 m2 = m1;
                         Mode1 m = new Mode1();
 
                         m.Id_H_1 = m2.Id_H_1;
@@ -439,9 +438,8 @@ namespace WpfApplication13
                 this.data_F_W.ItemsSource = null;
                 this.data_F_W.ItemsSource = this.list_F_W_New;
 
-                foreach (Mode1 m in Window3.list_H_W)
+                foreach (Mode1 m2 in Window3.list_H_W)
                 {
-                    Mode1 m2 = m;
                     if (!ids.Contains(m2.Id_H_2))
                     {
                         list_new.Add(m2);
@@ -635,10 +633,9 @@ namespace WpfApplication13
                         if (Window3.list_H_W.Count > 0)
                         {
 
-                            foreach (Mode1 m1 in Window3.list_H_W)
+                            foreach (Mode1 m2 in Window3.list_H_W)
                             {
 
-                                Mode1 m2 = m1;
                                 if (m2.Id_H_2 == m.Id_H_2)
                                 {
                                     // The loop breaks right after Remove, which keeps the foreach
@@ -715,10 +712,9 @@ namespace WpfApplication13
                         if (Window3.list_H_W.Count > 0)
                         {
 
-                            foreach (Mode1 m1 in Window3.list_H_W)
+                            foreach (Mode1 m2 in Window3.list_H_W)
                             {
 
-                                Mode1 m2 = m1;
                                 if (m2.Id_H_2 == m.Id_H_2)
                                 {
                                     Window3.list_H_W.Remove(m2);

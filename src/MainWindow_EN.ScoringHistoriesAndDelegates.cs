@@ -265,8 +265,7 @@ namespace WpfApplication13
                     rootElement6.RemoveNodes();
                     foreach (biaojue_ el in biaojue_list)
                     {
-                        biaojue_ mj = el;
-                        XElement itemElement6 = new XElement("biaojue_xml", new XAttribute("per_1", mj.Per_1), new XAttribute("per_2", mj.Per_2), new XAttribute("per_3", mj.Per_3), new XAttribute("per_4", mj.Per_4), new XAttribute("per_5", mj.Per_5), new XAttribute("per_6", mj.Per_6), new XAttribute("per_7", mj.Per_7), new XAttribute("Name_zt", mj.Name_zt), new XAttribute("Name", mj.Name), new XAttribute("Theme", mj.Theme));
+                        XElement itemElement6 = new XElement("biaojue_xml", new XAttribute("per_1", el.Per_1), new XAttribute("per_2", el.Per_2), new XAttribute("per_3", el.Per_3), new XAttribute("per_4", el.Per_4), new XAttribute("per_5", el.Per_5), new XAttribute("per_6", el.Per_6), new XAttribute("per_7", el.Per_7), new XAttribute("Name_zt", el.Name_zt), new XAttribute("Name", el.Name), new XAttribute("Theme", el.Theme));
                         rootElement6.Add(itemElement6);
                     }
                     doc_per.Save("..\\..\\source\\Yu_hui_Ren_Yan.xml");
@@ -296,8 +295,7 @@ namespace WpfApplication13
 
                 foreach (biaojue_ a in ienum)
                 {
-                    biaojue_ mjsonadd = a;
-                    biaojue_list.Add(mjsonadd);
+                    biaojue_list.Add(a);
                 }
                 // After reloading, records are sorted by Name in descending order. Name holds the
                 // timestamp text, so the sort is by its string form.
@@ -455,8 +453,7 @@ namespace WpfApplication13
                     rootElement6.RemoveNodes();
                     foreach (biaojue_ el in pingyi_list)
                     {
-                        biaojue_ mj = el;
-                        XElement itemElement6 = new XElement("pingyi_xml", new XAttribute("per_1", mj.Per_1), new XAttribute("per_2", mj.Per_2), new XAttribute("per_3", mj.Per_3), new XAttribute("per_4", mj.Per_4), new XAttribute("per_5", mj.Per_5), new XAttribute("per_6", mj.Per_6), new XAttribute("per_7", mj.Per_7), new XAttribute("Name_zt", mj.Name_zt), new XAttribute("Name", mj.Name), new XAttribute("Theme", mj.Theme));
+                        XElement itemElement6 = new XElement("pingyi_xml", new XAttribute("per_1", el.Per_1), new XAttribute("per_2", el.Per_2), new XAttribute("per_3", el.Per_3), new XAttribute("per_4", el.Per_4), new XAttribute("per_5", el.Per_5), new XAttribute("per_6", el.Per_6), new XAttribute("per_7", el.Per_7), new XAttribute("Name_zt", el.Name_zt), new XAttribute("Name", el.Name), new XAttribute("Theme", el.Theme));
                         rootElement6.Add(itemElement6);
                     }
                     doc_per.Save("..\\..\\source\\Yu_hui_Ren_Yan.xml");
@@ -485,8 +482,7 @@ namespace WpfApplication13
 
                 foreach (biaojue_ a in ienum)
                 {
-                    biaojue_ mjsonadd = a;
-                    pingyi_list.Add(mjsonadd);
+                    pingyi_list.Add(a);
                 }
                 Preface<biaojue_> pr123 = new Preface<biaojue_>(new biaojue_(), "Name", PrefaceInfo.Direction.DESC);
                 pingyi_list.Sort(pr123);

@@ -97,7 +97,6 @@ namespace WpfApplication13
                             // Answers from the previous vote are dropped here so the tally at stop
                             // counts only this round.
                             hashtable1.Clear();
-                            const bool hy = true;
                             // first_1 picks which start command goes to the keypads; "A_" prefixes
                             // belong to voting, "B_" to comment and "C_" to election. IsChecked is
                             // a nullable bool, so a null state sends nothing.
@@ -108,7 +107,7 @@ namespace WpfApplication13
                                         Send_.send_("A_0");
                                         break;
                                     }
-                                case (hy):
+                                case (true):
                                     {
                                         Send_.send_("A_2");
                                         break;
@@ -377,7 +376,6 @@ namespace WpfApplication13
                             biaojue.Per_6 = 0;
                             biaojue.Per_7 = 0;
                             #endregion
-                            const bool hy = true;
                             switch (first_1.IsChecked)
                             {
                                 case (false):
@@ -385,7 +383,7 @@ namespace WpfApplication13
                                         Send_.send_("C_0");
                                         break;
                                     }
-                                case (hy):
+                                case (true):
                                     {
                                         Send_.send_("C_2");
                                         break;
@@ -573,7 +571,6 @@ namespace WpfApplication13
                             biaojue.Per_6 = 0;
                             biaojue.Per_7 = 0;
                             #endregion
-                            const bool hy = true;
                             switch (first_1.IsChecked)
                             {
                                 case (false):
@@ -581,7 +578,7 @@ namespace WpfApplication13
                                         Send_.send_("B_0");
                                         break;
                                     }
-                                case (hy):
+                                case (true):
                                     {
                                         Send_.send_("B_2");
                                         break;

@@ -364,8 +364,7 @@ namespace WpfApplication13
                 {
                     // Each parsed record is added as it is; the list is sorted afterwards, not as
                     // items go in.
-                    biaojue_ per_ = per;
-                    biaojue_list.Add(per_);
+                    biaojue_list.Add(per);
                 }
                 // A single comparer on "Name" in descending order is reused for all four lists.
                 // For the two history lists, Name holds the "timer" attribute, so those lists sort
@@ -386,8 +385,7 @@ namespace WpfApplication13
                             };
                 foreach (var per in per01)
                 {
-                    biaojue_ per_ = per;
-                    xuanju_name_list.Add(per_);
+                    xuanju_name_list.Add(per);
 
                 }
                 //---------对-存-储-的-选-票-名-称-列-表-进-行-排-序------------
@@ -406,8 +404,7 @@ namespace WpfApplication13
                             };
                 foreach (var per in per02)
                 {
-                    biaojue_ per_ = per;
-                    pingfen_name_list.Add(per_);
+                    pingfen_name_list.Add(per);
 
                 }
                 //--------对-存-储-的-评-分-名-称-列-表-进-行-排-序-------
@@ -434,8 +431,7 @@ namespace WpfApplication13
                 //根据项目名称签到表及数据  
                 foreach (var per in pingyi)
                 {
-                    biaojue_ per_ = per;
-                    pingyi_list.Add(per_);
+                    pingyi_list.Add(per);
                 }
                 pingyi_list.Sort(by);
                 dataGrid_pingyi_jieguo.ItemsSource = pingyi_list;
