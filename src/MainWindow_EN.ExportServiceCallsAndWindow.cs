@@ -752,12 +752,12 @@ namespace WpfApplication13
 
             for (int i = 0; i < data_F_W.Items.Count; ++i)
             {
-                DataGridRow column = (DataGridRow)data_F_W.ItemContainerGenerator.ContainerFromIndex(i);
+                DataGridRow row = (DataGridRow)data_F_W.ItemContainerGenerator.ContainerFromIndex(i);
 
-                if (column != null)
+                if (row != null)
                 {
-                    Mode1 m = (Mode1)column.Item;
-                    DataGridCellsPresenter cell_0 = GetVisualChild<DataGridCellsPresenter>(column);
+                    Mode1 m = (Mode1)row.Item;
+                    DataGridCellsPresenter cell_0 = GetVisualChild<DataGridCellsPresenter>(row);
 
                     switch (m.Str_Address)
                     {

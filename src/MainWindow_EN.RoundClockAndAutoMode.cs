@@ -142,9 +142,9 @@ namespace WpfApplication13
                         // Single() throws unless the file has exactly one biaojue_list_xml
                         // element. The catch below then skips both the append and the save and
                         // tells the user.
-                        XElement _xuanjuData = (from ew in doc_per.Descendants("biaojue_list_xml")
+                        XElement _biaojueData = (from ew in doc_per.Descendants("biaojue_list_xml")
                                                 select ew).Single();
-                        XElement _xuanjuData1 = new XElement("biaojue_xml",
+                        XElement _biaojueData1 = new XElement("biaojue_xml",
                             new XAttribute("per_1", biaojue.Per_1),
                             new XAttribute("per_2", biaojue.Per_2),
                             new XAttribute("per_3", biaojue.Per_3),
@@ -155,7 +155,7 @@ namespace WpfApplication13
                             new XAttribute("Name_zt", biaojue.Name_zt),
                             new XAttribute("Name", time_str),
                             new XAttribute("Theme", temp_theme));
-                        _xuanjuData.Add(_xuanjuData1);
+                        _biaojueData.Add(_biaojueData1);
                         // The relative path is resolved against the process working directory, so
                         // the file location depends on where the program is started from.
                         doc_per.Save("..\\..\\source\\Yu_hui_Ren_Yan.xml");
@@ -365,9 +365,9 @@ namespace WpfApplication13
                     pingyi_list.Insert(0, new biaojue_() { Theme = temp_theme1, Name = time_str1, Name_zt = biaojue.Name_zt, Per_1 = biaojue.Per_1, Per_2 = biaojue.Per_2, Per_3 = biaojue.Per_3, Per_4 = biaojue.Per_4, Per_5 = biaojue.Per_5, Per_6 = biaojue.Per_6, Per_7 = biaojue.Per_7 });
                     try
                     {
-                        XElement _xuanjuData = (from ew in doc_per.Descendants("pingyi_list_xml")
+                        XElement _pingyiData = (from ew in doc_per.Descendants("pingyi_list_xml")
                                                 select ew).Single();
-                        XElement _xuanjuData1 = new XElement("pingyi_xml",
+                        XElement _pingyiData1 = new XElement("pingyi_xml",
                             new XAttribute("per_1", biaojue.Per_1),
                             new XAttribute("per_2", biaojue.Per_2),
                             new XAttribute("per_3", biaojue.Per_3),
@@ -378,7 +378,7 @@ namespace WpfApplication13
                             new XAttribute("Name_zt", biaojue.Name_zt),
                             new XAttribute("Name", time_str1),
                             new XAttribute("Theme", temp_theme1));
-                        _xuanjuData.Add(_xuanjuData1);
+                        _pingyiData.Add(_pingyiData1);
                         doc_per.Save("..\\..\\source\\Yu_hui_Ren_Yan.xml");
                     }
                     catch (Exception ex)

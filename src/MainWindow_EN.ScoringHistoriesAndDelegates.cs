@@ -141,12 +141,12 @@ namespace WpfApplication13
                     M_C1_8_Bt1.Content = "Start grade";
                     Send_.send_("D_1");
                     IsShow(4, 1);
-                    string a = DateTime.Now.ToString();
-                    string b = txt_pf.Text.Trim().Length == 0 ? "No theme" : txt_pf.Text;
+                    string time_str = DateTime.Now.ToString();
+                    string theme = txt_pf.Text.Trim().Length == 0 ? "No theme" : txt_pf.Text;
                     // The new list entry's Name is the timestamp text. Selecting or deleting a
                     // grading record later finds its XML element by comparing this Name with the
                     // "timer" attribute, so both must hold the same text.
-                    pingfen_name_list.Insert(0, new biaojue_() { Name = a, Theme = b });
+                    pingfen_name_list.Insert(0, new biaojue_() { Name = time_str, Theme = theme });
 
 
                     try
@@ -156,9 +156,9 @@ namespace WpfApplication13
                         // than one. The catch below tells the user, and nothing is recorded or
                         // shown.
                         XElement rootElement4 = doc_per.Descendants("pingfen_list_xml").Select(ew => ew).Single();
-                        XElement xuanjuThemeElement3 = new XElement("pingfen_shijian", new XAttribute("timer", a), new XAttribute("Theme", b));
+                        XElement pingfenThemeElement = new XElement("pingfen_shijian", new XAttribute("timer", time_str), new XAttribute("Theme", theme));
 
-                        rootElement4.Add(xuanjuThemeElement3);
+                        rootElement4.Add(pingfenThemeElement);
 
                         int M_pjun = 0, M_sum = 0, M_rs = 0;
 
@@ -169,8 +169,8 @@ namespace WpfApplication13
                         {
                             M_sum += Convert.ToInt32(hashtable4[key]); M_rs += 1;
                             pingfen_list.Add(new biaojue_() { Name = key.ToString(), Per_1 = Convert.ToInt32(hashtable4[key]) });
-                            XElement xuanjuElement3 = new XElement("pingfen_xml", new XAttribute("name", key.ToString()), new XAttribute("score", Convert.ToInt32(hashtable4[key])));
-                            xuanjuThemeElement3.Add(xuanjuElement3);
+                            XElement pingfenElement = new XElement("pingfen_xml", new XAttribute("name", key.ToString()), new XAttribute("score", Convert.ToInt32(hashtable4[key])));
+                            pingfenThemeElement.Add(pingfenElement);
 
                         }
 
@@ -299,8 +299,8 @@ namespace WpfApplication13
                 }
                 // After reloading, records are sorted by Name in descending order. Name holds the
                 // timestamp text, so the sort is by its string form.
-                Preface<biaojue_> pr123 = new Preface<biaojue_>(new biaojue_(), "Name", PrefaceInfo.Direction.DESC);
-                biaojue_list.Sort(pr123);
+                Preface<biaojue_> byName = new Preface<biaojue_>(new biaojue_(), "Name", PrefaceInfo.Direction.DESC);
+                biaojue_list.Sort(byName);
                 dataGrid_biaojue_jieguo.ItemsSource = null;
                 dataGrid_biaojue_jieguo.ItemsSource = biaojue_list;
             }
@@ -484,8 +484,8 @@ namespace WpfApplication13
                 {
                     pingyi_list.Add(a);
                 }
-                Preface<biaojue_> pr123 = new Preface<biaojue_>(new biaojue_(), "Name", PrefaceInfo.Direction.DESC);
-                pingyi_list.Sort(pr123);
+                Preface<biaojue_> byName = new Preface<biaojue_>(new biaojue_(), "Name", PrefaceInfo.Direction.DESC);
+                pingyi_list.Sort(byName);
                 dataGrid_pingyi_jieguo.ItemsSource = null;
                 dataGrid_pingyi_jieguo.ItemsSource = pingyi_list;
             }

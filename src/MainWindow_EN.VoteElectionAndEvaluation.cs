@@ -269,7 +269,7 @@ namespace WpfApplication13
                                 // biaojue_list_xml element. The catch then also skips the save and
                                 // tells the user, while the in-memory list above has already been
                                 // updated.
-                                XElement YU = doc_per.Descendants("biaojue_list_xml").
+                                XElement rootElement = doc_per.Descendants("biaojue_list_xml").
                                                      Select(ew => ew).Single();
                                 XElement output = new XElement("biaojue_xml",
                                                                  new XAttribute("per_1", biaojue.Per_1),
@@ -282,7 +282,7 @@ namespace WpfApplication13
                                                                  new XAttribute("Name_zt", biaojue.Name_zt),
                                                                  new XAttribute("Name", Date_),
                                                                  new XAttribute("Theme", Theme));
-                                YU.Add(output);
+                                rootElement.Add(output);
                                 // The path is relative to the working directory, so the save
                                 // target depends on where the program is launched from. Any save
                                 // failure is reported to the user.
@@ -447,14 +447,14 @@ namespace WpfApplication13
                                 string Theme = (txt_xj.Text.Trim().Length == 0) ? "No theme" : txt_xj.Text;
                                 string Date_ = DateTime.Now.ToString();
                                 xuanju_name_list.Insert(0, new biaojue_ { Name = Date_, Theme = Theme });
-                                XElement YU = doc_per.Descendants("xuanju_list_xml").
+                                XElement rootElement = doc_per.Descendants("xuanju_list_xml").
                                                      Select(ew => ew).Single();
                                 // One xuanju_shijian element per election, stamped with the time
                                 // and theme, holds a child element for each candidate.
                                 XElement output = new XElement("xuanju_shijian",
                                                                  new XAttribute("timer", Date_),
                                                                  new XAttribute("Theme", Theme));
-                                YU.Add(output);
+                                rootElement.Add(output);
                                 foreach (object ew in hashtable_xuanju.Keys)
                                 {
                                     string out_put_2 = "";
@@ -714,7 +714,7 @@ namespace WpfApplication13
                                 // Comment history goes under pingyi_list_xml. Single() fails
                                 // unless exactly one such element exists, and the failure is
                                 // reported to the user along with any save error.
-                                XElement YU = doc_per.Descendants("pingyi_list_xml").
+                                XElement rootElement = doc_per.Descendants("pingyi_list_xml").
                                                      Select(ew => ew).Single();
                                 XElement output = new XElement("pingyi_xml",
                                                                  new XAttribute("per_1", biaojue.Per_1),
@@ -727,7 +727,7 @@ namespace WpfApplication13
                                                                  new XAttribute("Name_zt", biaojue.Name_zt),
                                                                  new XAttribute("Name", Date_),
                                                                  new XAttribute("Theme", Theme));
-                                YU.Add(output);
+                                rootElement.Add(output);
                                 doc_per.Save("..\\..\\source\\Yu_hui_Ren_Yan.xml");
                             }
                             catch (Exception) { MessageBox.Show("Read and write data error!"); }
