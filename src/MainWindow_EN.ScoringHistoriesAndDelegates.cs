@@ -441,7 +441,7 @@ namespace WpfApplication13
 
         //评议-保存结果
 
-        private void Btn_save_PinYi(object sender, RoutedEventArgs e)
+        private void bt_pingyi_save_Click(object sender, RoutedEventArgs e)
         {
             MessageBoxResult Result = MessageBox.Show("Whether to save the changes?", "The system prompt", MessageBoxButton.YesNo, MessageBoxImage.Question);
             if (Result == MessageBoxResult.Yes)
