@@ -62,8 +62,8 @@ namespace WpfApplication13
                         MessageBoxResult dr = MessageBox.Show("Whether to start?", "The system prompt", MessageBoxButton.YesNo, MessageBoxImage.Question);
                         if (dr == MessageBoxResult.Yes)
                         {
-                            // False lets the timer display run; the stop branch sets it back to
-                            // true.
+                            // False stops the periodic query to the host while the vote runs;
+                            // the stop branch sets it back to true.
                             M_Timer_Flag = false;     //开启定时器显示
                             auto_();
                             isEnable_Radion();
@@ -142,7 +142,7 @@ namespace WpfApplication13
                         {
 
                             // Stopping reverses the start steps: the controls are re-enabled, the
-                            // timer display flag is restored, the clock is stopped and the
+                            // periodic query is allowed again, the clock is stopped and the
                             // countdown text is reset from the combo boxes.
                             Enable_Radion();
                             M_Timer_Flag = true;
