@@ -232,9 +232,9 @@ namespace WpfApplication13
                     // This query is deferred. It runs when Remove is called and reads SelectedItem
                     // at that moment. Every vote element whose Name matches is removed, not just
                     // the first one.
-                    IEnumerable<XElement> rootelemen = doc_per.Descendants("biaojue_xml").Where(el => el.Attribute("Name").Value == (dataGrid_biaojue_jieguo.SelectedItem as biaojue_).Name);
+                    IEnumerable<XElement> records = doc_per.Descendants("biaojue_xml").Where(el => el.Attribute("Name").Value == (dataGrid_biaojue_jieguo.SelectedItem as biaojue_).Name);
                     biaojue_list.Remove(dataGrid_biaojue_jieguo.SelectedItem as biaojue_);
-                    rootelemen.Remove();
+                    records.Remove();
                     doc_per.Save("..\\..\\source\\Yu_hui_Ren_Yan.xml");
                     // A plain List does not notify the grid of changes, so ItemsSource is cleared
                     // and set again to force a refresh.
@@ -327,15 +327,15 @@ namespace WpfApplication13
             // "xuanju_shijian" element.
             xuanju_time = (dataGrid6.SelectedItem as biaojue_).Name;
             IEnumerable<XElement> rootel = doc_per.Descendants("xuanju_shijian").Where(el => el.Attribute("timer").Value == (dataGrid6.SelectedItem as biaojue_).Name);
-            IEnumerable<biaojue_> aa = rootel.Elements().Select(ell => new biaojue_
+            IEnumerable<biaojue_> candidates = rootel.Elements().Select(ell => new biaojue_
               {
                   Name = ell.Attribute("name").Value,
                   Per_1 = Convert.ToInt32(ell.Attribute("poll").Value),
                   Pct_1 = ell.Attribute("percentage").Value,
               });
-            foreach (biaojue_ aww in aa)
+            foreach (biaojue_ candidate in candidates)
             {
-                xuanju_list_child.Add(aww);
+                xuanju_list_child.Add(candidate);
 
             };
 
@@ -361,9 +361,9 @@ namespace WpfApplication13
                     // The detail grid is detached first so that it does not keep showing the
                     // children of the record being deleted.
                     dataGrid7.ItemsSource = null;
-                    IEnumerable<XElement> rootelemen = doc_per.Descendants("xuanju_shijian").Where(el => el.Attribute("timer").Value == (dataGrid6.SelectedItem as biaojue_).Name);
+                    IEnumerable<XElement> records = doc_per.Descendants("xuanju_shijian").Where(el => el.Attribute("timer").Value == (dataGrid6.SelectedItem as biaojue_).Name);
 
-                    rootelemen.Remove();
+                    records.Remove();
                     doc_per.Save("..\\..\\source\\Yu_hui_Ren_Yan.xml");
                     xuanju_name_list.Remove(dataGrid6.SelectedItem as biaojue_);
                     dataGrid6.ItemsSource = null;
@@ -424,9 +424,9 @@ namespace WpfApplication13
                 {
                     // This query is deferred like the one in the vote delete, and it removes every
                     // review element with a matching Name.
-                    IEnumerable<XElement> rootelemen = doc_per.Descendants("pingyi_xml").Where(el => el.Attribute("Name").Value == (dataGrid_pingyi_jieguo.SelectedItem as biaojue_).Name);
+                    IEnumerable<XElement> records = doc_per.Descendants("pingyi_xml").Where(el => el.Attribute("Name").Value == (dataGrid_pingyi_jieguo.SelectedItem as biaojue_).Name);
                     pingyi_list.Remove(dataGrid_pingyi_jieguo.SelectedItem as biaojue_);
-                    rootelemen.Remove();
+                    records.Remove();
                     doc_per.Save("..\\..\\source\\Yu_hui_Ren_Yan.xml");
                     dataGrid_pingyi_jieguo.ItemsSource = null;
                     dataGrid_pingyi_jieguo.ItemsSource = pingyi_list;
@@ -505,14 +505,14 @@ namespace WpfApplication13
                 // Single throws when no "pingfen_shijian" element carries this timer, or when two
                 // do. The detail grid then keeps its cleared list.
                 XElement fatherel = doc_per.Descendants("pingfen_shijian").Where(el => el.Attribute("timer").Value == (dataGrid_pingfen_jieguo.SelectedItem as biaojue_).Name).Single();
-                IEnumerable<biaojue_> aa = fatherel.Elements().Select(ell => new biaojue_
+                IEnumerable<biaojue_> scores = fatherel.Elements().Select(ell => new biaojue_
                   {
                       Name = ell.Attribute("name").Value,
                       Per_1 = Convert.ToInt32(ell.Attribute("score").Value),
                   });
-                foreach (biaojue_ aww in aa)
+                foreach (biaojue_ score in scores)
                 {
-                    pingfen_list_child.Add(aww);
+                    pingfen_list_child.Add(score);
 
                 };
 
@@ -538,9 +538,9 @@ namespace WpfApplication13
                 if (Result == MessageBoxResult.Yes)
                 {
                     dataGrid_pingfen_jieguo_Copy.ItemsSource = null;
-                    IEnumerable<XElement> rootelemen = doc_per.Descendants("pingfen_shijian").Where(el => el.Attribute("timer").Value == (dataGrid_pingfen_jieguo.SelectedItem as biaojue_).Name);
+                    IEnumerable<XElement> records = doc_per.Descendants("pingfen_shijian").Where(el => el.Attribute("timer").Value == (dataGrid_pingfen_jieguo.SelectedItem as biaojue_).Name);
 
-                    rootelemen.Remove();
+                    records.Remove();
                     doc_per.Save("..\\..\\source\\Yu_hui_Ren_Yan.xml");
                     pingfen_name_list.Remove(dataGrid_pingfen_jieguo.SelectedItem as biaojue_);
                     dataGrid_pingfen_jieguo.ItemsSource = null;

@@ -457,24 +457,24 @@ namespace WpfApplication13
                                 rootElement.Add(output);
                                 foreach (object ew in hashtable_xuanju.Keys)
                                 {
-                                    string out_put_2 = "";
+                                    string temp_pct = "";
                                     // Shares are taken from the expected total, not from the votes
                                     // cast, so they need not add up to 100%. For example, 12 votes
                                     // out of 40 expected gives 0.3, shown as "30%".
                                     if (Window3.per_sum_.Per_sum == 0)
                                     {
                                         xuanju_list.Add(new biaojue_ { Name = ew.ToString(), Per_1 = Convert.ToInt32(hashtable_xuanju[ew]), Pct_1 = "0%" });
-                                        out_put_2 = "0%";
+                                        temp_pct = "0%";
                                     }
                                     else
                                     {
                                         xuanju_list.Add(new biaojue_ { Name = ew.ToString(), Per_1 = Convert.ToInt32(hashtable_xuanju[ew]), Pct_1 = Math.Round(Convert.ToDouble(hashtable_xuanju[ew]) / Window3.per_sum_.Per_sum * 100).ToString() + "%" });
-                                        out_put_2 = (Math.Round(Convert.ToDouble(hashtable_xuanju[ew]) / Window3.per_sum_.Per_sum * 100).ToString()) + "%";
+                                        temp_pct = (Math.Round(Convert.ToDouble(hashtable_xuanju[ew]) / Window3.per_sum_.Per_sum * 100).ToString()) + "%";
                                     }
                                     XElement output_1 = new XElement("xuanju_xml",
                                                                          new XAttribute("name", ew.ToString()),
                                                                          new XAttribute("poll", Convert.ToInt32(hashtable_xuanju[ew])),
-                                                                         new XAttribute("percentage", out_put_2));
+                                                                         new XAttribute("percentage", temp_pct));
                                     output.Add(output_1);
                                 }
                                 // The list is assigned back to the grid after it is filled. The
