@@ -326,8 +326,8 @@ namespace WpfApplication13
             // Remembers which election is open, so that a later save writes back to the same
             // "xuanju_shijian" element.
             xuanju_time = (dataGrid6.SelectedItem as biaojue_).Name;
-            IEnumerable<XElement> rootel = doc_per.Descendants("xuanju_shijian").Where(el => el.Attribute("timer").Value == (dataGrid6.SelectedItem as biaojue_).Name);
-            IEnumerable<biaojue_> candidates = rootel.Elements().Select(ell => new biaojue_
+            IEnumerable<XElement> records = doc_per.Descendants("xuanju_shijian").Where(el => el.Attribute("timer").Value == (dataGrid6.SelectedItem as biaojue_).Name);
+            IEnumerable<biaojue_> candidates = records.Elements().Select(ell => new biaojue_
               {
                   Name = ell.Attribute("name").Value,
                   Per_1 = Convert.ToInt32(ell.Attribute("poll").Value),
