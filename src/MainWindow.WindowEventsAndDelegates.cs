@@ -512,7 +512,7 @@ namespace WpfApplication13
 
         }
 
-        private void initCrlor()
+        private void initColor()
         {
             // Only rows with a generated container can be coloured; with virtualization,
             // off-screen rows return null and are skipped, so this must run again after scrolling.

@@ -747,7 +747,7 @@ namespace WpfApplication13
         /// Colours column 4 by the status strings the handlers above and Window3 set. Rows that are
         /// not realised (virtualised) return null and are skipped.
         /// </summary>
-        private void initCrlor()
+        private void initColor()
         {
 
             for (int i = 0; i < data_F_W.Items.Count; ++i)
