@@ -58,7 +58,7 @@ namespace WpfApplication13
                             // ends.
                             M_Timer_Flag = false;
                             auto_();
-                            isEnable_Radion();
+                            Disable_Radion();
                             M_T_5_B_FS2.IsEnabled = false;
                             // IsChecked is a nullable bool, so it is matched as text. A null value
                             // selects neither case and leaves the tab as it was.
@@ -330,7 +330,7 @@ namespace WpfApplication13
                         {
                             M_Timer_Flag = false;
                             auto_();
-                            isEnable_Radion();
+                            Disable_Radion();
                             M_T_5_B_FS3.IsEnabled = false;
                             switch (T_4_1.IsChecked.ToString())
                             {

@@ -814,7 +814,7 @@ namespace WpfApplication13
         /// Turns off the same eight sign-in controls that Enable_Radion turns back on, so the two
         /// lists must be kept identical.
         /// </summary>
-        private void isEnable_Radion()
+        private void Disable_Radion()
         {
             //签到鼠标
             this.first_1.IsEnabled = false;

@@ -229,7 +229,7 @@ namespace WpfApplication13
 
                         M_Timer_Flag = false;
                         auto_();
-                        isEnable_Radion();
+                        Disable_Radion();
                         IsShow(1, 0);
                         M_T_5_B_FS.IsEnabled = false;
                         // Chooses the starting tab from T_4_1. IsChecked is a nullable bool, so a
@@ -490,7 +490,7 @@ namespace WpfApplication13
 
                         M_Timer_Flag = false;
                         auto_();
-                        isEnable_Radion();
+                        Disable_Radion();
                         switch ((T_4_1.IsChecked).ToString())
                         {
                             case "False":

@@ -442,7 +442,7 @@ namespace WpfApplication13
         /// All eight first_ and last_ buttons are locked together so the first or last choice
         /// cannot change halfway through a count. Enable_Radion undoes this.
         /// </summary>
-        private void isEnable_Radion()
+        private void Disable_Radion()
         {
 
             this.first_1.IsEnabled = false;

@@ -65,7 +65,7 @@ namespace WpfApplication13
 
                     M_Timer_Flag = false;
                     auto_();
-                    isEnable_Radion();
+                    Disable_Radion();
                     M_T_5_B_FS3.IsEnabled = false;
                     // IsChecked is a nullable bool. A null value turns into an empty string,
                     // matches neither case and leaves the tab unchanged.

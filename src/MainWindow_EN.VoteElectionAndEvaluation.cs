@@ -66,7 +66,7 @@ namespace WpfApplication13
                             // the stop branch sets it back to true.
                             M_Timer_Flag = false;     //开启定时器显示
                             auto_();
-                            isEnable_Radion();
+                            Disable_Radion();
                             M_T_5_B_FS.IsEnabled = false;
                             //判断是否是一事一表
                             switch (T_4_1.IsChecked.ToString())
@@ -336,7 +336,7 @@ namespace WpfApplication13
                         {
                             M_Timer_Flag = false;     //开启定时器显示
                             auto_();
-                            isEnable_Radion();
+                            Disable_Radion();
                             #region//判断是否是一事一表
                             switch (T_4_1.IsChecked.ToString())
                             {
@@ -537,7 +537,7 @@ namespace WpfApplication13
                         {
                             M_Timer_Flag = false;     //开启定时器显示
                             auto_();
-                            isEnable_Radion();
+                            Disable_Radion();
                             M_T_5_B_FS2.IsEnabled = false;
                             //判断是否是一事一表
                             switch (T_4_1.IsChecked.ToString())
