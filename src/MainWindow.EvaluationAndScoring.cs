@@ -15,7 +15,7 @@ namespace WpfApplication13
 {
     public partial class MainWindow : Window
     {
-        private void M_C1_8_Bt1_Copy_Click(object sender, RoutedEventArgs e)
+        private void bt_pingyi_start_Click(object sender, RoutedEventArgs e)
         {
             // Any round may start only once sign-in and make-up sign-in are both stopped, meaning
             // neither button reads "结束".
@@ -30,17 +30,17 @@ namespace WpfApplication13
                 }
                 // Only one kind of round may run at a time: election, vote and scoring must each
                 // be stopped before rating can start.
-                if (M_C1_8_Bt1_Copy1.Content.ToString() == "结束")
+                if (bt_xuanju_start.Content.ToString() == "结束")
                 {
                     System.Windows.MessageBox.Show("选举已开始，请先结束选举！");
                     return;
                 }
-                if (M_C1_8_Bt1_Copy2.Content.ToString()=="结束")
+                if (bt_biaojue_start.Content.ToString()=="结束")
                 {
                     System.Windows.MessageBox.Show("表决已开始，请先结束表决！");
                     return;
                 }
-                if (M_C1_8_Bt1.Content.ToString() == "结束")
+                if (bt_pingfen_start.Content.ToString() == "结束")
                 {
 
                     System.Windows.MessageBox.Show("评分已开始，请先结束评分！");
@@ -48,7 +48,7 @@ namespace WpfApplication13
                 }
                 // The button caption holds the round state. "开始评议" means idle, "结束" means running,
                 // and each branch sets the caption to the other value.
-                switch (M_C1_8_Bt1_Copy.Content.ToString())
+                switch (bt_pingyi_start.Content.ToString())
                 {
                     case "开始评议":
                         MessageBoxResult result = System.Windows.MessageBox.Show("是否开始新一轮评议？", "系统提示", MessageBoxButton.YesNo, MessageBoxImage.Question);
@@ -73,7 +73,7 @@ namespace WpfApplication13
                             }
 
                             IsShow(3, 0);//评议界面显示
-                            M_C1_8_Bt1_Copy.Content = "结束";
+                            bt_pingyi_start.Content = "结束";
 
                             // The expected headcount is copied from the sign-in totals at the
                             // moment the round starts.
@@ -141,7 +141,7 @@ namespace WpfApplication13
 
                             textBlock7.Text = CB_m1.Text;
                             textBlock8.Text = CB_s1.Text;
-                            M_C1_8_Bt1_Copy.Content = "开始评议";
+                            bt_pingyi_start.Content = "开始评议";
                             Send_.send_("B_1");
                             #region pinyi
                             #region  统计评议人员
@@ -294,7 +294,7 @@ namespace WpfApplication13
 
         }
 
-        private void M_C1_8_Bt1_Click(object sender, RoutedEventArgs e)
+        private void bt_pingfen_start_Click(object sender, RoutedEventArgs e)
         {
             // Scoring has the same gates as rating, using its own time-limit text blocks.
             if (!(M_C_13_B1.Content.ToString() == "结束" || bt_bu_qian_dao.Content.ToString() == "结束"))
@@ -304,25 +304,25 @@ namespace WpfApplication13
                     System.Windows.MessageBox.Show("请选择时限！", "系统提示");
                     return;
                 }
-                if (M_C1_8_Bt1_Copy1.Content.ToString() == "结束")
+                if (bt_xuanju_start.Content.ToString() == "结束")
                 {
                     System.Windows.MessageBox.Show("选举已开始，请先结束选举！");
                     return;
                 }
                 
-                if (M_C1_8_Bt1_Copy.Content.ToString() == "结束")
+                if (bt_pingyi_start.Content.ToString() == "结束")
                 {
 
                     System.Windows.MessageBox.Show("评议已开始，请先结束评议！");
                     return;
                 }
-                if (M_C1_8_Bt1_Copy2.Content.ToString()=="结束")
+                if (bt_biaojue_start.Content.ToString()=="结束")
                 {
                     System.Windows.MessageBox.Show("表决已开始，请先结束表决！");
                     return;
                 }
 
-                switch (M_C1_8_Bt1.Content.ToString())
+                switch (bt_pingfen_start.Content.ToString())
                 {
                     case "开始评分":
                         MessageBoxResult result = System.Windows.MessageBox.Show("是否开始新一轮评分？", "系统提示", MessageBoxButton.YesNo, MessageBoxImage.Question);
@@ -346,7 +346,7 @@ namespace WpfApplication13
                             per_pingfen_sum_.Per_in = 0;
                             M_S.Per_in = CB_s1.SelectedIndex;
                             M_S.Per_sum = CB_m1.SelectedIndex;
-                            M_C1_8_Bt1.Content = "结束";
+                            bt_pingfen_start.Content = "结束";
                             #region 清空缓存
                             // Both the per-keypad scores and the result list are emptied, so the
                             // grid shows only this round.
@@ -399,7 +399,7 @@ namespace WpfApplication13
                             Win_Clock.Stop();
 
                             tabControl4.SelectedIndex = 2;
-                            M_C1_8_Bt1.Content = "开始评分";
+                            bt_pingfen_start.Content = "开始评分";
                             Send_.send_("D_1");
                             #region pingfen
                             #region

@@ -41,7 +41,7 @@ namespace WpfApplication13
                     textBlock7.Text = CB_m1.Text;  //初始化表决时间
                     textBlock8.Text = CB_s1.Text;  //初始化表决时间
                     tabControl1.SelectedIndex = 2;  //设置选项卡
-                    this.M_C1_8_Bt1_Copy2.Content = "开始表决";
+                    this.bt_biaojue_start.Content = "开始表决";
                     // Puts the keypads back to the "start voting" state so the next round can
                     // begin from the button whose label was just reset.
                     Send_.send_("A_1");  //按键状态设为开始表决
@@ -193,7 +193,7 @@ namespace WpfApplication13
                     textBlock8.Text = CB_s1.Text;  //初始化表决时间
                     tabControl2.SelectedIndex = 2;  //设置选项卡
                     Send_.send_("C_1");  //按键状态设为开始选举
-                    this.M_C1_8_Bt1_Copy1.Content = "开始选举";
+                    this.bt_xuanju_start.Content = "开始选举";
                     IsShow(2, 1);
 
                     // The values here are the candidates chosen on each keypad. Counting how often
@@ -289,7 +289,7 @@ namespace WpfApplication13
                     Win_Clock.Stop();  //停止开始计数
                     textBlock7.Text = CB_m1.Text;  //初始化表决时间
                     textBlock8.Text = CB_s1.Text;  //初始化表决时间
-                    this.M_C1_8_Bt1_Copy.Content = "开始评议";
+                    this.bt_pingyi_start.Content = "开始评议";
                    
                     Send_.send_("B_1");   //按键状态设为开始评议
                     IsShow(3, 1);
@@ -424,7 +424,7 @@ namespace WpfApplication13
                     textBlock7.Text = CB_m1.Text;  //初始化表决时间
                     textBlock8.Text = CB_s1.Text;  //初始化表决时间
                     tabControl4.SelectedIndex = 2;  //设置选项卡
-                    this.M_C1_8_Bt1.Content = "开始评分";
+                    this.bt_pingfen_start.Content = "开始评分";
                     Send_.send_("D_1");  //按键状态设为开始评分
                     IsShow(4, 1);
                     a = DateTime.Now.ToString();

@@ -191,7 +191,7 @@ namespace WpfApplication13
         /// vote is refused while sign-in, an election, a 评议 or a 评分 round is running, or while both
         /// time fields still read "00".
         /// </summary>
-        private void M_C1_8_Bt1_Copy2_Click(object sender, RoutedEventArgs e)
+        private void bt_biaojue_start_Click(object sender, RoutedEventArgs e)
         {
             bool is_flasg=true;
             MessageBoxResult result, Result;
@@ -205,22 +205,22 @@ namespace WpfApplication13
                 MessageBox.Show("请选择时限！", "系统提示");
                 return;
             }
-            if (M_C1_8_Bt1_Copy1.Content.ToString() == "结束")
+            if (bt_xuanju_start.Content.ToString() == "结束")
             {
                 MessageBox.Show("选举已开始，请先结束选举！");
                 return ;
             }
-            if (M_C1_8_Bt1_Copy.Content.ToString() == "结束")
+            if (bt_pingyi_start.Content.ToString() == "结束")
             {
                 MessageBox.Show("评议已开始，请先结束评议！");
                 return;
             }
-            if (M_C1_8_Bt1.Content.ToString() == "结束")
+            if (bt_pingfen_start.Content.ToString() == "结束")
             {
                 MessageBox.Show("评分已开始，请先结束评分！");
                 return;
             }
-            switch (M_C1_8_Bt1_Copy2.Content.ToString())
+            switch (bt_biaojue_start.Content.ToString())
             {
                 case "开始表决":
                     result = MessageBox.Show("是否开始新一轮表决？", "系统提示", MessageBoxButton.YesNo, MessageBoxImage.Question);
@@ -251,7 +251,7 @@ namespace WpfApplication13
                         // text.
                         M_S.Per_in = CB_s1.SelectedIndex;
                         M_S.Per_sum = CB_m1.SelectedIndex;
-                        M_C1_8_Bt1_Copy2.Content = "结束";
+                        bt_biaojue_start.Content = "结束";
                         // Clearing hashtable1 discards the previous round's key presses, so only
                         // presses taken during this round are counted.
                         hashtable1.Clear();
@@ -318,7 +318,7 @@ namespace WpfApplication13
                         textBlock7.Text = CB_m1.Text;
                         textBlock8.Text = CB_s1.Text;
                         tabControl1.SelectedIndex = 2;
-                        M_C1_8_Bt1_Copy2.Content = "开始表决";
+                        bt_biaojue_start.Content = "开始表决";
                         // A_1 tells the keypads the vote has closed. It is sent before counting,
                         // so no new presses reach hashtable1 during the tally.
                         Send_.send_("A_1");
@@ -451,7 +451,7 @@ namespace WpfApplication13
         /// vote: sign-in, a motion vote, a 评议 or a 评分 round must not be running, and the time
         /// fields must not both be "00".
         /// </summary>
-        private void M_C1_8_Bt1_Copy1_Click(object sender, RoutedEventArgs e)
+        private void bt_xuanju_start_Click(object sender, RoutedEventArgs e)
         {
             
             bool is_flasg = true;
@@ -466,22 +466,22 @@ namespace WpfApplication13
                 MessageBox.Show("请选择时限！", "系统提示");
                 return;
             }
-            if (M_C1_8_Bt1_Copy2.Content.ToString() == "结束")
+            if (bt_biaojue_start.Content.ToString() == "结束")
             {
                 MessageBox.Show("表决已开始，请先结束表决！");
                 return;
             }
-            if (M_C1_8_Bt1_Copy.Content.ToString() == "结束")
+            if (bt_pingyi_start.Content.ToString() == "结束")
             {
                 MessageBox.Show("评议已开始，请先结束评议！");
                 return;
             }
-            if (M_C1_8_Bt1.Content.ToString() == "结束")
+            if (bt_pingfen_start.Content.ToString() == "结束")
             {
                 MessageBox.Show("评分已开始，请先结束评分！");
                 return;
             }
-            switch (M_C1_8_Bt1_Copy1.Content.ToString())
+            switch (bt_xuanju_start.Content.ToString())
             {
                 case "开始选举":
                     result = MessageBox.Show("是否开始新一轮选举？", "系统提示", MessageBoxButton.YesNo, MessageBoxImage.Question);
@@ -505,7 +505,7 @@ namespace WpfApplication13
 
 
                         M_T_5_B_FS1.IsEnabled = false;
-                        M_C1_8_Bt1_Copy1.Content = "结束";
+                        bt_xuanju_start.Content = "结束";
                         per_xuanju_sum_.Per_sum = Window3.per_sum_.Per_sum;
                         per_xuanju_sum_.Per_in = 0;
                         M_S.Per_in = CB_s1.SelectedIndex;
@@ -571,7 +571,7 @@ namespace WpfApplication13
                         textBlock8.Text = CB_s1.Text;
                         tabControl2.SelectedIndex = 2;
                         Send_.send_("C_1");
-                        M_C1_8_Bt1_Copy1.Content = "开始选举";
+                        bt_xuanju_start.Content = "开始选举";
                         #region 选票表计算
                         // Each value in hashtable3 is one ballot's choice. Counting by value turns
                         // ballots into totals: three ballots for the same candidate give that

@@ -542,22 +542,22 @@ namespace WpfApplication13
                 System.Windows.MessageBox.Show("补签到中，不能进行此操作", "系统提示");
                 T_B_5.IsChecked = true;
             }
-            else if (M_C1_8_Bt1_Copy2.Content == "结束")
+            else if (bt_biaojue_start.Content == "结束")
             {
                 System.Windows.MessageBox.Show("表决中，不能进行此操作", "系统提示");
                 T_B_1.IsChecked = true;
             }
-            else if (M_C1_8_Bt1_Copy1.Content == "结束")
+            else if (bt_xuanju_start.Content == "结束")
             {
                 System.Windows.MessageBox.Show("选举中，不能进行此操作", "系统提示");
                 T_B_2.IsChecked = true;
             }
-            else if (M_C1_8_Bt1_Copy.Content == "结束")
+            else if (bt_pingyi_start.Content == "结束")
             {
                 System.Windows.MessageBox.Show("评议中，不能进行此操作", "系统提示");
                 T_B_3.IsChecked = true;
             }
-            else if (M_C1_8_Bt1.Content == "结束")
+            else if (bt_pingfen_start.Content == "结束")
             {
                 System.Windows.MessageBox.Show("评分中，不能进行此操作", "系统提示");
                 T_B_4.IsChecked = true;

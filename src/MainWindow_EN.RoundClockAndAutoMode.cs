@@ -35,7 +35,7 @@ namespace WpfApplication13
                     textBlock8.Text = CB_s1.Text;
 
                     this.tabControl1.SelectedIndex = 2;
-                    M_C1_8_Bt1_Copy2.Content = "Start voting";
+                    bt_biaojue_start.Content = "Start voting";
 
                     Send_.send_("A_1");
                     IsShow(1, 1);
@@ -180,7 +180,7 @@ namespace WpfApplication13
 
                     this.tabControl2.SelectedIndex = 2;
                     Send_.send_("C_1");
-                    M_C1_8_Bt1_Copy1.Content = "Start election";
+                    bt_xuanju_start.Content = "Start election";
                     IsShow(2, 1);
                    
                     // This loop runs over the values, the candidate chosen by each keypad, and
@@ -285,7 +285,7 @@ namespace WpfApplication13
                     textBlock7.Text = CB_m1.Text;
                     textBlock8.Text = CB_s1.Text;
 
-                    M_C1_8_Bt1_Copy.Content = "Start comment";
+                    bt_pingyi_start.Content = "Start comment";
                     Send_.send_("B_1");
                     this.tabControl3.SelectedIndex = 2;
                     IsShow(3, 1);
@@ -399,7 +399,7 @@ namespace WpfApplication13
                     textBlock8.Text = CB_s1.Text;
 
                     this.tabControl4.SelectedIndex = 2;
-                    M_C1_8_Bt1.Content = "Start grade";
+                    bt_pingfen_start.Content = "Start grade";
                     Send_.send_("D_1");
                     
                     IsShow(4, 1);

@@ -16,7 +16,7 @@ namespace WpfApplication13
     public partial class MainWindow_EN : Window
     {
 
-        private void M_C1_8_Bt1_Click(object sender, RoutedEventArgs e)
+        private void bt_pingfen_start_Click(object sender, RoutedEventArgs e)
         {
             // Sign-in must be finished first: grading is refused while either sign-in button reads
             // "Stop". Button captions act as the session state, so these strings must match the
@@ -35,18 +35,18 @@ namespace WpfApplication13
             }
             // Only one live session may run at a time. Election, comment and voting are each
             // detected by their own button caption reading "Stop".
-            if (M_C1_8_Bt1_Copy1.Content.ToString() == "Stop")
+            if (bt_xuanju_start.Content.ToString() == "Stop")
             {
                 MessageBox.Show("election  has begun , please stop it.");
 
                 return;
             }
-            if (M_C1_8_Bt1_Copy.Content.ToString() == "Stop")
+            if (bt_pingyi_start.Content.ToString() == "Stop")
             {
                 MessageBox.Show("comment  has begun , please stop it.");
                 return;
             }
-            if (M_C1_8_Bt1_Copy2.Content.ToString() == "Stop")
+            if (bt_biaojue_start.Content.ToString() == "Stop")
             {
                 MessageBox.Show("voting  has begun , please stop it.");
                 return;
@@ -54,7 +54,7 @@ namespace WpfApplication13
             // The caption is the only record of whether grading is running. Each branch sets the
             // caption for the other branch, so renaming a caption here without updating both cases
             // leaves the button unable to switch.
-            switch (M_C1_8_Bt1.Content.ToString())
+            switch (bt_pingfen_start.Content.ToString())
             {
                 case "Start grade":
                     MessageBoxResult Result8 = MessageBox.Show("Whether to start?", "The system prompt", MessageBoxButton.YesNo, MessageBoxImage.Question);
@@ -88,7 +88,7 @@ namespace WpfApplication13
 
                     M_S.Per_in = CB_s1.SelectedIndex;
                     M_S.Per_sum = CB_m1.SelectedIndex;
-                    M_C1_8_Bt1.Content = "Stop";
+                    bt_pingfen_start.Content = "Stop";
 
                     // Scores from the previous session are dropped before the new one begins.
                     // hashtable4 then collects one score per key, and the Stop branch reads it.
@@ -138,7 +138,7 @@ namespace WpfApplication13
                     Win_Clock.Stop();
 
                     tabControl4.SelectedIndex = 2;
-                    M_C1_8_Bt1.Content = "Start grade";
+                    bt_pingfen_start.Content = "Start grade";
                     Send_.send_("D_1");
                     IsShow(4, 1);
                     string time_str = DateTime.Now.ToString();

@@ -16,7 +16,7 @@ namespace WpfApplication13
     {
         #region 2013-04-17修改
         //表决
-        private void M_C1_8_Bt1_Copy2_Click(object sender, RoutedEventArgs e)
+        private void bt_biaojue_start_Click(object sender, RoutedEventArgs e)
         {
             // Start/stop buttons double as state flags: a caption of "Stop" means that round is
             // running. Sign-in must be finished before any round can start, so this check comes
@@ -37,17 +37,17 @@ namespace WpfApplication13
             #endregion
             // Only one round of any kind may run at a time. Each of the other three start buttons
             // is checked through its caption before this one may change state.
-            if (M_C1_8_Bt1_Copy1.Content.ToString() == "Stop") //选举
+            if (bt_xuanju_start.Content.ToString() == "Stop") //选举
             {
                 MessageBox.Show("election  has begun , please stop it.");
                 return;
             }
-            if (M_C1_8_Bt1_Copy.Content.ToString() == "Stop") //评议
+            if (bt_pingyi_start.Content.ToString() == "Stop") //评议
             {
                 MessageBox.Show("comment  has begun , please stop it.");
                 return;
             }
-            if (M_C1_8_Bt1.Content.ToString() == "Stop")//测评
+            if (bt_pingfen_start.Content.ToString() == "Stop")//测评
             {
                 MessageBox.Show("grading  has begun , please stop it.");
                 return;
@@ -55,7 +55,7 @@ namespace WpfApplication13
             // The button caption selects the branch, so these strings must match the captions set
             // below exactly. A renamed caption silently matches neither case and the click does
             // nothing.
-            switch (M_C1_8_Bt1_Copy2.Content.ToString())
+            switch (bt_biaojue_start.Content.ToString())
             {
                 case "Start voting": //开始表决
                     {
@@ -93,7 +93,7 @@ namespace WpfApplication13
                             // skips starting the clock below.
                             M_S.Per_in = CB_s1.SelectedIndex;
                             M_S.Per_sum = CB_m1.SelectedIndex;
-                            M_C1_8_Bt1_Copy2.Content = "Stop";
+                            bt_biaojue_start.Content = "Stop";
                             // Answers from the previous vote are dropped here so the tally at stop
                             // counts only this round.
                             hashtable1.Clear();
@@ -153,7 +153,7 @@ namespace WpfApplication13
                             textBlock7.Text = CB_m1.Text;  //重置计时器
                             textBlock8.Text = CB_s1.Text;  //重置计时器
                             tabControl1.SelectedIndex = 2;
-                            M_C1_8_Bt1_Copy2.Content = "Start voting";//表决
+                            bt_biaojue_start.Content = "Start voting";//表决
                             // "A_1" tells the keypads voting has ended, before the tally is read,
                             // so no more answers are expected.
                             Send_.send_("A_1");
@@ -296,7 +296,7 @@ namespace WpfApplication13
             }
         }
         //选举
-        private void M_C1_8_Bt1_Copy1_Click(object sender, RoutedEventArgs e)
+        private void bt_xuanju_start_Click(object sender, RoutedEventArgs e)
         {
             // Same checks as voting: sign-in must be over and no other round may be running.
             if (M_C_13_B1.Content.ToString() == "Stop" || bt_bu_qian_dao.Content.ToString() == "Stop")
@@ -312,22 +312,22 @@ namespace WpfApplication13
                 return;
             }
             #endregion
-            if (M_C1_8_Bt1_Copy2.Content.ToString() == "Stop") //表决
+            if (bt_biaojue_start.Content.ToString() == "Stop") //表决
             {
                 MessageBox.Show("voting  has begun , please stop it.");
                 return;
             }
-            if (M_C1_8_Bt1_Copy.Content.ToString() == "Stop") //评议
+            if (bt_pingyi_start.Content.ToString() == "Stop") //评议
             {
                 MessageBox.Show("comment  has begun , please stop it.");
                 return;
             }
-            if (M_C1_8_Bt1.Content.ToString() == "Stop")//测评
+            if (bt_pingfen_start.Content.ToString() == "Stop")//测评
             {
                 MessageBox.Show("grading  has begun , please stop it.");
                 return;
             }
-            switch (M_C1_8_Bt1_Copy1.Content.ToString())
+            switch (bt_xuanju_start.Content.ToString())
             {
                 case "Start election": //开始选举
                     {
@@ -353,7 +353,7 @@ namespace WpfApplication13
                             }
                             #endregion
                             M_T_5_B_FS1.IsEnabled = false;
-                            M_C1_8_Bt1_Copy1.Content = "Stop";
+                            bt_xuanju_start.Content = "Stop";
                             per_xuanju_sum_.Per_sum = Window3.per_sum_.Per_sum;
                             per_xuanju_sum_.Per_in = 0;
                             M_S.Per_in = CB_s1.SelectedIndex;
@@ -420,7 +420,7 @@ namespace WpfApplication13
                             tabControl2.SelectedIndex = 2;
                             // "C_1" closes the election on the keypads before tallying.
                             Send_.send_("C_1");
-                            M_C1_8_Bt1_Copy1.Content = "Start election";//选举
+                            bt_xuanju_start.Content = "Start election";//选举
                             IsShow(2, 1);
 
                             #region
@@ -497,7 +497,7 @@ namespace WpfApplication13
             }
         }
         //评议
-        private void M_C1_8_Bt1_Copy_Click(object sender, RoutedEventArgs e)
+        private void bt_pingyi_start_Click(object sender, RoutedEventArgs e)
         {
             if (M_C_13_B1.Content.ToString() == "Stop" || bt_bu_qian_dao.Content.ToString() == "Stop")
             {
@@ -513,22 +513,22 @@ namespace WpfApplication13
                 return;
             }
             #endregion
-            if (M_C1_8_Bt1_Copy1.Content.ToString() == "Stop") //选举
+            if (bt_xuanju_start.Content.ToString() == "Stop") //选举
             {
                 MessageBox.Show("election  has begun , please stop it.");
                 return;
             }
-            if (M_C1_8_Bt1_Copy2.Content.ToString() == "Stop") //表决
+            if (bt_biaojue_start.Content.ToString() == "Stop") //表决
             {
                 MessageBox.Show("voting  has begun , please stop it.");
                 return;
             }
-            if (M_C1_8_Bt1.Content.ToString() == "Stop")//测评
+            if (bt_pingfen_start.Content.ToString() == "Stop")//测评
             {
                 MessageBox.Show("grading  has begun , please stop it.");
                 return;
             }
-            switch (M_C1_8_Bt1_Copy.Content.ToString())
+            switch (bt_pingyi_start.Content.ToString())
             {
                 case "Start comment": //开始评议
                     {
@@ -557,7 +557,7 @@ namespace WpfApplication13
                             per_pingyi_sum_.Per_in = 0;
                             M_S.Per_in = CB_s1.SelectedIndex;
                             M_S.Per_sum = CB_m1.SelectedIndex;
-                            M_C1_8_Bt1_Copy.Content = "Stop";
+                            bt_pingyi_start.Content = "Stop";
                             // Comment answers use hashtable2 with the same 1, 2, 3 coding as
                             // voting. In the result boxes, 3 is the first category shown and 1 the
                             // third.
@@ -610,7 +610,7 @@ namespace WpfApplication13
                             Win_Clock.Stop();  //停止计时器
                             textBlock7.Text = CB_m1.Text;  //重置计时器
                             textBlock8.Text = CB_s1.Text;  //重置计时器
-                            M_C1_8_Bt1_Copy.Content = "Start comment";//评议
+                            bt_pingyi_start.Content = "Start comment";//评议
                             // "B_1" ends the comment round on the keypads.
                             Send_.send_("B_1");
                             IsShow(3, 1);

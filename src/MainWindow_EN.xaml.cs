@@ -605,24 +605,24 @@ namespace WpfApplication13
                     "The system prompt");
                 this.T_B_5.IsChecked = true;
             }
-            else if (this.M_C1_8_Bt1_Copy2.Content == "Stop")
+            else if (this.bt_biaojue_start.Content == "Stop")
             {
                 MessageBox.Show("Vote, can't do this", "The system prompt");
                 this.T_B_1.IsChecked = true;
             }
-            else if (this.M_C1_8_Bt1_Copy1.Content == "Stop")
+            else if (this.bt_xuanju_start.Content == "Stop")
             {
                 MessageBox.Show("Elections, can't do this",
                     "The system prompt");
                 this.T_B_2.IsChecked = true;
             }
-            else if (this.M_C1_8_Bt1_Copy.Content == "Stop")
+            else if (this.bt_pingyi_start.Content == "Stop")
             {
                 MessageBox.Show("Review, can't do this",
                     "The system prompt");
                 this.T_B_3.IsChecked = true;
             }
-            else if (this.M_C1_8_Bt1.Content== "Stop")
+            else if (this.bt_pingfen_start.Content== "Stop")
             {
                 MessageBox.Show("Score, can't do this", 
                     "The system prompt");
