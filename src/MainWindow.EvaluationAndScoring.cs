@@ -57,7 +57,7 @@ namespace WpfApplication13
                             // The timer flag is cleared while a round runs and set again when it
                             // ends.
                             M_Timer_Flag = false;
-                            auto_();
+                            ShowRoundStart();
                             Disable_Radion();
                             M_T_5_B_FS2.IsEnabled = false;
                             // IsChecked is a nullable bool, so it is matched as text. A null value
@@ -329,7 +329,7 @@ namespace WpfApplication13
                         if (result == MessageBoxResult.Yes)
                         {
                             M_Timer_Flag = false;
-                            auto_();
+                            ShowRoundStart();
                             Disable_Radion();
                             M_T_5_B_FS3.IsEnabled = false;
                             switch (T_4_1.IsChecked.ToString())

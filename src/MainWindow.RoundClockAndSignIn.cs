@@ -739,7 +739,7 @@ namespace WpfApplication13
             
         }
 
-        private void auto_()   //是否启动自动按键功能或是手动按键功能
+        private void ShowRoundStart()   //是否启动自动按键功能或是手动按键功能
         {
             // IsChecked is a nullable bool. An indeterminate state gives an empty string, matches
             // no case, and leaves the display unchanged.

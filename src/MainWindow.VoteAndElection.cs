@@ -228,7 +228,7 @@ namespace WpfApplication13
                     {
 
                         M_Timer_Flag = false;
-                        auto_();
+                        ShowRoundStart();
                         Disable_Radion();
                         IsShow(1, 0);
                         M_T_5_B_FS.IsEnabled = false;
@@ -489,7 +489,7 @@ namespace WpfApplication13
                     {
 
                         M_Timer_Flag = false;
-                        auto_();
+                        ShowRoundStart();
                         Disable_Radion();
                         switch ((T_4_1.IsChecked).ToString())
                         {

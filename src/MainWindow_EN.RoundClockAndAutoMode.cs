@@ -475,7 +475,7 @@ namespace WpfApplication13
 
         #region 自动模式控制
         //待机页面自动模式
-        private void auto_()
+        private void ShowRoundStart()
         {
             // IsChecked is a nullable bool. Its string form is "True" or "False", and an unset,
             // null state gives an empty string that matches neither case, so nothing changes.

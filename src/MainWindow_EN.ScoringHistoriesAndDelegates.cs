@@ -64,7 +64,7 @@ namespace WpfApplication13
                     }
 
                     M_Timer_Flag = false;
-                    auto_();
+                    ShowRoundStart();
                     Disable_Radion();
                     M_T_5_B_FS3.IsEnabled = false;
                     // IsChecked is a nullable bool. A null value turns into an empty string,

@@ -65,7 +65,7 @@ namespace WpfApplication13
                             // False stops the periodic query to the host while the vote runs;
                             // the stop branch sets it back to true.
                             M_Timer_Flag = false;     //开启定时器显示
-                            auto_();
+                            ShowRoundStart();
                             Disable_Radion();
                             M_T_5_B_FS.IsEnabled = false;
                             //判断是否是一事一表
@@ -335,7 +335,7 @@ namespace WpfApplication13
                         if (dr == MessageBoxResult.Yes)
                         {
                             M_Timer_Flag = false;     //开启定时器显示
-                            auto_();
+                            ShowRoundStart();
                             Disable_Radion();
                             #region//判断是否是一事一表
                             switch (T_4_1.IsChecked.ToString())
@@ -536,7 +536,7 @@ namespace WpfApplication13
                         if (dr == MessageBoxResult.Yes)
                         {
                             M_Timer_Flag = false;     //开启定时器显示
-                            auto_();
+                            ShowRoundStart();
                             Disable_Radion();
                             M_T_5_B_FS2.IsEnabled = false;
                             //判断是否是一事一表
