@@ -592,7 +592,7 @@ namespace WpfApplication13
         /// </summary>
         /// <param name="m"></param>
         /// <param name="str"></param>
-        private void initHW(Mode1 m, string str)
+        private void setHWState(Mode1 m, string str)
         {
             int i;
 
@@ -677,7 +677,7 @@ namespace WpfApplication13
                         Window3.M_.Id_H_2 = m.Id_H_2;
                         Send_.send_("接受");
                         m.Str_Address = "已接受";
-                        initHW(m, "已接受");
+                        setHWState(m, "已接受");
                         data_F_W.ItemsSource = null;
                         data_F_W.ItemsSource = list_F_W_New;
                         Thread.Sleep(50);//延时50ms
@@ -718,7 +718,7 @@ namespace WpfApplication13
                         Window3.M_.Id_H_2 = m.Id_H_2;
                         Send_.send_("拒绝");
                         m.Str_Address = "已拒绝";
-                        initHW(m, "已拒绝");
+                        setHWState(m, "已拒绝");
                         //删除请求对象
                         if (Window3.list_H_W.Count > 0)
                         {
@@ -782,7 +782,7 @@ namespace WpfApplication13
                         Window3.M_.Id_H_2 = m.Id_H_2;
                         Send_.send_("完成");
                         m.Str_Address = "已完成";
-                        initHW(m, "已完成");
+                        setHWState(m, "已完成");
                         //删除请求对象
                         if (Window3.list_H_W.Count > 0)
                         {

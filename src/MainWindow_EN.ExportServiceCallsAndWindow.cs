@@ -482,7 +482,7 @@ namespace WpfApplication13
         /// Updates the status in both lists. The pending list is matched on Id_H_2 and MId, the
         /// incoming list on Id_H_2 alone, and only the first match in each is changed.
         /// </summary>
-        private void initHW(Mode1 m, string str)
+        private void setHWState(Mode1 m, string str)
         {
             if (list_F_W_New.Count > 0)
             {
@@ -580,7 +580,7 @@ namespace WpfApplication13
                         Send_.send_("接受");
                         m.Str_Address = "Accepted";
 
-                        this.initHW(m, "Accepted");
+                        this.setHWState(m, "Accepted");
                         this.data_F_W.ItemsSource = null;
                         this.data_F_W.ItemsSource = this.list_F_W_New;
                        
@@ -629,7 +629,7 @@ namespace WpfApplication13
                         Send_.send_("拒绝");
                         m.Str_Address = "Refused";
 
-                        this.initHW(m, "Refused");
+                        this.setHWState(m, "Refused");
                         if (Window3.list_H_W.Count > 0)
                         {
 
@@ -708,7 +708,7 @@ namespace WpfApplication13
                         Send_.send_("完成");
                         m.Str_Address = "completed";
 
-                        this.initHW(m, "completed");
+                        this.setHWState(m, "completed");
                         if (Window3.list_H_W.Count > 0)
                         {
 
