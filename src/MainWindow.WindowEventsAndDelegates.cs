@@ -42,21 +42,21 @@ namespace WpfApplication13
             // template changes, a GetChild call throws or the cast to Callout fails. The template
             // must already be applied here, which is why this runs in Loaded rather than the
             // constructor.
-            Callout ll = (Callout)VisualTreeHelper.GetChild(VisualTreeHelper.GetChild(VisualTreeHelper.GetChild(VisualTreeHelper.GetChild(VisualTreeHelper.GetChild(VisualTreeHelper.GetChild(Slider_1, 0), 0), 3), 2), 0), 1);             //使用路径查找获取textcontentsite显示内容上的路径
-            Binding bingds = new Binding();
-            bingds.Source = Slider_1;
-            bingds.Path = new PropertyPath("Value");  bingds.Converter = new Text_01toPathConverter();
+            Callout callout1 = (Callout)VisualTreeHelper.GetChild(VisualTreeHelper.GetChild(VisualTreeHelper.GetChild(VisualTreeHelper.GetChild(VisualTreeHelper.GetChild(VisualTreeHelper.GetChild(Slider_1, 0), 0), 3), 2), 0), 1);             //使用路径查找获取textcontentsite显示内容上的路径
+            Binding binding1 = new Binding();
+            binding1.Source = Slider_1;
+            binding1.Path = new PropertyPath("Value");  binding1.Converter = new Text_01toPathConverter();
             // Binding the callout's Content to Slider_1.Value keeps the callout text in step with
             // the thumb; the converter shapes the raw double before it is shown.
-            BindingOperations.SetBinding(ll, ContentProperty, bingds);
+            BindingOperations.SetBinding(callout1, ContentProperty, binding1);
             // Same template path as for Slider_1, so both sliders must share the same template
             // structure for this to find the callout.
-            Callout ll2 = (Callout)VisualTreeHelper.GetChild(VisualTreeHelper.GetChild(VisualTreeHelper.GetChild(VisualTreeHelper.GetChild(VisualTreeHelper.GetChild(VisualTreeHelper.GetChild(Slider_2, 0), 0), 3), 2), 0), 1);         //使用路径查找获取textcontentsite显示内容上的路径
-            Binding bingdss = new Binding();
-            bingdss.Source = Slider_2;
-            bingdss.Path = new PropertyPath("Value");
-            bingdss.Converter = new Text_02toPathConverter();
-            BindingOperations.SetBinding(ll2, ContentProperty, bingdss);
+            Callout callout2 = (Callout)VisualTreeHelper.GetChild(VisualTreeHelper.GetChild(VisualTreeHelper.GetChild(VisualTreeHelper.GetChild(VisualTreeHelper.GetChild(VisualTreeHelper.GetChild(Slider_2, 0), 0), 3), 2), 0), 1);         //使用路径查找获取textcontentsite显示内容上的路径
+            Binding binding2 = new Binding();
+            binding2.Source = Slider_2;
+            binding2.Path = new PropertyPath("Value");
+            binding2.Converter = new Text_02toPathConverter();
+            BindingOperations.SetBinding(callout2, ContentProperty, binding2);
             // Sets the default choice when the window opens; this may fire that button's Checked
             // handler.
             radioButton4.IsChecked = true;//设置选项默认为担任人
