@@ -419,13 +419,13 @@ namespace WpfApplication13
                                 // The average is computed as sum divided by count and rounded to a
                                 // whole number. Math.Round rounds halves to even, so sum 5 over 2
                                 // scores gives 2, and 7 over 2 gives 4.
-                                int score, socre_count, count;//平均分,分数之和,分数个数
-                                score = 0; socre_count = 0; count = 0;
+                                int score, score_sum, count;//平均分,分数之和,分数个数
+                                score = 0; score_sum = 0; count = 0;
                                 // Each keypad adds one score, both to the on-screen list and as a
                                 // child of this round's "pingfen_shijian" node.
                                 foreach (var name in hashtable4.Keys)
                                 {
-                                    socre_count += Convert.ToInt32(hashtable4[name]);
+                                    score_sum += Convert.ToInt32(hashtable4[name]);
                                     count += 1;
                                     pingfen_list.Add(new biaojue_ { Name = name.ToString(), Per_1 = Convert.ToInt32(hashtable4[name]) });
                                     XElement pingfen_xml_child_son = new XElement("pingfen_xml", new XAttribute("name", name.ToString()), new XAttribute("score", Convert.ToInt32(hashtable4[name])));
@@ -433,12 +433,12 @@ namespace WpfApplication13
                                 }
                                 // With no scores, or a sum of 0, the average stays 0 and nothing
                                 // is divided.
-                                if (socre_count > 0 && count > 0)
+                                if (score_sum > 0 && count > 0)
                                 {
-                                    double a = (double)socre_count / (double)count;
+                                    double a = (double)score_sum / count;
                                     score = Convert.ToInt32(Math.Round(a, 0));
                                 }
-                                txt_zfen.Text = socre_count.ToString();
+                                txt_zfen.Text = score_sum.ToString();
                                 txt_pjun.Text = score.ToString();
                                 dataGrid_pingfen.ItemsSource = pingfen_list;
                                 // An exception anywhere in this block skips the save, may leave the
@@ -658,7 +658,7 @@ namespace WpfApplication13
             // Single needs exactly one round with this timer text. If there are none or duplicates
             // it throws, and the detail grid keeps its previous contents.
             XElement allElements = (from el in doc_per.Descendants("pingfen_shijian") where el.Attribute("timer").Value == (dataGrid_pingfen_jieguo.SelectedItem as biaojue_).Name select el).Single();
-            var doacsListDiscriptions = from ell in allElements.Elements()
+            var scores = from ell in allElements.Elements()
                                         select new biaojue_
                                         {
                                             // Each child stores the keypad name and its integer
@@ -666,7 +666,7 @@ namespace WpfApplication13
                                             Name = ell.Attribute("name").Value,
                                             Per_1 = Convert.ToInt32(ell.Attribute("score").Value)
                                         };
-            foreach (var pinfen in doacsListDiscriptions)
+            foreach (var pinfen in scores)
             {
                 pingfen_list_child.Add(pinfen);
             }
