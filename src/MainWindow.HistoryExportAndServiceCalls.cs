@@ -363,8 +363,8 @@ namespace WpfApplication13
                     // no value, so its header is taken back out to keep headers over their values.
                     if (column is DataGridTextColumn)
                     {
-                        DataGridTextColumn textClounm = column as DataGridTextColumn;
-                        if (textClounm != null) columnsInfo.Add(((textClounm.Binding as Binding)).Path.Path);
+                        DataGridTextColumn textColumn = column as DataGridTextColumn;
+                        if (textColumn != null) columnsInfo.Add((textColumn.Binding as Binding).Path.Path);
                     }
                     else if (column is DataGridTemplateColumn)
                     {
