@@ -420,15 +420,15 @@ namespace WpfApplication13
             Send_.send_("Flag_Vol");
             // Single() throws unless doc_per holds exactly one Flag element. The Mai_Vol attribute
             // must already exist, or Attribute returns null and the assignment throws.
-            var foo = doc_per.Descendants("Flag").Select(el => el).Single();//定义element 从串口线程中更改串口节点内容 //from xd_doc 
-            foo.Attribute("Mai_Vol").Value = "0";   
+            var flag = doc_per.Descendants("Flag").Select(el => el).Single();//定义element 从串口线程中更改串口节点内容 //from xd_doc 
+            flag.Attribute("Mai_Vol").Value = "0";   
         }//radioButton1_Click
         private void radioButton2_Click(object sender, RoutedEventArgs e)
         {
             Flag_M_Vol = 1;//左关 右开
             Send_.send_("Flag_Vol");
-            var foo = doc_per.Descendants("Flag").Select(el => el).Single();//定义element 从串口线程中更改串口节点内容 //from xd_doc 
-            foo.Attribute("Mai_Vol").Value = "1";            
+            var flag = doc_per.Descendants("Flag").Select(el => el).Single();//定义element 从串口线程中更改串口节点内容 //from xd_doc 
+            flag.Attribute("Mai_Vol").Value = "1";            
         }//radioButton2_Click
         private void Slider_ValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e)
         {
