@@ -551,7 +551,7 @@ namespace WpfApplication13
         {
             // For 0x0230 and 0x01CC the chosen camera is stored and the assignment page is entered
             // as in Bt_FenPei_Click. No qiu_ji_hao command is sent.
-            Window3.M_.Id_Mode_7 = (int)CB_qiu_ji_hao.SelectedIndex;//选择了球机号          
+            Window3.M_.Id_Mode_7 = CB_qiu_ji_hao.SelectedIndex;//选择了球机号          
             if (Window3.M_.ZJXH_FLAG == 0x0226 || Window3.M_.ZJXH_FLAG == 0x01C2 || Window3.M_.ZJXH_FLAG == 0x015F)
             {
                 Send_.send_("qiu_ji_hao");	//发送的命令
@@ -752,7 +752,7 @@ namespace WpfApplication13
         private void cb_yu_she_dian_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             // Id_Mode_8 is the preset index that later commands send.
-            Window3.M_.Id_Mode_8 = (int)cb_yu_she_dian.SelectedIndex;//选中该预设点
+            Window3.M_.Id_Mode_8 = cb_yu_she_dian.SelectedIndex;//选中该预设点
             cb_yu_she_dian_Copy.SelectedIndex = cb_yu_she_dian.SelectedIndex;
         }//cb_yu_she_dian_SelectionChanged
         private void bt_yu_she_dian_Click(object sender, RoutedEventArgs e)
@@ -770,7 +770,7 @@ namespace WpfApplication13
         }//CB_qiu_ji_hao_SelectionChanged
         private void bt_qiu_ji_hao_Click(object sender, RoutedEventArgs e)
         {
-            Window3.M_.Id_Mode_7 = (int)CB_qiu_ji_hao.SelectedIndex;//选择了球机号
+            Window3.M_.Id_Mode_7 = CB_qiu_ji_hao.SelectedIndex;//选择了球机号
             Send_.send_("qiu_ji_hao");	//发送的命令
             DYFP_flag = 0;
             SXTZ_flag = 1;
@@ -823,8 +823,8 @@ namespace WpfApplication13
                             // The index plus 0xFF is cut to a byte, so index 0 gives 0xFF and
                             // index 1 gives 0x00.
                             Byte_G_3_02[7] = (byte)(CB_qiu_ji_hao.SelectedIndex + 0xFF);//点哪个就是哪个
-                            Byte_G_3_02[8] = (byte)(0x00);//这里如果修改为对应的球机号时 那么第二个符号又错了 所以不用改
-                            Byte_G_3_02[9] = (byte)(0x05);//规约未修改
+                            Byte_G_3_02[8] = 0x00;//这里如果修改为对应的球机号时 那么第二个符号又错了 所以不用改
+                            Byte_G_3_02[9] = 0x05;//规约未修改
                             Byte_G_3_02[10] = 0x00;//通过点哪个是那个遍顺序号确定再使用减法确定
                             Byte_G_3_02[11] = (byte)(cb_yu_she_dian.SelectedIndex + 0x00);//转换为 十六进制的字节类型
                             Byte_G_3_02[12] = 175;//地址
@@ -846,10 +846,10 @@ namespace WpfApplication13
                             Byte_G_3[6] = (byte)(CB_qiu_ji_hao.SelectedIndex + 0x81);
                             Byte_G_3[7] = 0x01;
                             Byte_G_3[8] = 0x04;
-                            Byte_G_3[9] = (byte)(0x3F);
-                            Byte_G_3[10] = (byte)(0x00);
+                            Byte_G_3[9] = 0x3F;
+                            Byte_G_3[10] = 0x00;
                             Byte_G_3[11] = (byte)(cb_yu_she_dian.SelectedIndex);
-                            Byte_G_3[12] = (byte)(0xFF);
+                            Byte_G_3[12] = 0xFF;
 
                             Byte_G_3[2] = (byte)(Byte_G_3[4] ^ Byte_G_3[6] ^ Byte_G_3[8] ^ Byte_G_3[10] ^ Byte_G_3[12]);//对应异或
                             Byte_G_3[3] = (byte)(Byte_G_3[1] ^ Byte_G_3[5] ^ Byte_G_3[7] ^ Byte_G_3[9] ^ Byte_G_3[11]);//对应异或
