@@ -420,12 +420,12 @@ namespace WpfApplication13
         {
             if (T_A_F == false)
             {
-                T_A_1.Visibility = Visibility.Visible;//new
+                T_A_1.Visibility = Visibility.Visible;
                 T_A_F = true;
             }
             else
             {
-                T_A_1.Visibility = Visibility.Hidden;//new
+                T_A_1.Visibility = Visibility.Hidden;
                 T_A_F = false;
             }
 
@@ -434,12 +434,12 @@ namespace WpfApplication13
         {
             if (T_D_F == false)
             {
-                T_0_1.Visibility = Visibility.Visible;//new
+                T_0_1.Visibility = Visibility.Visible;
                 T_D_F = true;
             }
             else
             {
-                T_0_1.Visibility = Visibility.Hidden;//new
+                T_0_1.Visibility = Visibility.Hidden;
                 T_D_F = false;
             }
 
@@ -448,12 +448,12 @@ namespace WpfApplication13
         {
             if (T_B_F == false)
             {
-                T_B_1.Visibility = Visibility.Visible;//new
+                T_B_1.Visibility = Visibility.Visible;
                 T_B_F = true;
             }
             else
             {
-                T_B_1.Visibility = Visibility.Hidden;//new
+                T_B_1.Visibility = Visibility.Hidden;
                 T_B_F = false;
             }
         }
@@ -461,12 +461,12 @@ namespace WpfApplication13
         {
             if (T_C_F == false)
             {
-                T_C_1.Visibility = Visibility.Visible;//new
+                T_C_1.Visibility = Visibility.Visible;
                 T_C_F = true;
             }
             else
             {
-                T_C_1.Visibility = Visibility.Hidden;//new
+                T_C_1.Visibility = Visibility.Hidden;
                 T_C_F = false;
             }
 
