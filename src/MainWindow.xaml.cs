@@ -306,8 +306,7 @@ namespace WpfApplication13
                 // here.
                 foreach (biaojue_ biaojue in Nodes_biaojue_)
                 {
-                    biaojue_ biaojue_ = biaojue;
-                    biaojue_list.Add(biaojue_);
+                    biaojue_list.Add(biaojue);
                 }
                 // One comparer, sorting by Name descending, is reused for the election, scoring
                 // and review lists so all record grids share the same order.
@@ -326,8 +325,7 @@ namespace WpfApplication13
                                                       };
                 foreach (biaojue_ with_add_model in Nodes_xuanju_)
                 {
-                    biaojue_ biaojue_ = with_add_model;
-                    xuanju_name_list.Add(biaojue_);
+                    xuanju_name_list.Add(with_add_model);
                 }
                 xuanju_name_list.Sort(a);
                 // Clearing ItemsSource before reassigning makes the grid rebind even if the same
@@ -345,8 +343,7 @@ namespace WpfApplication13
                                                        };
                 foreach (biaojue_ with_add_model in Nodes_pingfen_)
                 {
-                    biaojue_ biaojue_ = with_add_model;
-                    pingfen_name_list.Add(biaojue_);
+                    pingfen_name_list.Add(with_add_model);
                 }
                 pingfen_name_list.Sort(a);
                 dataGrid_pingfen_jieguo.ItemsSource = null;
@@ -370,8 +367,7 @@ namespace WpfApplication13
                                                       };
                 foreach (biaojue_ with_add_model in Nodes_pingyi_)
                 {
-                    biaojue_ biaojue_ = with_add_model;
-                    pingyi_list.Add(biaojue_);
+                    pingyi_list.Add(with_add_model);
                 }
 
                 pingyi_list.Sort(a);
