@@ -99,9 +99,8 @@ namespace WpfApplication13
                     // The whole node set is replaced from biaojue_list, so any record not in the
                     // in-memory list is gone from the file after saving.
                     xElement.RemoveNodes();
-                    foreach (biaojue_ m in biaojue_list)
+                    foreach (biaojue_ biaojue_ in biaojue_list)
                     {
-                        var biaojue_ = m;
                         XElement _xml = new XElement("biaojue_xml", new XAttribute("per_1", biaojue_.Per_1),
                                                      new XAttribute("per_2", biaojue_.Per_2),
                                                      new XAttribute("per_3", biaojue_.Per_3),
@@ -128,7 +127,7 @@ namespace WpfApplication13
                 // Cancel reloads from doc_per in memory, not from disk. Because the query is lazy,
                 // int.Parse runs inside the foreach below. A missing or non-numeric per_N
                 // attribute throws there, and this branch has no catch.
-                IEnumerable<biaojue_> pingyi_xml = doc_per.Descendants("biaojue_xml").Select(el => new biaojue_ //选择全部结果
+                IEnumerable<biaojue_> biaojue_xml = doc_per.Descendants("biaojue_xml").Select(el => new biaojue_ //选择全部结果
                 {
                     Per_1 = int.Parse(el.Attribute("per_1").Value),
                     Per_2 = int.Parse(el.Attribute("per_2").Value),
@@ -142,10 +141,9 @@ namespace WpfApplication13
                     Name_zt = el.Attribute("Name_zt").Value,
                     Theme = el.Attribute("Theme").Value,
                 });
-                foreach (var p in pingyi_xml)
+                foreach (var p in biaojue_xml)
                 {
-                    var ping_yi = p;
-                    biaojue_list.Add(ping_yi);
+                    biaojue_list.Add(p);
                 }
                 // The list is re-sorted by Name in descending order so the grid shows the same
                 // order after every reload.
@@ -168,9 +166,8 @@ namespace WpfApplication13
                 {
                     XElement xElement = doc_per.Descendants("pingyi_list_xml").Select(ew => ew).Single();
                     xElement.RemoveNodes();
-                    foreach (biaojue_ m in pingyi_list)
+                    foreach (biaojue_ pingyi in pingyi_list)
                     {
-                        var pingyi = m; //foreach中，无法修改
                         XElement _xml = new XElement("pingyi_xml", new XAttribute("per_1", pingyi.Per_1),
                                                      new XAttribute("per_2", pingyi.Per_2),
                                                      new XAttribute("per_3", pingyi.Per_3),
@@ -210,8 +207,7 @@ namespace WpfApplication13
                 });
                 foreach (biaojue_ p in pingyi_xml)
                 {
-                    var ping_yi = p;
-                    pingyi_list.Add(ping_yi);
+                    pingyi_list.Add(p);
                 }
                 Preface<biaojue_> preface = new Preface<biaojue_>(new biaojue_(), "Name", PrefaceInfo.Direction.DESC);
                 pingyi_list.Sort(preface);
@@ -494,9 +490,8 @@ namespace WpfApplication13
                 List<Mode1> fuwei_list = new List<Mode1>();
                 if (Window3.list_H_W.Count > 0)
                 {
-                    foreach (var m in Window3.list_H_W)
+                    foreach (var hc_list_ in Window3.list_H_W)
                     {
-                        var hc_list_ = m;
                         Mode1 m1 = new Mode1();
                         m1.Id_H_1 = hc_list_.Id_H_1;
                         m1.Id_H_2 = hc_list_.Id_H_2;
@@ -537,9 +532,8 @@ namespace WpfApplication13
                 _lfw.Sort(preface);
                 if (_lfw.Count > 0)
                 {
-                    foreach (var m in _lfw)
+                    foreach (var sh in _lfw)
                     {
-                        var sh = m;
                         sh.MId = iMaxId++;
                         list_F_W_New.Add(sh);
                     }
@@ -547,9 +541,8 @@ namespace WpfApplication13
                 data_F_W.ItemsSource = null;
                 data_F_W.ItemsSource = list_F_W_New;
                 //删除列表
-                foreach (var v in Window3.list_H_W)
+                foreach (var hc_list_ in Window3.list_H_W)
                 {
-                    var hc_list_ = v;
                     // Every request except the cancelled ones is kept.
                     if (!ids.Contains(hc_list_.Id_H_2))
                     {
@@ -571,9 +564,8 @@ namespace WpfApplication13
             string name = "";
             if (person.Count > 0)
             {
-                foreach (var p in person)
+                foreach (human _h in person)
                 {
-                    human _h = p;
                     // A person whose Id is not numeric never matches. If no Id matches, an empty
                     // name is returned.
                     int pid;
@@ -627,9 +619,8 @@ namespace WpfApplication13
             bool Flag = false;
             if (list_F_W_New.Count > 0)
             {
-                foreach (var t in list_F_W_New)
+                foreach (var f_w in list_F_W_New)
                 {
-                    var f_w = t;
                     if (m.Id_H_2 == f_w.Id_H_2)
                     {
                         Flag = true;
@@ -653,9 +644,8 @@ namespace WpfApplication13
             {
                 int iid_1 = int.Parse(id_1);
                 int iid_2 = int.Parse(id_2);
-                foreach (var t in list_F_W_New)
+                foreach (var id in list_F_W_New)
                 {
-                    var id = t;
                     if (id.Id_H_2 == iid_1 && id.MId == iid_2)
                     {
                         m = id;
@@ -697,9 +687,8 @@ namespace WpfApplication13
             {
                 int iid_1 = int.Parse(id_1);
                 int iid_2 = int.Parse(id_2);
-                foreach (var db in list_F_W_New)
+                foreach (var id in list_F_W_New)
                 {
-                    var id = db;
                     if (id.Id_H_2 == iid_1 && id.MId == iid_2)
                     {
                         m = id;
@@ -722,9 +711,8 @@ namespace WpfApplication13
                         //删除请求对象
                         if (Window3.list_H_W.Count > 0)
                         {
-                            foreach (var d in Window3.list_H_W)
+                            foreach (var hc_list_ in Window3.list_H_W)
                             {
-                                var hc_list_ = d;
                                 if (hc_list_.Id_H_2 == m.Id_H_2)
                                 {
                                     // The break is required. Removing from a List while a foreach
@@ -759,9 +747,8 @@ namespace WpfApplication13
             {
                 int iid_1 = int.Parse(id_1);
                 int iid_2 = int.Parse(id_2);
-                foreach (var db in list_F_W_New)
+                foreach (var id in list_F_W_New)
                 {
-                    var id = db;
                     if (id.Id_H_2 == iid_1 && id.MId == iid_2)
                     {
                         m = id;
@@ -786,9 +773,8 @@ namespace WpfApplication13
                         //删除请求对象
                         if (Window3.list_H_W.Count > 0)
                         {
-                            foreach (var d in Window3.list_H_W)
+                            foreach (var hc_list_ in Window3.list_H_W)
                             {
-                                var hc_list_ = d;
                                 if (hc_list_.Id_H_2 == m.Id_H_2)
                                 {
                                     Window3.list_H_W.Remove(hc_list_);
