@@ -266,7 +266,7 @@ namespace WpfApplication13
             if (PassWord_ok.Password == passWord_new.Password && TextBox_ol.Text == Window3.PassWord_string && Name_new.Text.Trim() != "" && passWord_new.Password != "")
             {
                 
-                bo = true;
+                Tb_4_just_set = true;
                 Tb_4.Text = "密码修改成功!";
                 Tb_4.Foreground = new SolidColorBrush(Color.FromArgb(255, 0, 255, 156));
                 PassWord_ok.Password = "";
@@ -299,27 +299,27 @@ namespace WpfApplication13
             {
                 if(passWord_new.Password.Length == PassWord_ok.Password.Length)
                 {
-                    bo = true;
+                    Tb_4_just_set = true;
                     Tb_4.Text = "错误，两次输入的密码不一致！";
                     Tb_4.Foreground = new SolidColorBrush(Colors.Red);
                     PassWord_ok.Password = "";
                 }
                 else if(passWord_new.Password.Length < PassWord_ok.Password.Length)
                 {
-                    bo = true;
+                    Tb_4_just_set = true;
                     Tb_4.Foreground = new SolidColorBrush(Colors.Red);
                     Tb_4.Text = "错误，两次输入的密码不一致！";
                 }
                 else if (passWord_new.Password.Length > PassWord_ok.Password.Length && (Tb_4.Text == "密码修改成功!" || Tb_4.Text== "错误，两次输入的密码不一致！"))
                 {
-                    if(!bo)
+                    if(!Tb_4_just_set)
                     {
                         Tb_4.Text = "*请输入新密码";
                         Tb_4.Foreground = new SolidColorBrush(Color.FromArgb(255, 92, 131, 161));
                     }
-                   else if(bo)
+                   else if(Tb_4_just_set)
                     {
-                        bo = false;
+                        Tb_4_just_set = false;
                     }
                     
                 }
@@ -327,7 +327,7 @@ namespace WpfApplication13
                 {
                     Tb_4.Text = "*请输入新密码";
                     Tb_4.Foreground = new SolidColorBrush(Color.FromArgb(255, 92, 131, 161));
-                    bo = false;
+                    Tb_4_just_set = false;
                 }
                 
             }

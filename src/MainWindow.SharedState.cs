@@ -59,7 +59,7 @@ namespace WpfApplication13
         public static Hashtable hashtable4 = new Hashtable();
         public static Hashtable hashtable = new Hashtable();
         #endregion
-        public static bool bo = false; //模板是否发生变化的标志
+        public static bool Tb_4_just_set = false; //模板是否发生变化的标志
         public static ObservableCollection<human> person = new ObservableCollection<human>();  //用来存取议员信息，用于显示姓名和席位信息
         /// <summary>
         /// 切换页面状态标志  T_D_F值为ture 正常顺序

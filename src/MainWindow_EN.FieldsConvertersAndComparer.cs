@@ -116,7 +116,7 @@ namespace WpfApplication13
         public static Hashtable hashtable3 = new Hashtable();
         public static Hashtable hashtable4 = new Hashtable();
         public static Hashtable hashtable = new Hashtable();
-        public static bool bo = false;
+        public static bool Tb_4_just_set = false;
         //人员管理列表
         public static ObservableCollection<human> person = new ObservableCollection<human> { };
 
