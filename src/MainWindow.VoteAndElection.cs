@@ -419,8 +419,8 @@ namespace WpfApplication13
                             // Single() throws unless the document has exactly one biaojue_list_xml
                             // element. Any exception here is reported to the user; the result then
                             // stays on screen and in biaojue_list but is not written to the XML file.
-                            var count = doc_per.Descendants("biaojue_list_xml").Select((ew) => { return ew; }).Single();
-                            XElement countryElement = new XElement("biaojue_xml",
+                            var list_xml = doc_per.Descendants("biaojue_list_xml").Select((ew) => { return ew; }).Single();
+                            XElement result_xml = new XElement("biaojue_xml",
                                                                    new XAttribute("per_1", biaojue.Per_1),
                                                                    new XAttribute("per_2", biaojue.Per_2),
                                                                    new XAttribute("per_3", biaojue.Per_3),
@@ -432,7 +432,7 @@ namespace WpfApplication13
                                                                    new XAttribute("Name", datetime),
                                                                  new XAttribute("Theme", str_bj)
                                       );
-                            count.Add(countryElement);
+                            list_xml.Add(result_xml);
                             // The path is relative to the working directory, two levels up, so the
                             // file lands elsewhere if the program is started from another folder.
                             doc_per.Save("..\\..\\source\\Yu_hui_Ren_Yan.xml");
@@ -599,13 +599,13 @@ namespace WpfApplication13
                             // As with motion votes, the whole block depends on exactly one
                             // xuanju_list_xml element. If that fails, the grid, the winner fields
                             // and the save are all skipped and the user is told.
-                            var count_xj = doc_per.Descendants("xuanju_list_xml").Select((ew) => { return ew; }).Single();
-                            XElement countElement1 = new XElement("xuanju_shijian",
+                            var list_xml = doc_per.Descendants("xuanju_list_xml").Select((ew) => { return ew; }).Single();
+                            XElement time_xml = new XElement("xuanju_shijian",
                                                                    new XAttribute("timer", datetime),
                                
                                                                     new XAttribute("Theme", str_xj)
                                 );
-                            count_xj.Add(countElement1);
+                            list_xml.Add(time_xml);
 
                             foreach (var s1 in hashtable_xuanju.Keys)
                             {
@@ -624,12 +624,12 @@ namespace WpfApplication13
                                     percentage = Math.Round(Convert.ToDouble(hashtable_xuanju[s1]) / Window3.per_sum_.Per_sum * 100).ToString() + "%";
 
                                 }
-                                XElement countryElement = new XElement("xuanju_xml",
+                                XElement result_xml = new XElement("xuanju_xml",
                                                                   new XAttribute("name", s1.ToString()),
                                                                   new XAttribute("poll", (Convert.ToInt32(hashtable_xuanju[s1]))),
                                                                   new XAttribute("percentage", percentage)
                                                        );
-                                countElement1.Add(countryElement);
+                                time_xml.Add(result_xml);
                             }
                             // The grid is bound to xuanju_list itself, so the winner is found on a
                             // copy to leave the grid's order as it is.
