@@ -243,7 +243,7 @@ namespace WpfApplication13
                                 tabControl1.SelectedIndex = 1;
                                 break;
                         }
-                        // The vote's head count is the signed-in total held by Window3 at the
+                        // The vote's head count is the expected total held by Window3 at the
                         // moment the vote starts.
                         per_biaojue_sum_.Per_sum = Window3.per_sum_.Per_sum;
                         per_biaojue_sum_.Per_in = 0;
@@ -350,12 +350,12 @@ namespace WpfApplication13
                                         break;
                                 }
                         }
-                        // Per_5, not voted, is the signed-in total minus the votes cast. Example:
-                        // 30 signed in and 26 counted gives 4.
+                        // Per_5, not voted, is the expected total minus the votes cast. Example:
+                        // 30 expected and 26 counted gives 4.
                         biaojue.Per_5 = Window3.per_sum_.Per_sum - biaojue.Per_4;
                         biaojue.Per_6 = Window3.per_sum_.Per_sum;
                         biaojue.Per_7 = Window3.per_sum_.Per_in;
-                        // Every percentage is taken against the signed-in total, not against the
+                        // Every percentage is taken against the expected total, not against the
                         // votes cast. Each is scaled to a percentage and rounded to a whole
                         // number. Example: 7 of 30 is 23.33, which shows as 23%. A total of 0 is
                         // caught here so nothing is divided by zero, and every field shows "0%".
@@ -610,8 +610,8 @@ namespace WpfApplication13
                             foreach (var s1 in hashtable_xuanju.Keys)
                             {
                                 string percentage;
-                                // Candidate percentages also use the signed-in total, so they need
-                                // not add up to 100%. Example: 12 ballots with 30 signed in gives
+                                // Candidate percentages also use the expected total, so they need
+                                // not add up to 100%. Example: 12 ballots with 30 expected gives
                                 // 40%.
                                 if (Window3.per_sum_.Per_sum == 0)
                                 {

@@ -283,7 +283,7 @@ namespace WpfApplication13
             // rather than showing the previous session.
             if (dataGrid6.SelectedItem == null) return;
             xuanju_time = (dataGrid6.SelectedItem as biaojue_).Name;
-            // Vote sessions are matched by their timer attribute equal to the selected row's Name;
+            // Election sessions are matched by their timer attribute equal to the selected row's Name;
             // an element without that attribute throws a NullReferenceException.
             IEnumerable<XElement> xuanju_alle = from ele in doc_per.Descendants("xuanju_shijian") where ele.Attribute("timer").Value == (dataGrid6.SelectedItem as biaojue_).Name select ele;
             // Every child of a matching session becomes one row; poll must parse as an integer or
