@@ -272,7 +272,7 @@ namespace WpfApplication13
                 PassWord_ok.Password = "";
                 XElement xElement = XElement.Load("..\\..\\source\\Pass.xml");
                  XElement xElement2 = xElement.Descendants("word").Where(db => db.Attribute("key").Value == "1").Single();
-                 xElement2.SetAttributeValue("Name", Name_new.Text.Trim().ToString()); 
+                 xElement2.SetAttributeValue("Name", Name_new.Text.Trim()); 
                    xElement2.SetAttributeValue("ID",passWord_new.Password );                  
                    xElement.Save("..\\..\\source\\Pass.xml");
             }

@@ -184,11 +184,11 @@ namespace WpfApplication13
                                 // Each ratio is scaled to a percentage and rounded to a whole
                                 // number. For example, 2 of 3 gives 66.67, shown as "67%". The five
                                 // percentages need not add up to 100.
-                                biaojue.Pct_1 = Math.Round((double)biaojue.Per_3 / (double)Window3.per_sum_.Per_sum * 100).ToString() + "%";
-                                biaojue.Pct_2 = Math.Round((double)biaojue.Per_2 / (double)Window3.per_sum_.Per_sum * 100).ToString() + "%";
-                                biaojue.Pct_3 = Math.Round((double)biaojue.Per_1 / (double)Window3.per_sum_.Per_sum * 100).ToString() + "%";
-                                biaojue.Pct_4 = Math.Round((double)biaojue.Per_4 / (double)Window3.per_sum_.Per_sum * 100).ToString() + "%";
-                                biaojue.Pct_5 = Math.Round((double)biaojue.Per_5 / (double)Window3.per_sum_.Per_sum * 100).ToString() + "%";
+                                biaojue.Pct_1 = Math.Round((double)biaojue.Per_3 / Window3.per_sum_.Per_sum * 100).ToString() + "%";
+                                biaojue.Pct_2 = Math.Round((double)biaojue.Per_2 / Window3.per_sum_.Per_sum * 100).ToString() + "%";
+                                biaojue.Pct_3 = Math.Round((double)biaojue.Per_1 / Window3.per_sum_.Per_sum * 100).ToString() + "%";
+                                biaojue.Pct_4 = Math.Round((double)biaojue.Per_4 / Window3.per_sum_.Per_sum * 100).ToString() + "%";
+                                biaojue.Pct_5 = Math.Round((double)biaojue.Per_5 / Window3.per_sum_.Per_sum * 100).ToString() + "%";
                             }
                             else
                             {

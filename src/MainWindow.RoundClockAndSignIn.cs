@@ -472,7 +472,7 @@ namespace WpfApplication13
                         }
                         if (zong_fen > 0 && pj_ > 0)
                         {
-                            double kei = (double)zong_fen / ((double)pj_);
+                            double kei = (double)zong_fen / pj_;
                             // Math.Round with no mode rounds halves to even. Example: total 17
                             // over 2 scorers is 8.5, shown as 8. Total 21 over 2 is 10.5, shown as
                             // 10.

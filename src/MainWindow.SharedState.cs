@@ -122,7 +122,7 @@ namespace WpfApplication13
                 vlu = Math.Round(vlu, 0);
                 // The string is built with the current culture and the percent sign is appended
                 // with no space, so 66.7 becomes "67%".
-                return ((object)vlu) + "%"; //一定是已知数据是什么类进的本例是double类//左对齐
+                return vlu + "%"; //一定是已知数据是什么类进的本例是double类//左对齐
             }
 
             public object ConvertBack(object value, System.Type tagetType, object parameter, System.Globalization.CultureInfo culture)
@@ -146,7 +146,7 @@ namespace WpfApplication13
             {
                 double vlu = (double)value;
                 vlu = Math.Round(vlu, 0);
-                return ((object)vlu) + "%"; //一定是已知数据是什么类进的本例是double类//左对齐
+                return vlu + "%"; //一定是已知数据是什么类进的本例是double类//左对齐
             }
 
             public object ConvertBack(object value, System.Type tagetType, object parameter, System.Globalization.CultureInfo culture)
