@@ -107,7 +107,7 @@ namespace WpfApplication13
         /// One-way converter that turns a bound double into a whole-number percentage string for
         /// display; ConvertBack is not supported.
         /// </summary>
-        public class Text_01toPathConverter : System.Windows.Data.IValueConverter
+        public class Text_01toPercentConverter : System.Windows.Data.IValueConverter
         {
             #region IValueConverter 成员
 
@@ -134,10 +134,10 @@ namespace WpfApplication13
             #endregion
         }
         /// <summary>
-        /// Same logic as Text_01toPathConverter, kept as a separate type so each binding can name
+        /// Same logic as Text_01toPercentConverter, kept as a separate type so each binding can name
         /// its own converter.
         /// </summary>
-        public class Text_02toPathConverter : System.Windows.Data.IValueConverter
+        public class Text_02toPercentConverter : System.Windows.Data.IValueConverter
         {
             #region IValueConverter 成员
 

@@ -45,7 +45,7 @@ namespace WpfApplication13
             Callout callout1 = (Callout)VisualTreeHelper.GetChild(VisualTreeHelper.GetChild(VisualTreeHelper.GetChild(VisualTreeHelper.GetChild(VisualTreeHelper.GetChild(VisualTreeHelper.GetChild(Slider_1, 0), 0), 3), 2), 0), 1);             //使用路径查找获取textcontentsite显示内容上的路径
             Binding binding1 = new Binding();
             binding1.Source = Slider_1;
-            binding1.Path = new PropertyPath("Value");  binding1.Converter = new Text_01toPathConverter();
+            binding1.Path = new PropertyPath("Value");  binding1.Converter = new Text_01toPercentConverter();
             // Binding the callout's Content to Slider_1.Value keeps the callout text in step with
             // the thumb; the converter shapes the raw double before it is shown.
             BindingOperations.SetBinding(callout1, ContentProperty, binding1);
@@ -55,7 +55,7 @@ namespace WpfApplication13
             Binding binding2 = new Binding();
             binding2.Source = Slider_2;
             binding2.Path = new PropertyPath("Value");
-            binding2.Converter = new Text_02toPathConverter();
+            binding2.Converter = new Text_02toPercentConverter();
             BindingOperations.SetBinding(callout2, ContentProperty, binding2);
             // Sets the default choice when the window opens; this may fire that button's Checked
             // handler.

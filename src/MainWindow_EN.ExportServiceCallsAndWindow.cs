@@ -1007,7 +1007,7 @@ namespace WpfApplication13
 
             binding1.Source = this.Slider_1;
             binding1.Path = new PropertyPath("Value");
-            binding1.Converter = new Text_01toPathConverter();
+            binding1.Converter = new Text_01toPercentConverter();
             BindingOperations.SetBinding(callout1, Microsoft.Expression.Controls.Callout.ContentProperty, binding1);
 
 
@@ -1016,7 +1016,7 @@ namespace WpfApplication13
 
             binding2.Source = this.Slider_2;
             binding2.Path = new PropertyPath("Value");
-            binding2.Converter = new Text_02toPathConverter();
+            binding2.Converter = new Text_02toPercentConverter();
             BindingOperations.SetBinding(callout2, Microsoft.Expression.Controls.Callout.ContentProperty, binding2);
 
             this.radioButton4.IsChecked = true;

@@ -25,7 +25,7 @@ namespace WpfApplication13
         public delegate void Mhand(int i);
 
         //形成和表盘颜色相关数字格式图形所需控件
-        public class Text_01toPathConverter : IValueConverter
+        public class Text_01toPercentConverter : IValueConverter
         {
             /// <summary>
             /// Value must be a boxed double; an int, decimal or null throws on the cast. Math.Round
@@ -50,10 +50,10 @@ namespace WpfApplication13
         };
 
         //形成和表盘颜色相关数字格式图形所需控件
-        public class Text_02toPathConverter : IValueConverter
+        public class Text_02toPercentConverter : IValueConverter
         {
             /// <summary>
-            /// Same output as Text_01toPathConverter; keep the two in step if the format changes.
+            /// Same output as Text_01toPercentConverter; keep the two in step if the format changes.
             /// </summary>
             public object Convert(object value, Type tagetType, object parameter, CultureInfo culture)
             {
