@@ -193,7 +193,7 @@ namespace WpfApplication13
         /// </summary>
         private void bt_biaojue_start_Click(object sender, RoutedEventArgs e)
         {
-            bool is_flasg=true;
+            bool is_flag=true;
             MessageBoxResult result, Result;
             if (M_C_13_B1.Content.ToString() == "结束" || bt_bu_qian_dao.Content.ToString() == "结束")
             {
@@ -257,7 +257,7 @@ namespace WpfApplication13
                         hashtable1.Clear();
 
                         // A_0 starts a last-press-counts vote and A_2 a first-press-counts vote.
-                        // is_flasg is always true here, so the inner test holds whenever first_1
+                        // is_flag is always true here, so the inner test holds whenever first_1
                         // is ticked.
                         if (first_1.IsChecked == false)
                         {
@@ -266,7 +266,7 @@ namespace WpfApplication13
                         }
                         else
                         {
-                            if (is_flasg == first_1.IsChecked)
+                            if (is_flag == first_1.IsChecked)
                             {
                                 Send_.send_("A_2");
                             }
@@ -454,7 +454,7 @@ namespace WpfApplication13
         private void bt_xuanju_start_Click(object sender, RoutedEventArgs e)
         {
             
-            bool is_flasg = true;
+            bool is_flag = true;
             MessageBoxResult result, Result;
             if (M_C_13_B1.Content.ToString() == "结束" || bt_bu_qian_dao.Content.ToString() == "结束")
             {
@@ -532,7 +532,7 @@ namespace WpfApplication13
                         }
                         else
                         {
-                            if (is_flasg == first_1.IsChecked)
+                            if (is_flag == first_1.IsChecked)
                             {
                                 Send_.send_("C_2");
                             }
