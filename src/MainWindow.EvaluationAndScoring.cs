@@ -58,7 +58,7 @@ namespace WpfApplication13
                             // ends.
                             M_Timer_Flag = false;
                             ShowRoundStart();
-                            Disable_Radion();
+                            Disable_Radio();
                             M_T_5_B_FS2.IsEnabled = false;
                             // IsChecked is a nullable bool, so it is matched as text. A null value
                             // selects neither case and leaves the tab as it was.
@@ -132,7 +132,7 @@ namespace WpfApplication13
                         {
                             // The round-end steps restore the radio buttons and the send button,
                             // stop the clock, and send "B_1" to the keypads before tallying.
-                            Enable_Radion();
+                            Enable_Radio();
                             M_Timer_Flag = true;
                             M_clockEvent = null;
                             M_T_5_B_FS2.IsEnabled = true;
@@ -330,7 +330,7 @@ namespace WpfApplication13
                         {
                             M_Timer_Flag = false;
                             ShowRoundStart();
-                            Disable_Radion();
+                            Disable_Radio();
                             M_T_5_B_FS3.IsEnabled = false;
                             switch (T_4_1.IsChecked.ToString())
                             {
@@ -391,7 +391,7 @@ namespace WpfApplication13
                         MessageBoxResult result_ = System.Windows.MessageBox.Show("是否立即结束评分？", "系统提示", MessageBoxButton.YesNo, MessageBoxImage.Question);
                         if (result_ == MessageBoxResult.Yes)
                         {
-                            Enable_Radion();
+                            Enable_Radio();
                             M_Timer_Flag = true;
                             M_clockEvent = null;
                             tabControl4.SelectedIndex = 2;

@@ -30,7 +30,7 @@ namespace WpfApplication13
             {  
                 //表决  
                 case 1:
-                    Enable_Radion();  //签到鼠标
+                    Enable_Radio();  //签到鼠标
                     // This flag and the null M_clockEvent together signal that counting has stopped.
                     // Both are set before the timer is stopped.
                     M_Timer_Flag = true;  //停止计数
@@ -183,7 +183,7 @@ namespace WpfApplication13
                     break;
                 //选举  
                 case 2:
-                    Enable_Radion();  //签到鼠标
+                    Enable_Radio();  //签到鼠标
                     M_Timer_Flag = true;  //停止计数
                     M_clockEvent = null;       //为计数停止提供标志
                     M_T_5_B_FS1.IsEnabled = true; //停止选举按钮允许操作
@@ -281,7 +281,7 @@ namespace WpfApplication13
                     break;
                 //评议  
                 case 3:
-                    Enable_Radion();  //签到鼠标
+                    Enable_Radio();  //签到鼠标
                     M_Timer_Flag = true;  //停止计数
                     M_clockEvent = null;       //为计数停止提供标志
                     M_T_5_B_FS2.IsEnabled = true;  //停止评议允许操作
@@ -415,7 +415,7 @@ namespace WpfApplication13
                     break;
                 //评分  
                 case 4:
-                    Enable_Radion();  //签到鼠标
+                    Enable_Radio();  //签到鼠标
                     M_Timer_Flag = true;  //停止计数
                     M_clockEvent = null;       //为计数停止提供标志
                     tabControl4.SelectedIndex = 2;  //设置选项卡
@@ -811,10 +811,10 @@ namespace WpfApplication13
         }
 
         /// <summary>
-        /// Turns off the same eight sign-in controls that Enable_Radion turns back on, so the two
+        /// Turns off the same eight sign-in controls that Enable_Radio turns back on, so the two
         /// lists must be kept identical.
         /// </summary>
-        private void Disable_Radion()
+        private void Disable_Radio()
         {
             //签到鼠标
             this.first_1.IsEnabled = false;
@@ -828,7 +828,7 @@ namespace WpfApplication13
 
         }
         //使能签到按钮
-        private void Enable_Radion()
+        private void Enable_Radio()
         {
             this.first_1.IsEnabled = true;
             this.last_1.IsEnabled = true;

@@ -229,7 +229,7 @@ namespace WpfApplication13
 
                         M_Timer_Flag = false;
                         ShowRoundStart();
-                        Disable_Radion();
+                        Disable_Radio();
                         IsShow(1, 0);
                         M_T_5_B_FS.IsEnabled = false;
                         // Chooses the starting tab from T_4_1. IsChecked is a nullable bool, so a
@@ -309,7 +309,7 @@ namespace WpfApplication13
                     {
 
 
-                        Enable_Radion();
+                        Enable_Radio();
                         M_Timer_Flag = true;
                         M_clockEvent = null;
                         M_T_5_B_FS.IsEnabled = true;
@@ -490,7 +490,7 @@ namespace WpfApplication13
 
                         M_Timer_Flag = false;
                         ShowRoundStart();
-                        Disable_Radion();
+                        Disable_Radio();
                         switch ((T_4_1.IsChecked).ToString())
                         {
                             case "False":
@@ -561,7 +561,7 @@ namespace WpfApplication13
                     if (Result == MessageBoxResult.Yes)
                     {
 
-                        Enable_Radion();
+                        Enable_Radio();
                         M_Timer_Flag = true;
                         M_clockEvent = null;
                         M_T_5_B_FS1.IsEnabled = true;

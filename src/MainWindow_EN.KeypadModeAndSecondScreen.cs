@@ -440,9 +440,9 @@ namespace WpfApplication13
 
         /// <summary>
         /// All eight first_ and last_ buttons are locked together so the first or last choice
-        /// cannot change halfway through a count. Enable_Radion undoes this.
+        /// cannot change halfway through a count. Enable_Radio undoes this.
         /// </summary>
-        private void Disable_Radion()
+        private void Disable_Radio()
         {
 
             this.first_1.IsEnabled = false;
@@ -463,7 +463,7 @@ namespace WpfApplication13
         /// <summary>
         /// This turns every first_ and last_ button back on, with no check of the current state.
         /// </summary>
-        private void Enable_Radion()
+        private void Enable_Radio()
         {
 
             this.first_1.IsEnabled = true;

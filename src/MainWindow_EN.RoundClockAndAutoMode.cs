@@ -23,7 +23,7 @@ namespace WpfApplication13
             {
                 //第一项-表决
                 case 1:
-                    Enable_Radion();
+                    Enable_Radio();
                     M_Timer_Flag = true;
                     this.M_clockEvent = null;
 
@@ -167,7 +167,7 @@ namespace WpfApplication13
                     break;
                 //第二项
                 case 2:
-                    Enable_Radion();
+                    Enable_Radio();
                     M_Timer_Flag = true;
                     this.M_clockEvent = null;
                    
@@ -277,7 +277,7 @@ namespace WpfApplication13
                     break;
                 //第三项-评议
                 case 3:
-                    Enable_Radion();
+                    Enable_Radio();
                     M_Timer_Flag = true;
                     M_T_5_B_FS2.IsEnabled = true;
                     this.tabControl3.SelectedIndex = 2;
@@ -388,7 +388,7 @@ namespace WpfApplication13
                     break;
                 //第四项-评分
                 case 4:
-                    Enable_Radion();
+                    Enable_Radio();
                     M_Timer_Flag = true;
 
                     M_clockEvent = null;

@@ -65,7 +65,7 @@ namespace WpfApplication13
 
                     M_Timer_Flag = false;
                     ShowRoundStart();
-                    Disable_Radion();
+                    Disable_Radio();
                     M_T_5_B_FS3.IsEnabled = false;
                     // IsChecked is a nullable bool. A null value turns into an empty string,
                     // matches neither case and leaves the tab unchanged.
@@ -130,7 +130,7 @@ namespace WpfApplication13
                     {
                         break;
                     }
-                    Enable_Radion();
+                    Enable_Radio();
                     M_Timer_Flag = true;
                     M_clockEvent = null;
                     tabControl4.SelectedIndex = 2;

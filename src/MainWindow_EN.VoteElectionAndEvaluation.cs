@@ -66,7 +66,7 @@ namespace WpfApplication13
                             // the stop branch sets it back to true.
                             M_Timer_Flag = false;     //开启定时器显示
                             ShowRoundStart();
-                            Disable_Radion();
+                            Disable_Radio();
                             M_T_5_B_FS.IsEnabled = false;
                             //判断是否是一事一表
                             switch (T_4_1.IsChecked.ToString())
@@ -144,7 +144,7 @@ namespace WpfApplication13
                             // Stopping reverses the start steps: the controls are re-enabled, the
                             // periodic query is allowed again, the clock is stopped and the
                             // countdown text is reset from the combo boxes.
-                            Enable_Radion();
+                            Enable_Radio();
                             M_Timer_Flag = true;
                             M_clockEvent = null;
                             M_T_5_B_FS.IsEnabled = true;
@@ -336,7 +336,7 @@ namespace WpfApplication13
                         {
                             M_Timer_Flag = false;     //开启定时器显示
                             ShowRoundStart();
-                            Disable_Radion();
+                            Disable_Radio();
                             #region//判断是否是一事一表
                             switch (T_4_1.IsChecked.ToString())
                             {
@@ -409,7 +409,7 @@ namespace WpfApplication13
                         MessageBoxResult dr = MessageBox.Show("Whether to end?", "The system prompt", MessageBoxButton.YesNo, MessageBoxImage.Question);
                         if (dr == MessageBoxResult.Yes)
                         {
-                            Enable_Radion();
+                            Enable_Radio();
                             M_Timer_Flag = true;
                             M_clockEvent = null;
                             M_T_5_B_FS1.IsEnabled = true;
@@ -537,7 +537,7 @@ namespace WpfApplication13
                         {
                             M_Timer_Flag = false;     //开启定时器显示
                             ShowRoundStart();
-                            Disable_Radion();
+                            Disable_Radio();
                             M_T_5_B_FS2.IsEnabled = false;
                             //判断是否是一事一表
                             switch (T_4_1.IsChecked.ToString())
@@ -602,7 +602,7 @@ namespace WpfApplication13
                         MessageBoxResult dr = MessageBox.Show("Whether to end?", "The system prompt", MessageBoxButton.YesNo, MessageBoxImage.Question);
                         if (dr == MessageBoxResult.Yes)
                         {
-                            Enable_Radion();
+                            Enable_Radio();
                             M_Timer_Flag = true;
                             M_clockEvent = null;
                             M_T_5_B_FS2.IsEnabled = true;
