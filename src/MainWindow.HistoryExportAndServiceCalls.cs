@@ -633,7 +633,7 @@ namespace WpfApplication13
         #endregion
 
         #region  按钮
-        private void Btn_Click_1(object sender, RoutedEventArgs e)
+        private void Btn_Accept_Click(object sender, RoutedEventArgs e)
         {
             //接受按钮
             string id_1 = (sender as Button).Tag.ToString();//接收对象和序号
@@ -677,7 +677,7 @@ namespace WpfApplication13
                 }
             }
         }
-        private void Btn_Click_2(object sender, RoutedEventArgs e)
+        private void Btn_Refuse_Click(object sender, RoutedEventArgs e)
         {
             //取消按钮           
             string id_1 = (sender as Button).Tag.ToString();
@@ -737,7 +737,7 @@ namespace WpfApplication13
         }
 
         //完成按钮
-        private void Btn_Click_3(object sender, RoutedEventArgs e)
+        private void Btn_Complete_Click(object sender, RoutedEventArgs e)
         {
             //完成按钮 
             string id_1 = (sender as Button).Tag.ToString();

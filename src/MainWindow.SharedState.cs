@@ -112,7 +112,7 @@ namespace WpfApplication13
             #region IValueConverter 成员
 
             //绑定的数据传进来之前调用
-            public object Convert(object value, System.Type tagetType, object parameter, System.Globalization.CultureInfo culture)
+            public object Convert(object value, System.Type targetType, object parameter, System.Globalization.CultureInfo culture)
             {
                 // Value is unboxed straight to double, so the binding source must supply a boxed
                 // double; an int, a string or null throws here instead of being converted.
@@ -125,7 +125,7 @@ namespace WpfApplication13
                 return vlu + "%"; //一定是已知数据是什么类进的本例是double类//左对齐
             }
 
-            public object ConvertBack(object value, System.Type tagetType, object parameter, System.Globalization.CultureInfo culture)
+            public object ConvertBack(object value, System.Type targetType, object parameter, System.Globalization.CultureInfo culture)
             {
                 // Only valid for one-way bindings; a TwoWay or OneWayToSource binding using this
                 // converter throws as soon as the target pushes a value back.
@@ -142,14 +142,14 @@ namespace WpfApplication13
             #region IValueConverter 成员
 
             //绑定的数据传进来之前调用
-            public object Convert(object value, System.Type tagetType, object parameter, System.Globalization.CultureInfo culture)
+            public object Convert(object value, System.Type targetType, object parameter, System.Globalization.CultureInfo culture)
             {
                 double vlu = (double)value;
                 vlu = Math.Round(vlu, 0);
                 return vlu + "%"; //一定是已知数据是什么类进的本例是double类//左对齐
             }
 
-            public object ConvertBack(object value, System.Type tagetType, object parameter, System.Globalization.CultureInfo culture)
+            public object ConvertBack(object value, System.Type targetType, object parameter, System.Globalization.CultureInfo culture)
             {
                 throw new NotSupportedException(); //反向调用本例不调用所以不实现
             }

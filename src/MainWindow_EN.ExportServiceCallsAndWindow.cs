@@ -538,7 +538,7 @@ namespace WpfApplication13
             return boo;
         }
 
-        private void Btn_Click_1(object sender, System.Windows.RoutedEventArgs e)
+        private void Btn_Accept_Click(object sender, System.Windows.RoutedEventArgs e)
         {
             // The requester id is held in the button's Tag and the row number in CommandParameter;
             // both must parse as integers.
@@ -593,7 +593,7 @@ namespace WpfApplication13
 
         }
 
-        private void Btn_Click_2(object sender, System.Windows.RoutedEventArgs e)
+        private void Btn_Refuse_Click(object sender, System.Windows.RoutedEventArgs e)
         {
             string str1 = (sender as System.Windows.Controls.Button).Tag.ToString();
             string str2 = (sender as System.Windows.Controls.Button).CommandParameter.ToString();
@@ -667,7 +667,7 @@ namespace WpfApplication13
 
         }
 
-        private void Btn_Click_3(object sender, System.Windows.RoutedEventArgs e)
+        private void Btn_Complete_Click(object sender, System.Windows.RoutedEventArgs e)
         {
             string str1 = (sender as System.Windows.Controls.Button).Tag.ToString();
             string str2 = (sender as System.Windows.Controls.Button).CommandParameter.ToString();

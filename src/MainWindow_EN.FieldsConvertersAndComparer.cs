@@ -32,7 +32,7 @@ namespace WpfApplication13
             /// uses banker's rounding: 42.5 gives "42%", 43.5 gives "44%", 42.6 gives "43%".
             /// ToString uses the thread culture, not the culture argument.
             /// </summary>
-            public object Convert(object value, Type tagetType, object parameter, CultureInfo culture)
+            public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
             {
                 double Fundamental;
                 Fundamental = (double)value;
@@ -43,7 +43,7 @@ namespace WpfApplication13
             /// Only one-way bindings may use this converter; a two-way binding throws here when the
             /// target changes.
             /// </summary>
-            public object ConvertBack(object value, Type tagetType, object parameter, CultureInfo culture)
+            public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
             {
                 throw new NotImplementedException();
             }
@@ -55,14 +55,14 @@ namespace WpfApplication13
             /// <summary>
             /// Same output as Text_01toPercentConverter; keep the two in step if the format changes.
             /// </summary>
-            public object Convert(object value, Type tagetType, object parameter, CultureInfo culture)
+            public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
             {
                 double Fundamental;
                 Fundamental = (double)value;
                 Fundamental = Math.Round(Fundamental, 0);
                 return Fundamental.ToString() + "%";
             }
-            public object ConvertBack(object value, Type tagetType, object parameter, CultureInfo culture)
+            public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
             {
                 throw new NotImplementedException();
             }
