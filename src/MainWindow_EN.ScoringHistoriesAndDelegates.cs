@@ -251,7 +251,7 @@ namespace WpfApplication13
         //表决-保存
 
 
-        private void Button_Click_6(object sender, RoutedEventArgs e)
+        private void bt_biaojue_save_Click(object sender, RoutedEventArgs e)
         {
             MessageBoxResult Result = MessageBox.Show("Whether to save the changes?", "The system prompt", MessageBoxButton.YesNo, MessageBoxImage.Question);
             if (Result == MessageBoxResult.Yes)
