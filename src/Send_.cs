@@ -424,7 +424,7 @@ namespace WpfApplication13
                                 System.Threading.Thread.Sleep(36);
 
                                 data = new byte[6];
-                                data[0] = 0x00; data[1] = 0; data[4] = 0x06; data[5] = 0xA1;; data[2] = data[4]; data[3] = data[5];
+                                data[0] = 0x00; data[1] = 0; data[4] = 0x06; data[5] = 0xA1; data[2] = data[4]; data[3] = data[5];
                                 Window3.SP_01.Write(data, 0, 6);
                                 System.Threading.Thread.Sleep(36);
 
