@@ -1434,7 +1434,7 @@ namespace WpfApplication13
             R_[R_int++] = id;
         }
 
-        //获取签到时间   
+        //记录签到时间   
         private void SetSignTimeC(int id)
         {
             int count = MainWindow.person.Count;
@@ -1451,7 +1451,7 @@ namespace WpfApplication13
             }
         }
 
-        //获取签到时间   
+        //记录签到时间   
         private void SetSignTimeE(int id)
         {
             int count = MainWindow_EN.person.Count;
